@@ -1,0 +1,59 @@
+namespace TracksLogsMenu
+{
+    partial class SplashUpdateLogForm
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SplashUpdateLogForm));
+            this.SuspendLayout();
+            // 
+            // Label
+            // 
+            resources.ApplyResources(this.Label, "Label");
+            // 
+            // ProgressBar
+            // 
+            resources.ApplyResources(this.ProgressBar, "ProgressBar");
+            // 
+            // SplashUpdateLogForm
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "SplashUpdateLogForm";
+            this.TopMost = true;
+            this.ResumeLayout(false);
+this.PerformLayout();
+
+        }
+
+       
+
+        #endregion
+
+
+    }
+}

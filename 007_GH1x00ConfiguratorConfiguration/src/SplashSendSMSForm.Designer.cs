@@ -1,0 +1,50 @@
+namespace GH1x00Configurator.Configuration
+{
+	partial class SplashSendSMSForm
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Windows Form Designer generated code
+
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // Label
+            // 
+            this.Label.Size = new System.Drawing.Size(0, 13);
+            this.Label.Text = "";
+            // 
+            // SplashSendSMSForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.ClientSize = new System.Drawing.Size(369, 46);
+            this.Name = "SplashSendSMSForm";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+		#endregion
+	}
+}
