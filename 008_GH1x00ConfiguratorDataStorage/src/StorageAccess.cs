@@ -95,6 +95,17 @@ namespace GH1x00Configurator.DataStorage
 		}
 
 		/// <summary>
+		/// Gets the profile storage.
+		/// </summary>
+		/// <returns>
+		/// The profile storage.
+		/// </returns>
+		public static IProfileStorage GetProfileStorage()
+		{
+			return new DboProfileStorage();
+		}
+
+		/// <summary>
 		/// Gets the log storage.
 		/// </summary>
 		/// <returns>

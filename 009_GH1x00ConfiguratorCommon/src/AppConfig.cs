@@ -136,13 +136,13 @@ namespace GH1x00Configurator.Common {
         [ResourceCategory("AppConfigMapCategory", typeof(AppConfig))]
 	[ResourceDescription("AppConfigMapSymbolSizeDescription", typeof(AppConfig))]
 	[ResourceDisplayName("AppConfigMapSymbolSizeDisplayName", typeof(AppConfig))]
-	[DefaultValue(MapSymbolSize.Big)]
+	[DefaultValue(SymbolSize.Normal)]
 	[MapConfigProperty]
 		[global::System.Configuration.UserScopedSettingAttribute()]
 		[global::System.Configuration.DefaultSettingValueAttribute("Big")]
-		public MapSymbolSize MapSymbolSize {
+		public SymbolSize MapSymbolSize {
             get {
-                return ((MapSymbolSize)(this["MapSymbolSize"]));
+                return ((SymbolSize)(this["MapSymbolSize"]));
             }
             set {
                 this["MapSymbolSize"] = value;

@@ -19,7 +19,7 @@ namespace GH1x00Configurator.Common
                 ConfigMessages config = null;
                 // A new stream and object on every get, so callers may change the returned config
                 // without touching later reads.
-                using (Stream st = new MemoryStream(smsTemplates.default_config))
+                using (Stream st = new MemoryStream(Resources.default_config))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(ConfigMessages));
                     config = (ConfigMessages)serializer.Deserialize(st);
@@ -38,7 +38,7 @@ namespace GH1x00Configurator.Common
             get
             {
                 ConfigMessages config = null;
-                using (Stream st = new MemoryStream(smsTemplates.default_config))
+                using (Stream st = new MemoryStream(Resources.default_config))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(ConfigMessages));
                     config = (ConfigMessages)serializer.Deserialize(st);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -20,6 +21,52 @@ namespace GH1x00Configurator.Common
         public static DriverProperties GetDriverProperties(string portName)
         {
             return Setupapi.GetDriverProperties(portName);
+        }
+
+        /// <summary>
+        /// What a serial port leads to, told by its driver description.
+        /// </summary>
+        public enum InterfaceType
+        {
+            Unknown,
+            IdentityPort,
+            GsmPort
+        }
+
+        public static string[] EnumerateCOMPortNames()
+        {
+            return SerialPort.GetPortNames();
+        }
+
+        /// <summary>
+        /// Each present port with its interface: the tracker's driver names "GH3000", a modem's
+        /// driver names "Modem"; a port without a readable driver record is Unknown.
+        /// </summary>
+        public static IEnumerable<KeyValuePair<string, InterfaceType>> EnumerateCOMPorts()
+        {
+            foreach (string portName in EnumerateCOMPortNames())
+            {
+                DriverProperties props = null;
+                try
+                {
+                    props = GetDriverProperties(portName);
+                }
+                catch (DllNotFoundException)
+                {
+                    // No SetupAPI: the driver record cannot be read.
+                }
+
+                InterfaceType type = InterfaceType.Unknown;
+                if (props != null && props.DeviceName != null)
+                {
+                    if (props.DeviceName.Contains("GH3000"))
+                        type = InterfaceType.IdentityPort;
+                    else if (props.DeviceName.IndexOf("Modem", StringComparison.OrdinalIgnoreCase) >= 0)
+                        type = InterfaceType.GsmPort;
+                }
+
+                yield return new KeyValuePair<string, InterfaceType>(portName, type);
+            }
         }
 
         /// <summary>

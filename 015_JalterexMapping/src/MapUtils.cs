@@ -199,6 +199,44 @@ namespace Jalterex.Mapping
         }
 
         /// <summary>
+        /// Converts the symbol pictures found in sourceDirectory into square bitmaps of pictureSize
+        /// pixels in targetDirectory, named by nameFormat around the picture name with a .BMP
+        /// extension. Returns the new file names by symbol; symbols without a picture are left out.
+        /// </summary>
+        public static Dictionary<Symbol, string> ConvertPictures(Dictionary<Symbol, string> symbolNames,
+            string sourceDirectory, string targetDirectory, long pictureSize, string nameFormat)
+        {
+            Dictionary<Symbol, string> converted = new Dictionary<Symbol, string>();
+            Directory.CreateDirectory(targetDirectory);
+            foreach (KeyValuePair<Symbol, string> symbolName in symbolNames)
+            {
+                string source = Path.Combine(sourceDirectory, symbolName.Value);
+                if (!File.Exists(source))
+                    continue;
+                string name = string.Format(nameFormat, Path.ChangeExtension(symbolName.Value, ".BMP"));
+                using (System.Drawing.Image picture = LoadPicture(source))
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(picture, (int)pictureSize, (int)pictureSize))
+                {
+                    bitmap.Save(Path.Combine(targetDirectory, name), System.Drawing.Imaging.ImageFormat.Bmp);
+                }
+                converted[symbolName.Key] = name;
+            }
+            return converted;
+        }
+
+        private static System.Drawing.Image LoadPicture(string file)
+        {
+            if (string.Equals(Path.GetExtension(file), ".ICO", StringComparison.OrdinalIgnoreCase))
+            {
+                using (System.Drawing.Icon icon = new System.Drawing.Icon(file))
+                {
+                    return icon.ToBitmap();
+                }
+            }
+            return System.Drawing.Image.FromFile(file);
+        }
+
+        /// <summary>
         /// Scans for all maps that are in the map directory, returns "[mapAssemblyPath, mapClassName]" list 
         /// </summary>
         /// <param name="mappingDirectory">Directory to scan for map assemblies</param>

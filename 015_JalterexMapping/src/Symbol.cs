@@ -76,11 +76,19 @@ namespace Jalterex.Mapping
         /// </summary>
         Blinking,
         /// <summary>
+        /// Blue dot symbol.
+        /// </summary>
+        BlueDot,
+        /// <summary>
+        /// Purple dot symbol.
+        /// </summary>
+        PurpleDot,
+        /// <summary>
         /// Stop symbol with index 000 from 1.000.000 to 1.000.999.
         /// </summary>
         Stop000 = 1000000,
         /// <summary>
-        /// Named values run from zero at None up to Blinking, so the stop range starting at 1000000
+        /// Named values run from zero at None up to PurpleDot, so the stop range starting at 1000000
         /// can't clash with them. Stop n is 1000000 + n; for example, stop 42 is 1000042. Only 000,
         /// 001 and 999 have names, so other stops cast from int print as numbers.
         /// </summary>

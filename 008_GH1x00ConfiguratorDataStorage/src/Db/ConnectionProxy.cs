@@ -63,6 +63,14 @@ namespace GH1x00Configurator.DataStorage.Db
             _proxy.Close();
         }
 
+        /// <summary>
+        /// Creates a command on the synchronized connection.
+        /// </summary>
+        public SqlCeCommand CreateCommand()
+        {
+            return Connection.CreateCommand();
+        }
+
         #region IDisposable Members
 
         public void Dispose()

@@ -9,7 +9,6 @@ using System.Reflection;
 using GH1x00Configurator.Common.Messages;
 using GH1x00Configurator.Common.Properties;
 using Microsoft.Win32;
-using TCoreLib;
 
 namespace GH1x00Configurator.Common.DB
 {
@@ -221,7 +220,7 @@ namespace GH1x00Configurator.Common.DB
                         if (geozones != null)
                         {
                             var geozonesInfoText = string.Empty;
-                            foreach (var geozone in geozones)
+                            foreach (ConfigMessage geozone in geozones)
                             {
                                 foreach (var configParameter in geozone.Parameters)
                                 {

@@ -9,8 +9,8 @@ using System.Windows.Forms;
 using Jalterex.Logging;
 
 using GH1x00Configurator.Common.DeviceUtils.PInvoke;
-using GH1x00Configurator.Common.DeviceUtils.PInvoke.Constants;
-using GH1x00Configurator.Common.DeviceUtils.PInvoke.Structures;
+using static GH1x00Configurator.Common.DeviceUtils.PInvoke.Constants;
+using static GH1x00Configurator.Common.DeviceUtils.PInvoke.Structures;
 #endregion
 
 namespace GH1x00Configurator.Common.DeviceUtils
@@ -69,7 +69,7 @@ namespace GH1x00Configurator.Common.DeviceUtils
         {
             switch (m.Msg)
             {
-                case WM.DEVICECHANGE:   // WM_DEVICECHANGE
+                case WM_DEVICECHANGE:   // WM_DEVICECHANGE
 
                     log.InfoFormat("WM_DEVICECHANGE, WParam={0}", m.WParam.ToInt32());
 
@@ -79,11 +79,11 @@ namespace GH1x00Configurator.Common.DeviceUtils
                     // only as the outer message.
                     switch (m.WParam.ToInt32())   // In which way the message changed.
                     {
-                        case DBT.DEVNODES_CHANGED:
+                        case DBT_DEVNODES_CHANGED:
                             log.InfoFormat("DBT_DEVNODES_CHANGED");
                             break;
 
-                        case DBT.DEVICEARRIVAL:
+                        case DBT_DEVICEARRIVAL:
                             log.InfoFormat("DBT_DEVICEARRIVAL");
 
                             DeviceType deviceType;
@@ -96,7 +96,7 @@ namespace GH1x00Configurator.Common.DeviceUtils
                             }
                             break;
 
-                        case DBT.DEVICEREMOVECOMPLETE:
+                        case DBT_DEVICEREMOVECOMPLETE:
                             log.InfoFormat("DBT_DEVICEREMOVECOMPLETE");
 
                             if (HandleBroadcastStruct(m, out deviceType, out device))
@@ -182,36 +182,36 @@ namespace GH1x00Configurator.Common.DeviceUtils
             // Marshal return value according to the specific device type.
             switch (broadcastHdr.dbcd_devicetype)
             {
-                case DBT.DEVTYP_OEM: // oem-defined device type
+                case DBT_DEVTYP_OEM: // oem-defined device type
 
                     // OEM and network structs are read but not wrapped, so subscribers get a null
                     // Device for these types.
                     DEV_BROADCAST_OEM broadcastOem = (DEV_BROADCAST_OEM)Marshal.PtrToStructure(m.LParam, typeof(DEV_BROADCAST_OEM));
                     break;
 
-                case DBT.DEVTYP_VOLUME: // logical volume
+                case DBT_DEVTYP_VOLUME: // logical volume
                     {
                         DEV_BROADCAST_VOLUME broadcastVolume = (DEV_BROADCAST_VOLUME)Marshal.PtrToStructure(m.LParam, typeof(DEV_BROADCAST_VOLUME));
                         device = new Volume(broadcastVolume);
                         break;
                     }
-                case DBT.DEVTYP_PORT: // serial, parallel
+                case DBT_DEVTYP_PORT: // serial, parallel
                     {
                         DEV_BROADCAST_PORT broadcastPort = (DEV_BROADCAST_PORT)Marshal.PtrToStructure(m.LParam, typeof(DEV_BROADCAST_PORT));
                         device = new Port(broadcastPort);
                         break;
                     }
-                case DBT.DEVTYP_NET: // network resource
+                case DBT_DEVTYP_NET: // network resource
                     DEV_BROADCAST_NET broadcastNet = (DEV_BROADCAST_NET)Marshal.PtrToStructure(m.LParam, typeof(DEV_BROADCAST_NET));
                     break;
 
-                case DBT.DEVTYP_DEVICEINTERFACE: // device interface class
+                case DBT_DEVTYP_DEVICEINTERFACE: // device interface class
                     {
                         DEV_BROADCAST_DEVICEINTERFACE broadcastDeviceInterface = (DEV_BROADCAST_DEVICEINTERFACE)Marshal.PtrToStructure(m.LParam, typeof(DEV_BROADCAST_DEVICEINTERFACE));
                         device = new DeviceInterface(broadcastDeviceInterface);
                         break;
                     }
-                case DBT.DEVTYP_HANDLE: // file system handle
+                case DBT_DEVTYP_HANDLE: // file system handle
                     {
                         DEV_BROADCAST_HANDLE broadcastFileSystemHandle = (DEV_BROADCAST_HANDLE)Marshal.PtrToStructure(m.LParam, typeof(DEV_BROADCAST_HANDLE));
                         device = new DeviceHandle(broadcastFileSystemHandle);

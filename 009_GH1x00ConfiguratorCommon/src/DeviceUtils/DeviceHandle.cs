@@ -1,7 +1,7 @@
 using System;
 
-using GH1x00Configurator.Common.DeviceUtils.PInvoke.Constants;
-using GH1x00Configurator.Common.DeviceUtils.PInvoke.Structures;
+using static GH1x00Configurator.Common.DeviceUtils.PInvoke.Constants;
+using static GH1x00Configurator.Common.DeviceUtils.PInvoke.Structures;
 
 namespace GH1x00Configurator.Common.DeviceUtils
 {

@@ -1,8 +1,8 @@
 #region Using Directives
 
 
-using GH1x00Configurator.Common.DeviceUtils.PInvoke.Constants;
-using GH1x00Configurator.Common.DeviceUtils.PInvoke.Structures;
+using static GH1x00Configurator.Common.DeviceUtils.PInvoke.Constants;
+using static GH1x00Configurator.Common.DeviceUtils.PInvoke.Structures;
 #endregion
 
 namespace GH1x00Configurator.Common.DeviceUtils

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using GH1x00Configurator.Common.DeviceUtils.PInvoke.Constants;
-using GH1x00Configurator.Common.DeviceUtils.PInvoke.Structures;
+using static GH1x00Configurator.Common.DeviceUtils.PInvoke.Constants;
+using static GH1x00Configurator.Common.DeviceUtils.PInvoke.Structures;
 
 namespace GH1x00Configurator.Common.DeviceUtils
 {

@@ -124,8 +124,8 @@ namespace GH1x00Configurator.Common.Mapping
             }
         }
 
-        MapSymbolSize mapSymbolSize;
-        public MapSymbolSize MapSymbolSize
+        SymbolSize mapSymbolSize;
+        public SymbolSize MapSymbolSize
         {
             get
             {

@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.ObjectModel;
 using System.Text;
 using Jalterex.Mapping;
-using Jalterex.Locales;
 using Jalterex.Gps;
 using Jalterex.Logging;
 using Jalterex.Globalization;
@@ -59,7 +58,7 @@ namespace GH1x00Configurator.Common.Mapping
             {
                 iEngineValue = GetEngineValue(row);
             }
-            Symbol symbol = Symbol.NoInformation;
+            Symbol symbol = Symbol.Default;
 
             // Unknown speed shows as last known location only when the setting is on. A row whose
             // MessageId is in the MessageGoodGps table always shows as last known location,
@@ -68,11 +67,11 @@ namespace GH1x00Configurator.Common.Mapping
                    MapsManager.Default.LastObjectMessages.Tables.Contains("MessageGoodGps") &&
                    MapsManager.Default.LastObjectMessages.Tables["MessageGoodGps"].Rows.Find(row["MessageId"]) != null))
             {
-                symbol = Symbol.LastKnownLocation;
+                symbol = Symbol.YellowDot;
             }
             else if (((iSpeed <= AppConfig.Default.StopSpeed) || (iSpeed > AppConfig.Default.StopSpeed && iEngineValue == 0)))
             {
-                symbol = Symbol.NoMovingStopped;
+                symbol = Symbol.RedDot;
             }
             else if (iSpeed > AppConfig.Default.StopSpeed)
             {
@@ -83,40 +82,40 @@ namespace GH1x00Configurator.Common.Mapping
                     // in exactly one branch.
                     if (iDirection >= (360 - 23) || iDirection <= (0 + 23))
                     {
-                        symbol = Symbol.MovingNorth;
+                        symbol = Symbol.North;
                     }
                     else if (iDirection > (0 + 23) && iDirection < (45 + 22))
                     {
-                        symbol = Symbol.MovingNorthEast;
+                        symbol = Symbol.NorthEast;
                     }
                     else if (iDirection >= (90 - 23) && iDirection <= (90 + 22))
                     {
-                        symbol = Symbol.MovingEast;
+                        symbol = Symbol.East;
                     }
                     else if (iDirection > (90 + 22) && iDirection < (135 + 23))
                     {
-                        symbol = Symbol.MovingSouthEast;
+                        symbol = Symbol.SouthEast;
                     }
                     else if (iDirection >= (180 - 22) && iDirection <= (180 + 22))
                     {
-                        symbol = Symbol.MovingSouth;
+                        symbol = Symbol.South;
                     }
                     else if (iDirection > (180 + 22) && iDirection < (225 + 23))
                     {
-                        symbol = Symbol.MovingSouthWest;
+                        symbol = Symbol.SouthWest;
                     }
                     else if (iDirection >= (270 - 22) && iDirection <= (270 + 22))
                     {
-                        symbol = Symbol.MovingWest;
+                        symbol = Symbol.West;
                     }
                     else if (iDirection > (270 + 22) && iDirection < (315 + 23))
                     {
-                        symbol = Symbol.MovingNorthWest;
+                        symbol = Symbol.NorthWest;
                     }
                 }
                 else
                 {
-                    symbol = Symbol.Moving;
+                    symbol = Symbol.GreenDot;
                 }
             }
             return symbol;
@@ -126,7 +125,7 @@ namespace GH1x00Configurator.Common.Mapping
         {
             // The base symbol set follows the configured symbol size. It is replaced below only
             // when a data source is configured.
-            SymbolSet set = AppConfig.Default.MapSymbolSize == MapSymbolSize.Small ? SymbolSet.SmallObjects : SymbolSet.LargeObjects;
+            SymbolSet set = AppConfig.Default.MapSymbolSize == SymbolSize.Small ? SymbolSet.DefaultSmall : SymbolSet.Default;
             if (AppConfig.Default.ObjectSymbolClientDataSourceType != 0)
             {
                 // A value of 0 selects the "Off" set, a positive value selects the "On" set, and a
@@ -134,24 +133,24 @@ namespace GH1x00Configurator.Common.Mapping
                 double dataSourceValue = GetDataSourceValue(AppConfig.Default.ObjectSymbolClientDataSourceType, row);
                 if (dataSourceValue == 0)
                 {
-                    if (AppConfig.Default.MapSymbolSize == MapSymbolSize.Small)
+                    if (AppConfig.Default.MapSymbolSize == SymbolSize.Small)
                     {
-                        set = SymbolSet.SmallObjectsWithOff;
+                        set = SymbolSet.PasiveSmall;
                     }
                     else
                     {
-                        set = SymbolSet.LargeObjectsWithOff;
+                        set = SymbolSet.Pasive;
                     }
                 }
                 else if (dataSourceValue > 0)
                 {
-                    if (AppConfig.Default.MapSymbolSize == MapSymbolSize.Small)
+                    if (AppConfig.Default.MapSymbolSize == SymbolSize.Small)
                     {
-                        set = SymbolSet.SmallObjectsWithOn;
+                        set = SymbolSet.ActiveSmall;
                     }
                     else
                     {
-                        set = SymbolSet.LargeObjectsWithOn;
+                        set = SymbolSet.Active;
                     }
                 }
             }
@@ -160,7 +159,7 @@ namespace GH1x00Configurator.Common.Mapping
 
         public static SymbolState GetSymbolState(DataRow row)
         {
-            SymbolState symbolState = SymbolState.Normal;
+            SymbolState symbolState = SymbolState.None;
             if (AppConfig.Default.ObjectSymbolClientDataSourceType != 0)
             {
                 double dataSourceValue = GetDataSourceValue(AppConfig.Default.ObjectSymbolClientDataSourceType, row);
@@ -169,11 +168,11 @@ namespace GH1x00Configurator.Common.Mapping
                 // set stay consistent.
                 if (dataSourceValue == 0)
                 {
-                    symbolState = SymbolState.WithOff;
+                    symbolState = SymbolState.Pasive;
                 }
                 else if (dataSourceValue > 0)
                 {
-                    symbolState = SymbolState.WithOn;
+                    symbolState = SymbolState.Active;
                 }
             }
             return symbolState;

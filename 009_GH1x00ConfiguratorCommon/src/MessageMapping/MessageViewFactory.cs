@@ -14,7 +14,7 @@ namespace GH1x00Configurator.Common.MessageMapping
         {
             get
             {
-                ConfigMessages conf = ConfigManager.Instance.ActiveConfiguration;
+                ConfigMessages conf = ConfigManager.Instance.ConfigMessages;
                 if (conf != null)
                 {
                     ConfigMessages geoFences = conf.FindByType(ConfigMessageType.GeoFence);
@@ -41,7 +41,7 @@ namespace GH1x00Configurator.Common.MessageMapping
         {
             get
             {
-                ConfigMessages conf = ConfigManager.Instance.ActiveConfiguration;
+                ConfigMessages conf = ConfigManager.Instance.ConfigMessages;
                 if (conf != null)
                 {
                     ConfigMessage gps = conf.FindFirstByType(ConfigMessageType.GPS);

@@ -53,6 +53,14 @@ namespace GH1x00Configurator.Common.Messages
 		CRSHD = 43,
 		MDEXTENDED = 44,
 		DEVPSW = 45,
-		RfZone = 46
+		RfZone = 46,
+		TrackConfig = 47,
+		SystemConfig = 48,
+		OutConfig = 49,
+		BatteryAlarm = 50,
+		SilentCall = 51,
+		DataConfig = 52,
+		CallConfig = 53,
+		AccelerometerConfig = 54
 	}
 }

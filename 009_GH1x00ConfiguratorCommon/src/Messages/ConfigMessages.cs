@@ -429,7 +429,7 @@ namespace GH1x00Configurator.Common.Messages
 
             int maxPackageLength = SMS.MaxMessageLength;
 
-            var temp = configMessage.Parameters.ToString().Split(new[]{_paramsSeparatorSymbol});
+            var temp = configMessage.Parameters.Select(p => p.ToString()).ToArray();
             
             StringBuilder tempBuilder;
             StringBuilder resultBuilder = new StringBuilder();
@@ -452,11 +452,11 @@ namespace GH1x00Configurator.Common.Messages
 
                 tempBuilder.Append(GetPrefix()); // CFG001;
 
-                string formatedMessage = GetFormattedConfigMessage(configMessage.MessageCode, resultBuilder.ToString());
+                string formatedMessage = GetFormattedConfigMessage(configMessage.FormatedCode, resultBuilder.ToString());
                 if (formatedMessage.Length + tempBuilder.ToString().Length > maxPackageLength)
                 {
                     // Store the parameters collected so far as a separate message.
-                    resultMessages.Add(GetFormattedConfigMessage(configMessage.MessageCode, temp1));
+                    resultMessages.Add(GetFormattedConfigMessage(configMessage.FormatedCode, temp1));
                     currentMessageId++;
                     i--;
                     resultBuilder.Remove(0, resultBuilder.Length);
@@ -471,7 +471,7 @@ namespace GH1x00Configurator.Common.Messages
 
                 tempBuilder.Append(GetPrefix());
 
-                resultMessages.Add(GetFormattedConfigMessage(configMessage.MessageCode, resultBuilder.ToString()));
+                resultMessages.Add(GetFormattedConfigMessage(configMessage.FormatedCode, resultBuilder.ToString()));
             }
 
             return resultMessages.ToArray();
@@ -707,7 +707,7 @@ namespace GH1x00Configurator.Common.Messages
             }
 
             // Decrypt encrypted data
-            ConfigMessage pofile = FindFirstByType(ConfigMessageType.Pofile);
+            ConfigMessage pofile = FindFirstByType(ConfigMessageType.Main);
             if (pofile != null)
             {
                 int count = pofile.Parameters.Count;

@@ -10,11 +10,11 @@ namespace GH1x00Configurator.Common.Plugins
     public class Plugin
     {
         //Formats
-        private string passPhrase = "<PASS_PHRASE>";        // can be any string
-        private string saltValue = "<SALT_VALUE>";        // can be any string
+        private string passPhrase = "PASSPHRASE_PLACEHOLDER";        // can be any string
+        private string saltValue = "SALT_PLACEHOLDER";        // can be any string
         private string hashAlgorithm = "SHA1";             // can be "MD5"
         private int passwordIterations = 2;                // can be any number
-        private string initVector = "@1B2c3D4e5F6g7H8"; // must be 16 bytes
+        private string initVector = "IV_PLACEHOLDER16"; // must be 16 bytes
         private int keySize = 256;                        // can be 192 or 128
         private IPlugin plugin;
         private XmlDocument xdoc;

@@ -53,7 +53,7 @@ namespace GH1x00Configurator.Common.TrackLog
             IGpsLocation gpsLocation = new GpsLocation(logEntry.Latitude, logEntry.Longitude);
             // The title is the entry date in the current culture, so it reads differently on
             // machines with different regional settings.
-            pushpin = new Jalterex.Mapping.Pushpin(gpsLocation, logEntry.Date.ToString(CultureInfo.CurrentCulture), String.Empty, Symbol.CarGreen);
+            pushpin = new Jalterex.Mapping.Pushpin(gpsLocation, logEntry.Date.ToString(CultureInfo.CurrentCulture), String.Empty, Symbol.GreenDot);
             int cellId = int.MaxValue;
             // A cell id that parses as a decimal integer is shown in hexadecimal, for example
             // "4660" becomes "1234"; when parsing fails, int.MaxValue marks it and the raw text is
@@ -100,8 +100,8 @@ namespace GH1x00Configurator.Common.TrackLog
             // row read by DataRowToLogEntry with no speed carries -9999 and so shows green. This
             // is the same rule as SpeedSymbol and the two must be kept in step.
             pushpin.Symbol = logEntry.Speed > SPEEDCAT_STOPPED ?
-                                                (logEntry.Speed > SPEEDCAT_UNKNOWN ? Symbol.CarPurple : Symbol.CarBlue)
-                                              : Symbol.CarGreen;
+                                                (logEntry.Speed > SPEEDCAT_UNKNOWN ? Symbol.PurpleDot : Symbol.BlueDot)
+                                              : Symbol.GreenDot;
             return pushpin;
         }
        
@@ -183,7 +183,7 @@ namespace GH1x00Configurator.Common.TrackLog
             // The title and symbol are placeholders; the symbol is replaced from the speed below
             // and the title is left as given.
             Jalterex.Mapping.Pushpin pp = new Jalterex.Mapping.Pushpin(
-                new Jalterex.Gps.GpsLocation(lat, lon), "Title", String.Empty, Symbol.CarPurple);
+                new Jalterex.Gps.GpsLocation(lat, lon), "Title", String.Empty, Symbol.PurpleDot);
 
             pp.Details = String.Format(CultureInfo.CurrentCulture, 
                                        "{0}\n{1}\n{2}\n{3}\n{4}\n{5}\n{6}\n{7}\n{8}\n{9}\n{10}",
@@ -296,8 +296,8 @@ namespace GH1x00Configurator.Common.TrackLog
         public static Symbol SpeedSymbol(int speed)
         {
             return (speed > SPEEDCAT_STOPPED  ?
-                       (speed > SPEEDCAT_UNKNOWN ? Symbol.CarPurple : Symbol.CarBlue)
-                       : Symbol.CarGreen);
+                       (speed > SPEEDCAT_UNKNOWN ? Symbol.PurpleDot : Symbol.BlueDot)
+                       : Symbol.GreenDot);
         }
     }
 }

@@ -622,6 +622,7 @@ namespace GH1x00Configurator.Common.TrackLog
 					// A new point is kept only if it lies at least minDistance from the last kept
 					// point, not from the last point read. With the default of 0, every point
 					// passes because a distance is never negative.
+					int keptCount = trackLog.Count;
 					if (trackLog.Count > 0)
 					{
 						LogEntry lastLogEntry = trackLog[trackLog.Count - 1];
@@ -634,7 +635,8 @@ namespace GH1x00Configurator.Common.TrackLog
 					{
 						trackLog.Add(logEntry);
 					}
-					lastEntry = logEntry;
+					// Add stores a clone, so the kept entry is the one in the collection.
+					lastEntry = trackLog.Count > keptCount ? trackLog[trackLog.Count - 1] : logEntry;
 					int progressChanged = (int)(((float)entryNo / (float)logCount) * 100);
 					ProgressChangedEventArgs progressArgs = new ProgressChangedEventArgs(progressChanged, asyncOp.UserSuppliedState);
 					asyncOp.Post(progressReportDelegate, progressArgs);

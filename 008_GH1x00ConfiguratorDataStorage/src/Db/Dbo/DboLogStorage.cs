@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlServerCe;
+using Jalterex.Persistance.Interfaces;
 
 namespace GH1x00Configurator.DataStorage.Db.Dbo
 {

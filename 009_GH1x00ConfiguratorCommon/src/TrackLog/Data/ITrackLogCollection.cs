@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using TCore.Data;
 using GH1x00Configurator.Common.TrackLog.Data;
 using System.Collections;
-using TCore.Common.Data.Filter;
 
 namespace GH1x00Configurator.Common.TrackLog.Data
 {

@@ -1,0 +1,9 @@
+namespace Jalterex.TachoData
+{
+    /// <summary>
+    /// One record of the Vehicles Used block.
+    /// </summary>
+    public class VehicleRecord
+    {
+    }
+}

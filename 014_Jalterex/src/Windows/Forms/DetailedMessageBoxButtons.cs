@@ -1,0 +1,10 @@
+namespace Jalterex.Windows.Forms
+{
+    /// <summary>
+    /// Buttons a DetailedMessageBox shows.
+    /// </summary>
+    public enum DetailedMessageBoxButtons
+    {
+        OK
+    }
+}

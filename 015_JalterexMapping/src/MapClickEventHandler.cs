@@ -1,0 +1,4 @@
+namespace Jalterex.Mapping
+{
+    public delegate void MapClickEventHandler(object sender, MapClickEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace Jalterex.Mapping
+{
+    public delegate void OperationProgressHandler(object sender, OperationProgressEventArgs e);
+}

@@ -1,0 +1,10 @@
+namespace Jalterex.Mapping
+{
+    /// <summary>
+    /// What a pushpin stands for.
+    /// </summary>
+    public enum PushpinType
+    {
+        Unit
+    }
+}

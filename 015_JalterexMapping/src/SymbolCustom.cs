@@ -1,0 +1,10 @@
+namespace Jalterex.Mapping
+{
+    /// <summary>
+    /// Custom symbol of a pushpin.
+    /// </summary>
+    public enum SymbolCustom
+    {
+        None
+    }
+}
