@@ -5,6 +5,7 @@ namespace GH1x00Configurator.Mapping.GUI
 	using System.Drawing;
 	using System.Globalization;
 	using System.Windows.Forms;
+	using GH1x00Configurator.Common.Mapping;
 
 	/// <summary>
 	/// GUI for the MapForm

@@ -215,8 +215,8 @@ namespace GH1x00Configurator.Mapping.GUI
 				Control newMapControl = null;
 				Dictionary<string, IInterMap> mapsIndexedByIds = null;
 
-				// Any TypeMap other than Geofence uses the trip-log maps.
-				if (_typeMap == TypeMap.Geofence)
+				// Any TypeMap other than GeoFence uses the trip-log maps.
+				if (_typeMap == TypeMap.GeoFence)
 				{
 					mapsIndexedByIds = Common.Mapping.MapsManager.Default.MapsGeoFence;
 					foreach (var m in mapsIndexedByIds.Values)

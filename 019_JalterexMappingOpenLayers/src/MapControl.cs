@@ -111,9 +111,9 @@ namespace Jalterex.Mapping.OpenLayers
 				pushpin.Location.Lat, pushpin.Location.Long,
 				pushpinIconPath, pushpin.Title, pushpin.Details.Replace("\n", "<br/>"),
 				center,
-				pushpin.BalloonState == BalloonState.SingleClick,
-				pushpin.BalloonState == BalloonState.DoubleClick,
-				pushpin.BalloonState == BalloonState.MouseOver,
+				pushpin.BalloonState == BalloonState.Balloon,
+				pushpin.BalloonState == BalloonState.None,
+				pushpin.BalloonState == BalloonState.Name,
 				optimizedMapCentering,
 				optimizedMapCenteringMargin, ShowInfoForAllStops, pushpin.PushpinType);
 
@@ -395,7 +395,7 @@ namespace Jalterex.Mapping.OpenLayers
 		/// </summary>
 		public void OnPolygonZoneSelected()
 		{
-			var eventArgs = new GeoFenceZoneSelectedEventArgs(_tmpSelectedPolygonPoints, GeoFenceZoneType.Custom);
+			var eventArgs = new GeoFenceZoneSelectedEventArgs(_tmpSelectedPolygonPoints, GeoFenceZoneType.Polygon);
 			OnGeofencingZoneSelected(eventArgs);
 			// Cleared after the handlers return, so the next drawn polygon starts empty.
 			_tmpSelectedPolygonPoints.Clear();

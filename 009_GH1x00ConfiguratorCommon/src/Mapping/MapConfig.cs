@@ -124,6 +124,23 @@ namespace GH1x00Configurator.Common.Mapping
             }
         }
 
+        bool showGeoFenceZones;
+        public bool ShowGeoFenceZones
+        {
+            get
+            {
+                return showGeoFenceZones;
+            }
+            set
+            {
+                if (showGeoFenceZones != value)
+                {
+                    showGeoFenceZones = value;
+                    OnPropertyChanged("ShowGeoFenceZones");
+                }
+            }
+        }
+
         SymbolSize mapSymbolSize;
         public SymbolSize MapSymbolSize
         {
