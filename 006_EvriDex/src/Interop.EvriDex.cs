@@ -117,10 +117,34 @@ namespace EvriDex {
         }
         
         /// <summary>
+        ///Unadvises every sink and releases the connection point
+        ///</summary>
+        private void Cleanup() {
+            System.Threading.Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint != null)) {
+                    foreach (_DDalraraMapViewEvents_SinkHelper helper in m_aEventSinkHelpers) {
+                        m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                    m_ConnectionPoint = null;
+                    m_aEventSinkHelpers = null;
+                }
+            }
+            finally {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
+        ~_DDalraraMapViewEvents_EventProvider() {
+            this.Cleanup();
+        }
+
+        /// <summary>
         ///This method implements the Dispose method
         ///</summary>
         public void Dispose() {
-            this.Finalize();
+            this.Cleanup();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -55,6 +55,9 @@ namespace EvriDex
     [System.Runtime.InteropServices.ComImport]
     public class DalraraMapViewClass : _DDalraraMapView, DalraraMapView, _DDalraraMapViewEvents_Event
     {
+        public virtual extern IDalraraMap Map { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] get; }
+        public virtual extern int CurrentTool { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+        public virtual extern event _DDalraraMapViewEvents_MouseDownEventHandler MouseDown;
         /// <summary>
         /// Methods on this class are bound to the control's dispatch ids; each DispId must match
         /// the type library, or the call reaches the wrong member.

@@ -16,6 +16,7 @@ using Jalterex.Windows.Forms;
 using EvriDex;
 using AxEvriDex;
 using log4net;
+using _DDalraraMapViewEvents_MouseDownEventHandler = AxEvriDex._DDalraraMapViewEvents_MouseDownEventHandler;
 
 namespace Jalterex.Mapping.Dalrara
 {
@@ -49,6 +50,7 @@ namespace Jalterex.Mapping.Dalrara
         private Dictionary<Int32, ILineObject> polygons = new Dictionary<Int32, ILineObject>();
         private Dictionary<Int32, Pushpin> pushpins = new Dictionary<Int32, Pushpin>();
         private Dictionary<Int32, ILineObject> polylines = new Dictionary<Int32, ILineObject>();
+        private Dictionary<Int32, ILineObject> roads = new Dictionary<Int32, ILineObject>();
         /// <summary>
         /// Number of points confirmed in capture mode. It runs from 0 to 2 for rectangle and
         /// circle, and equals the vertex count of selectingPolygon for a polygon.
@@ -820,7 +822,7 @@ namespace Jalterex.Mapping.Dalrara
             // The preview drawing is removed first. The final zone then takes its place in
             // selectingZoneId, so a later reset or exit removes it.
             clearSelectingZone();
-            if (selectingZoneType == GeoFenceZoneType.Rectangle)
+            if (selectingZoneType == GeoFenceZoneType.Square)
             {
                 // Point x is longitude and y is latitude, while GpsLocation takes latitude first.
                 selectingZoneId = DrawRectangle(selectingPoint1.x, selectingPoint1.y,
@@ -851,7 +853,7 @@ namespace Jalterex.Mapping.Dalrara
             {
                 switch (selectingZoneType)
                 {
-                    case GeoFenceZoneType.Rectangle:
+                    case GeoFenceZoneType.Square:
                         ClearRectangle(selectingZoneId);
                         break;
                     case GeoFenceZoneType.Circle:
@@ -887,7 +889,7 @@ namespace Jalterex.Mapping.Dalrara
             // button, as in axDalrara_MouseDownEvent_Select.
             if ((e.button & 1) == 1 && e.shift == 0)
             {
-                if (selectingZoneType == GeoFenceZoneType.Rectangle || selectingZoneType == GeoFenceZoneType.Circle)
+                if (selectingZoneType == GeoFenceZoneType.Square || selectingZoneType == GeoFenceZoneType.Circle)
                 {
                     // Rectangle and circle use pointSet as a three-step cycle. The first click
                     // sets the corner or center, the second sets the point that creates the zone,
@@ -1088,26 +1090,26 @@ namespace Jalterex.Mapping.Dalrara
             // Builds six sets: full size and small, each in default, active and passive variants.
             // The active and passive sets come from subdirectories of the default symbols
             // directory.
-            defaultSymbols = createCustomSymbols(MapUtils.SymbolNames, MapUtils.defaultSymbolsDirectory);
-            activeSymbols = createCustomSymbols(MapUtils.SymbolNames, Path.Combine(MapUtils.defaultSymbolsDirectory, MapUtils.activeSymbolsSubDirectory));
-            pasiveSymbols = createCustomSymbols(MapUtils.SymbolNames, Path.Combine(MapUtils.defaultSymbolsDirectory, MapUtils.pasiveSymbolsSubDirectory));
-            defaultSmallSymbols = createCustomSymbols(MapUtils.SymbolNamesSmall, MapUtils.defaultSymbolsDirectory);
-            activeSmallSymbols = createCustomSymbols(MapUtils.SymbolNamesSmall, Path.Combine(MapUtils.defaultSymbolsDirectory, MapUtils.activeSymbolsSubDirectory));
-            pasiveSmallSymbols = createCustomSymbols(MapUtils.SymbolNamesSmall, Path.Combine(MapUtils.defaultSymbolsDirectory, MapUtils.pasiveSymbolsSubDirectory));
+            defaultSymbols = createCustomSymbols(MapUtils.SymbolNames, MapUtils.DefaultSymbolsDirectory);
+            activeSymbols = createCustomSymbols(MapUtils.SymbolNames, Path.Combine(MapUtils.DefaultSymbolsDirectory, MapUtils.ActiveSymbolsSubDirectory));
+            pasiveSymbols = createCustomSymbols(MapUtils.SymbolNames, Path.Combine(MapUtils.DefaultSymbolsDirectory, MapUtils.PasiveSymbolsSubDirectory));
+            defaultSmallSymbols = createCustomSymbols(MapUtils.SymbolNamesSmall, MapUtils.DefaultSymbolsDirectory);
+            activeSmallSymbols = createCustomSymbols(MapUtils.SymbolNamesSmall, Path.Combine(MapUtils.DefaultSymbolsDirectory, MapUtils.ActiveSymbolsSubDirectory));
+            pasiveSmallSymbols = createCustomSymbols(MapUtils.SymbolNamesSmall, Path.Combine(MapUtils.DefaultSymbolsDirectory, MapUtils.PasiveSymbolsSubDirectory));
         }
 
         private Dictionary<Symbol, IRasterMarkerSymbol> createCustomSymbols(Dictionary<Symbol, String> symbolNames, String path)
         {
             Dictionary<Symbol, IRasterMarkerSymbol> symbols = new Dictionary<Symbol, IRasterMarkerSymbol>();
 
-            // A 16 by 16 image with the hot spot at 8, 8 is centered on its location. The Question
+            // A 16 by 16 image with the hot spot at 8, 8 is centered on its location. The None
             // entry keeps this template, which has no image set.
             IRasterMarkerSymbol markerSymbol = (IRasterMarkerSymbol)Activator.CreateInstance(Type.GetTypeFromProgID("DalraraAX.RasterMarkerSymbol"));
             markerSymbol.SizeX = 16;
             markerSymbol.SizeY = 16;
             markerSymbol.HotSpotX = 8;
             markerSymbol.HotSpotY = 8;
-            symbols[Symbol.Question] = markerSymbol;
+            symbols[Symbol.None] = markerSymbol;
             foreach (Symbol symbol in MapUtils.SymbolNames.Keys)
             {
                 // Each entry clones the previous one, so size and hot spot carry over and only
@@ -1281,6 +1283,109 @@ namespace Jalterex.Mapping.Dalrara
             }
         }
 
+        // Zones are drawn as outlines on this map: the fill colour is not drawn and zone names are
+        // not shown, so these overloads draw what the plain ones draw.
+
+        public override Int32 DrawRectangle(Double tl_Long, Double tl_Lat, Double br_Long, Double br_Lat,
+            Boolean zoom, Color color, Color fillColor, Int32 lineWidth)
+        {
+            return DrawRectangle(tl_Long, tl_Lat, br_Long, br_Lat, zoom, color, lineWidth);
+        }
+
+        public override Int32 DrawRectangle(Double tl_Long, Double tl_Lat, Double br_Long, Double br_Lat,
+            Boolean zoom, Color color, Color fillColor, Int32 lineWidth, String rectangleName)
+        {
+            return DrawRectangle(tl_Long, tl_Lat, br_Long, br_Lat, zoom, color, lineWidth);
+        }
+
+        public override Int32 DrawCircle(Double longitude, Double latitude, Double radius, Boolean zoom, Color borderLineColor, Color fillColor, Int32 borderLineWidth)
+        {
+            return DrawCircle(longitude, latitude, radius, zoom, borderLineColor, borderLineWidth);
+        }
+
+        public override Int32 DrawCircle(Double longitude, Double latitude, Double radius, Boolean zoom, Color borderLineColor, Color fillColor, Int32 borderLineWidth, String circleName)
+        {
+            return DrawCircle(longitude, latitude, radius, zoom, borderLineColor, borderLineWidth);
+        }
+
+        public override Int32 DrawPolygon(ICollection<IGpsLocation> polygon, Boolean zoom, Color borderLineColor, Color fillColor, Int32 borderLineWidth)
+        {
+            return DrawPolygon(polygon, zoom, borderLineColor, borderLineWidth);
+        }
+
+        public override Int32 DrawPolygon(ICollection<IGpsLocation> polygon, Boolean zoom, Color borderLineColor, Color fillColor, Int32 borderLineWidth, String zoneName)
+        {
+            return DrawPolygon(polygon, zoom, borderLineColor, borderLineWidth);
+        }
+
+        /// <summary>
+        /// Draws a road zone as its centre line (an open line through roadCoords); the corridor
+        /// width is not drawn. Returns -1 for fewer than two points.
+        /// </summary>
+        public override Int32 DrawRoadPolygon(ICollection<IGpsLocation> roadCoords, Boolean zoom, Color borderLineColor, Color fillColor, Int32 borderLineWidth, Single diameter, String zoneName)
+        {
+            KeyValuePair<Int32, ILineObject> roadKeyValue = drawPolyline(roadCoords, zoom, borderLineColor, borderLineWidth, true, false);
+            if (roadKeyValue.Key != -1)
+            {
+                roads.Add(roadKeyValue.Key, roadKeyValue.Value);
+            }
+            return roadKeyValue.Key;
+        }
+
+        public override Boolean ClearRoadPolygon(Int32 id)
+        {
+            Boolean result = false;
+            if (roads.ContainsKey(id))
+            {
+                result = true;
+                roads[id].Clear();
+                result &= roads.Remove(id);
+                if (!suppressMapRedrawing)
+                {
+                    axDalrara.Redraw();
+                }
+            }
+            return result;
+        }
+
+        public override void ClearAllRoadPolygons()
+        {
+            foreach (Int32 roadId in roads.Keys)
+            {
+                roads[roadId].Clear();
+            }
+            roads.Clear();
+            if (!suppressMapRedrawing)
+            {
+                axDalrara.Redraw();
+            }
+        }
+
+        /// <summary>
+        /// Fits the extent to the points of all drawn polylines; with fewer than two points the
+        /// view is left as it is.
+        /// </summary>
+        public override void ZoomToAllPolylines()
+        {
+            List<IGpsLocation> locations = new List<IGpsLocation>();
+            foreach (ILineObject polyline in polylines.Values)
+            {
+                for (Int32 i = 0; i < polyline.GetPointCount(0); i++)
+                {
+                    IPointObject point = polyline.GetPoint(0, i);
+                    locations.Add(new GpsLocation(point.y, point.x));
+                }
+            }
+            if (locations.Count > 1)
+            {
+                centerMapAt(locations);
+                if (!suppressMapRedrawing)
+                {
+                    axDalrara.Redraw();
+                }
+            }
+        }
+
         /// <summary>
         /// Draws polyline.
         /// </summary>
@@ -1402,9 +1507,9 @@ namespace Jalterex.Mapping.Dalrara
                 pointObj.x = pushpin.Location.Long;
                 pointObj.y = pushpin.Location.Lat;
                 pushpinsLayer.Add(pointObj, (Int32)CreateParameters.akCreateSelect);
-                // ShortInfo adds the title, and Info adds title and details on separate lines. Any
+                // Name adds the title, and Balloon adds title and details on separate lines. Any
                 // other state shows only the symbol.
-                if (pushpin.BalloonState == BalloonState.ShortInfo)
+                if (pushpin.BalloonState == BalloonState.Name)
                 {
                     ITextObject nameObj = createTextObject();
                     nameObj.TextMarkerSymbol = createPushpinNameTextMarkerSymbol();
@@ -1413,7 +1518,7 @@ namespace Jalterex.Mapping.Dalrara
                     nameObj.Label = pushpin.Title;
                     pushpinsLayer.Add(nameObj, (Int32)CreateParameters.akCreateSelect);
                 }
-                else if (pushpin.BalloonState == BalloonState.Info)
+                else if (pushpin.BalloonState == BalloonState.Balloon)
                 {
                     ITextObject infoObj = createTextObject();
                     infoObj.TextMarkerSymbol = createPushpinInfoTextMarkerSymbol();

@@ -3,6 +3,7 @@ using MapXLib;
 using System;
 using System.Drawing;
 using System.Linq;
+using Point = MapXLib.Point;
 
 namespace Jalterex.Mapping.MapX
 {

@@ -78,6 +78,10 @@ namespace Jalterex.Mapping.MapX
         private Dictionary<int, MapFeature> polylines = new Dictionary<int, MapFeature>();
         private int lastPolylineId = 0;
 
+        //Road zones
+        private Dictionary<int, MapFeature> roads = new Dictionary<int, MapFeature>();
+        private int lastRoadId = 0;
+
         //Previusly selected geofencezone
         private int selectingZoneId = -1;
 
@@ -330,7 +334,7 @@ namespace Jalterex.Mapping.MapX
                 case GeoFenceZoneType.Polygon:
                     axMap.CurrentTool = (ToolConstants)polygonGeofenceTool;
                     break;
-                case GeoFenceZoneType.Rectangle:
+                case GeoFenceZoneType.Square:
                     axMap.CurrentTool = (ToolConstants)rectangleGeofenceTool;
                     break;
             }
@@ -490,6 +494,105 @@ namespace Jalterex.Mapping.MapX
                 }
             }
             polygons.Clear();
+        }
+
+        // Zones are drawn as outlines on this map: the fill colour is not drawn and zone names are
+        // not shown, so these overloads draw what the plain ones draw.
+
+        public override int DrawRectangle(double lt_x, double lt_y, double rb_x, double rb_y, bool zoom, Color color, Color fillColor, int lineWidth)
+        {
+            return DrawRectangle(lt_x, lt_y, rb_x, rb_y, zoom, color, lineWidth);
+        }
+
+        public override int DrawRectangle(double lt_x, double lt_y, double rb_x, double rb_y, bool zoom, Color color, Color fillColor, int lineWidth, string rectangleName)
+        {
+            return DrawRectangle(lt_x, lt_y, rb_x, rb_y, zoom, color, lineWidth);
+        }
+
+        public override int DrawCircle(double longitude, double latitude, double radius, bool zoom, Color borderLineColor, Color fillColor, int borderLineWidth)
+        {
+            return DrawCircle(longitude, latitude, radius, zoom, borderLineColor, borderLineWidth);
+        }
+
+        public override int DrawCircle(double longitude, double latitude, double radius, bool zoom, Color borderLineColor, Color fillColor, int borderLineWidth, string circleName)
+        {
+            return DrawCircle(longitude, latitude, radius, zoom, borderLineColor, borderLineWidth);
+        }
+
+        public override int DrawPolygon(ICollection<IGpsLocation> polygon, bool zoom, Color borderLineColor, Color fillColor, int borderLineWidth)
+        {
+            return DrawPolygon(polygon, zoom, borderLineColor, borderLineWidth);
+        }
+
+        public override int DrawPolygon(ICollection<IGpsLocation> polygon, bool zoom, Color borderLineColor, Color fillColor, int borderLineWidth, string zoneName)
+        {
+            return DrawPolygon(polygon, zoom, borderLineColor, borderLineWidth);
+        }
+
+        /// <summary>
+        /// Draws a road zone as its centre line on the geofence layer; the corridor width is not
+        /// drawn. Returns -1 when the line was not added (it needs more than two points).
+        /// </summary>
+        public override int DrawRoadPolygon(ICollection<IGpsLocation> roadCoords, bool zoom, Color borderLineColor, Color fillColor, int borderLineWidth, float diameter, string zoneName)
+        {
+            Points roadPoints = new PointsClass();
+            foreach (IGpsLocation location in roadCoords)
+            {
+                roadPoints.AddXY(location.Long, location.Lat, Type.Missing);
+            }
+            MapFeature feature = new MapFeature(MapFeatureType.Polyline, roadPoints, borderLineColor, (short)borderLineWidth);
+            int id = -1;
+            Feature mapFeature = feature.AddToMapLayer(axMap, geofenceLayer);
+            if (mapFeature != null)
+            {
+                id = Interlocked.Increment(ref lastRoadId);
+                roads.Add(id, feature);
+                if (zoom)
+                {
+                    this.zoom(mapFeature.Bounds);
+                }
+            }
+            return id;
+        }
+
+        public override bool ClearRoadPolygon(int id)
+        {
+            bool ret = false;
+            if (roads.ContainsKey(id))
+            {
+                try
+                {
+                    geofenceLayer.DeleteFeature(roads[id].Feature);
+                    ret = true;
+                }
+                catch (System.Runtime.InteropServices.COMException)
+                {
+                    ret = false;
+                }
+                ret &= roads.Remove(id);
+            }
+            return ret;
+        }
+
+        public override void ClearAllRoadPolygons()
+        {
+            Layer layer = geofenceLayer;
+            foreach (MapFeature feature in roads.Values)
+            {
+                try
+                {
+                    layer.DeleteFeature(feature.Feature);
+                }
+                catch (System.Runtime.InteropServices.COMException)
+                {
+                }
+            }
+            roads.Clear();
+        }
+
+        public override void ZoomToAllPolylines()
+        {
+            zoom(polylineLayer.Bounds);
         }
                 
         public override int AddPushpin(Pushpin pushpin, bool center)
@@ -808,13 +911,13 @@ namespace Jalterex.Mapping.MapX
         private Dictionary<Symbol, Style> createCustomSymbols(Dictionary<Symbol, String> symbolNames)
         {
             Dictionary<Symbol, Style> symbols = new Dictionary<Symbol, Style>();
-            // The base bitmap style is stored under Symbol.Point without a bitmap name. Every
+            // The base bitmap style is stored under Symbol.None without a bitmap name. Every
             // other symbol gets a clone carrying its own bitmap name.
             Style style = new StyleClass();
             style.SymbolType = SymbolTypeConstants.miSymbolTypeBitmap;
             style.SymbolBitmapTransparent = true;
             style.SymbolBitmapSize = 12;
-            symbols[Symbol.Point] = style;
+            symbols[Symbol.None] = style;
 
             foreach (Symbol s in symbolNames.Keys)
             {
@@ -911,25 +1014,25 @@ namespace Jalterex.Mapping.MapX
                 long pictureSize = 16;
 
                 defaultSymbolNames = MapUtils.ConvertPictures(MapUtils.SymbolNames,
-                    MapUtils.defaultSymbolsDirectory, mapInfoCustomSymbolsDirectory, pictureSize, "{0}");
+                    MapUtils.DefaultSymbolsDirectory, mapInfoCustomSymbolsDirectory, pictureSize, "{0}");
 
                 defaultSmallSymbolNames = MapUtils.ConvertPictures(MapUtils.SymbolNamesSmall,
-                    MapUtils.defaultSymbolsDirectory, mapInfoCustomSymbolsDirectory, pictureSize, "{0}");
+                    MapUtils.DefaultSymbolsDirectory, mapInfoCustomSymbolsDirectory, pictureSize, "{0}");
 
                 activeSymbolNames = MapUtils.ConvertPictures(MapUtils.SymbolNames,
-                    System.IO.Path.Combine(MapUtils.defaultSymbolsDirectory, MapUtils.activeSymbolsSubDirectory), mapInfoCustomSymbolsDirectory, pictureSize, 
+                    System.IO.Path.Combine(MapUtils.DefaultSymbolsDirectory, MapUtils.ActiveSymbolsSubDirectory), mapInfoCustomSymbolsDirectory, pictureSize, 
                     "ACTIVE_{0}");
 
                 activeSmallSymbolNames = MapUtils.ConvertPictures(MapUtils.SymbolNamesSmall,
-                    System.IO.Path.Combine(MapUtils.defaultSymbolsDirectory, MapUtils.activeSymbolsSubDirectory), mapInfoCustomSymbolsDirectory, pictureSize,
+                    System.IO.Path.Combine(MapUtils.DefaultSymbolsDirectory, MapUtils.ActiveSymbolsSubDirectory), mapInfoCustomSymbolsDirectory, pictureSize,
                     "ACTIVE_{0}");
 
                 pasiveSymbolNames = MapUtils.ConvertPictures(MapUtils.SymbolNames,
-                    System.IO.Path.Combine(MapUtils.defaultSymbolsDirectory, MapUtils.pasiveSymbolsSubDirectory), mapInfoCustomSymbolsDirectory, pictureSize,
+                    System.IO.Path.Combine(MapUtils.DefaultSymbolsDirectory, MapUtils.PasiveSymbolsSubDirectory), mapInfoCustomSymbolsDirectory, pictureSize,
                     "PASIVE_{0}");
 
                 pasiveSmallSymbolNames = MapUtils.ConvertPictures(MapUtils.SymbolNamesSmall,
-                    System.IO.Path.Combine(MapUtils.defaultSymbolsDirectory, MapUtils.pasiveSymbolsSubDirectory), mapInfoCustomSymbolsDirectory, pictureSize,
+                    System.IO.Path.Combine(MapUtils.DefaultSymbolsDirectory, MapUtils.PasiveSymbolsSubDirectory), mapInfoCustomSymbolsDirectory, pictureSize,
                     "PASIVE_{0}");
             }
             try
@@ -1171,7 +1274,7 @@ namespace Jalterex.Mapping.MapX
             {
                 switch (selectingZoneType)
                 {
-                    case GeoFenceZoneType.Rectangle:
+                    case GeoFenceZoneType.Square:
                         ClearRectangle(selectingZoneId);
                         break;
                     case GeoFenceZoneType.Circle:
@@ -1338,13 +1441,13 @@ namespace Jalterex.Mapping.MapX
             point.Set(pushpin.Location.Long, pushpin.Location.Lat);
             pushpinFeature.Point = point;
             pushpinFeature.Style = getStyle(pushpin.Symbol, pushpin.SymbolSet);
-            // Only the Title and AllInformation states set a label. Any other state leaves
+            // Only the Name and Balloon states set a label. Any other state leaves
             // KeyValue unset, so no label is shown.
-            if (pushpin.BalloonState == BalloonState.Title)
+            if (pushpin.BalloonState == BalloonState.Name)
             {
                 pushpinFeature.KeyValue = pushpin.Title;
             }
-            else if (pushpin.BalloonState == BalloonState.AllInformation)
+            else if (pushpin.BalloonState == BalloonState.Balloon)
             {
                 pushpinFeature.KeyValue = pushpin.Title + "\n" + pushpin.Details;
             }
