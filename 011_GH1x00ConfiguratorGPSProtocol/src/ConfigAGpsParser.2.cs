@@ -30,7 +30,7 @@ namespace GH1x00Configurator.GPS.Protocol
             // The flag is passed on as the matched text, not converted to a number.
             var data = new object[] {match.Groups["enable"].Value};
 
-            ConfigMessage configMessage = ConfigMessageBuilder.Create(ConfigMessageType.GpsConfig, "AGPS", data);
+            ConfigMessage configMessage = ConfigMessageBuilder.Create(ConfigMessageType.AGPS, "AGPS", data);
 
             IResponseMessage message = new DefaultConfigResponseMessage(configMessage);
 

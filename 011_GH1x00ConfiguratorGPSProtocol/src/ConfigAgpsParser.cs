@@ -23,7 +23,7 @@ namespace GH1x00Configurator.GPS.Protocol {
                     match.Groups["server"].Value,
                     match.Groups["port"].Value,
                 };
-                ConfigMessage message = ConfigMessageBuilder.Create(ConfigMessageType.SetAGPS, "AGPS", data);
+                ConfigMessage message = ConfigMessageBuilder.Create(ConfigMessageType.AGPS, "AGPS", data);
                 IResponseMessage response = new DefaultConfigResponseMessage(message);
                 return response;
             }

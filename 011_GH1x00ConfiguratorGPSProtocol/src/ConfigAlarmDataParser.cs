@@ -21,7 +21,7 @@ namespace GH1x00Configurator.GPS.Protocol
             // For example "AD:1,2,3" gives the values "1", "2" and "3".
             var confMessage = parameters.Replace("AD:","").Split(',');
 
-            var msg = ConfigMessageBuilder.Create(ConfigMessageType.GetConfig, "AD", confMessage);
+            var msg = ConfigMessageBuilder.Create(ConfigMessageType.AD, "AD", confMessage);
             return new DefaultConfigResponseMessage(msg);
         }
 

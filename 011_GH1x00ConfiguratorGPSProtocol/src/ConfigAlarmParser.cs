@@ -2,7 +2,6 @@
 
 using System.Text.RegularExpressions;
 using GH1x00Configurator.GPS.Protocol.Messages;
-using GH1x00Configurator.GPS.ConfigurationPanel;
 
 using GH1x00Configurator.Common.Messages;
 #endregion
@@ -37,7 +36,7 @@ namespace GH1x00Configurator.GPS.Protocol
 						AlarmMatch.Groups["method"].Value
 					};
 
-				ConfigMessage Message = ConfigMessageBuilder.Create(ConfigMessageType.SP_ALARM, "ALM",
+				ConfigMessage Message = ConfigMessageBuilder.Create(ConfigMessageType.Alarm, "ALM",
 					Parameters);
 
 				IResponseMessage Response = new DefaultConfigResponseMessage(Message);

@@ -49,7 +49,7 @@ namespace GH1x00Configurator.GPS.Protocol
                             match.Groups["timeout"].Value
                         };
 
-                    ConfigMessage configMessage = ConfigMessageBuilder.Create(index, ConfigMessageType.AxlConfig, "AXL", data);
+                    ConfigMessage configMessage = ConfigMessageBuilder.Create(index, ConfigMessageType.AccelerometerConfig, "AXL", data);
                     IConfigResponseMessage message = new DefaultConfigResponseMessage(configMessage);
                     collection.Add(message);
                 }

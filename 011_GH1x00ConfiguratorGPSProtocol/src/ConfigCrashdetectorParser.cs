@@ -27,7 +27,7 @@ namespace GH1x00Configurator.GPS.Protocol
 						CrshdMatch.Groups["crshd"].Value
 					};
 
-				ConfigMessage Message = ConfigMessageBuilder.Create(ConfigMessageType.SP_CRASHDETECTOR, "CRSHD",
+				ConfigMessage Message = ConfigMessageBuilder.Create(ConfigMessageType.CRSHD, "CRSHD",
 					Parameters);
 
 				IResponseMessage Response = new DefaultConfigResponseMessage(Message);

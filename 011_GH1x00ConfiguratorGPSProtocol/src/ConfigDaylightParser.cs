@@ -22,7 +22,7 @@ namespace GH1x00Configurator.GPS.Protocol
                 // Values stay raw strings in enable, delta, start, end order; conversion is left
                 // to the builder.
                 object[] values = { match.Groups["enable"].Value, match.Groups["delta"].Value, match.Groups["startDate"].Value, match.Groups["endDate"].Value };
-                ConfigMessage mess = ConfigMessageBuilder.Create(ConfigMessageType.Daylight, "DLS", values);
+                ConfigMessage mess = ConfigMessageBuilder.Create(ConfigMessageType.DLS, "DLS", values);
                 DefaultConfigResponseMessage message = new DefaultConfigResponseMessage(mess);
                 return message;
             }

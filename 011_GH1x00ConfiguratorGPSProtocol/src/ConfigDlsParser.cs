@@ -20,7 +20,7 @@ namespace GH1x00Configurator.GPS.Protocol
                                      matchOut3.Groups["startDate"].Value,
                                      matchOut3.Groups["endDate"].Value};
 
-            var msg = ConfigMessageBuilder.Create(ConfigMessageType.Dls, "DLS", confMessage);
+            var msg = ConfigMessageBuilder.Create(ConfigMessageType.DLS, "DLS", confMessage);
             return new DefaultConfigResponseMessage(msg);
         }
 

@@ -49,7 +49,7 @@ namespace GH1x00Configurator.GPS.Protocol
 						FilterMatch.Groups["mode"].Value
 					};
 
-				ConfigMessage Message = ConfigMessageBuilder.Create(ConfigMessageType.FIR_FILTER, "FLTR",
+				ConfigMessage Message = ConfigMessageBuilder.Create(ConfigMessageType.Filter, "FLTR",
 					Parameters);
 
 				IResponseMessage Response = new DefaultConfigResponseMessage(Message);

@@ -27,7 +27,7 @@ namespace GH1x00Configurator.GPS.Protocol
                 };
 
                 // Produces five values: enable, angle, position, delay and the extra fifth field.
-                var msg = ConfigMessageBuilder.Create(ConfigMessageType.ManDown, "MD", confMessage);
+                var msg = ConfigMessageBuilder.Create(ConfigMessageType.MD, "MD", confMessage);
                 return new DefaultConfigResponseMessage(msg);
             }
             match = manDownMessageRegex.Match(input);
@@ -42,7 +42,7 @@ namespace GH1x00Configurator.GPS.Protocol
                 };
 
                 // Produces four values, so consumers must accept an MD entry of either length.
-                var msg = ConfigMessageBuilder.Create(ConfigMessageType.ManDown, "MD", confMessage);
+                var msg = ConfigMessageBuilder.Create(ConfigMessageType.MD, "MD", confMessage);
                 return new DefaultConfigResponseMessage(msg);
             }
             return null;

@@ -16,7 +16,7 @@ namespace GH1x00Configurator.GPS.Protocol
             if (!matchOut3.Success) return null;
 
             string[] confMessage = { matchOut3.Groups["enable"].Value };
-            var msg = ConfigMessageBuilder.Create(ConfigMessageType.MovementSensor, "MS", confMessage);
+            var msg = ConfigMessageBuilder.Create(ConfigMessageType.MS, "MS", confMessage);
             return new DefaultConfigResponseMessage(msg);
         }
 

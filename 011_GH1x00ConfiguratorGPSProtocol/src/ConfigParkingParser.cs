@@ -17,7 +17,7 @@ namespace GH1x00Configurator.GPS.Protocol
             if (!matchOut3.Success) return null;
 
             string[] confMessage = { matchOut3.Groups["radius"].Value };
-            var msg = ConfigMessageBuilder.Create(ConfigMessageType.Parameter, "PARK", confMessage);
+            var msg = ConfigMessageBuilder.Create(ConfigMessageType.Park, "PARK", confMessage);
             return new DefaultConfigResponseMessage(msg);
         }
 

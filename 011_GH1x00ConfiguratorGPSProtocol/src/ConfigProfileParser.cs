@@ -17,7 +17,7 @@ namespace GH1x00Configurator.GPS.Protocol
 
             string[] confMessage = { matchCfMessage.Groups["activeProf"].Value };
 
-            var msg = ConfigMessageBuilder.Create(ConfigMessageType.Profile, "PRF", confMessage);
+            var msg = ConfigMessageBuilder.Create(ConfigMessageType.Pofile, "PRF", confMessage);
             return new DefaultConfigResponseMessage(msg);
 
         }

@@ -17,7 +17,7 @@ namespace GH1x00Configurator.GPS.Protocol
             string[] confMessage = { matchSecMessage1.Groups["pin"].Value, 
                                      matchSecMessage1.Groups["passwordState"].Value };
 
-            var msg = ConfigMessageBuilder.Create(ConfigMessageType.Security, "PWD", confMessage);
+            var msg = ConfigMessageBuilder.Create(ConfigMessageType.PWD, "PWD", confMessage);
             return new DefaultConfigResponseMessage(msg);
         }
 

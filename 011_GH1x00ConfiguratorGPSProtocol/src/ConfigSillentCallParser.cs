@@ -24,7 +24,7 @@ namespace GH1x00Configurator.GPS.Protocol
 
             // Only the enable flag reaches the config message.
             var responseData = new object[] { match.Groups["enable"].Value };
-            ConfigMessage configMessage = ConfigMessageBuilder.Create(ConfigMessageType.SillentCall, "SCLL", responseData);
+            ConfigMessage configMessage = ConfigMessageBuilder.Create(ConfigMessageType.SilentCall, "SCLL", responseData);
 
             IConfigResponseMessage message = new DefaultConfigResponseMessage(configMessage);
 

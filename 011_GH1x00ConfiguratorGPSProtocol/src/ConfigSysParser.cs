@@ -32,7 +32,7 @@ namespace GH1x00Configurator.GPS.Protocol
                     match.Groups["byPower"].Value
                 };
 
-            ConfigMessage configMessage = ConfigMessageBuilder.Create(ConfigMessageType.PowerSettingsConfig, "SYS", data);
+            ConfigMessage configMessage = ConfigMessageBuilder.Create(ConfigMessageType.SystemConfig, "SYS", data);
 
             IResponseMessage message = new DefaultConfigResponseMessage(configMessage);
 

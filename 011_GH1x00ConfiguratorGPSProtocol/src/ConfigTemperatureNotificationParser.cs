@@ -38,7 +38,7 @@ namespace GH1x00Configurator.GPS.Protocol
 							NotificMatch.Groups["SmsFormat"].Value
 						};
 
-				ConfigMessage Message = ConfigMessageBuilder.Create(ConfigMessageType.SP_TEMPERATURE, "TEMP",
+				ConfigMessage Message = ConfigMessageBuilder.Create(ConfigMessageType.TEMP, "TEMP",
 					Parameters);
 
 				IResponseMessage Response = new DefaultConfigResponseMessage(Message);

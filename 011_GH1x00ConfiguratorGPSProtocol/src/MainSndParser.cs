@@ -36,7 +36,7 @@ namespace GH1x00Configurator.GPS.Protocol
                     , m.Groups["alarmRepeatTime"].Value
                         };
 
-                ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.General, "SND", values);
+                ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.MainSnd, "SND", values);
                 IResponseMessage resp = new DefaultConfigResponseMessage(msg);
 
                 return resp;
