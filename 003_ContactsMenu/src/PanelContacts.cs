@@ -160,12 +160,14 @@ namespace ContactsMenu
             src.Columns["Name"].SetOrdinal(2);
             src.Columns["LastName"].SetOrdinal(3);
             src.Columns["IMEI"].SetOrdinal(5);
+            // The ContactId (first, read by Delete) and EmergencyBriefs columns that no designer
+            // column binds are added here, not auto-generated: auto-generated columns are dropped
+            // again each time the grid is bound anew (new DataSource or BindingContext).
+            dataGridContacts.Columns.Insert(0, new DataGridViewTextBoxColumn { Name = "ContactId", DataPropertyName = "ContactId" });
+            dataGridContacts.Columns.Add(new DataGridViewTextBoxColumn { Name = "EmergencyBriefs", DataPropertyName = "EmergencyBriefs" });
             dataGridContacts.DataSource = src;
 
-            // This is turned off only after the first DataSource assignment. That binding
-            // auto-generates columns for table fields that no designer column binds, and that is
-            // how the ContactId and EmergencyBriefs columns looked up below come to exist. If it
-            // were turned off earlier, those lookups would return null.
+            // Turned off so that later bindings to the full contact table add no columns.
             dataGridContacts.AutoGenerateColumns = false;
             dataGridContacts.Columns["ContactId"].Visible = false;
             dataGridContacts.Columns["EmergencyBriefs"].Visible = false;

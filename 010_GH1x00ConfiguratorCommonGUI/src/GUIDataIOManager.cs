@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using GH1x00Configurator.Common.XMLHelper;
 using GH1x00Configurator.DataStorage;
 using Jalterex.Logging;
 

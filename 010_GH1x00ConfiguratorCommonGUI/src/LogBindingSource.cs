@@ -150,7 +150,7 @@ namespace GH1x00Configurator.Common.GUI
         protected virtual void FillDataTable(ref DataTable data)
         {
             // The DST delta of the current year is applied to rows of any year.
-            double DSTOffset = TimeZone.CurrentTimeZone.GetDaylightChanges(DateTime.Now.Year).Delta.TotalHours;
+            double DSTOffset = System.TimeZone.CurrentTimeZone.GetDaylightChanges(DateTime.Now.Year).Delta.TotalHours;
             DateTime created;
            
             foreach (DataRow row in data.Rows)
@@ -158,7 +158,7 @@ namespace GH1x00Configurator.Common.GUI
                 created = Convert.ToDateTime(row["Created"], DateTimeFormatInfo.InvariantInfo);
                 // Local = Created + offset hours + DST delta when Created is in daylight time;
                 // 10:00 with offset 2 and delta 1 gives 13:00.
-                row["CreatedLocalTime"] = created.AddHours(CommonConfig.Instance.TimeOffset + (TimeZone.CurrentTimeZone.IsDaylightSavingTime(created) ? DSTOffset : 0));
+                row["CreatedLocalTime"] = created.AddHours(CommonConfig.Instance.TimeOffset + (System.TimeZone.CurrentTimeZone.IsDaylightSavingTime(created) ? DSTOffset : 0));
                 // Keeps the computed value from counting as a pending edit.
                 row.AcceptChanges();
             }

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace GH1x00Configurator.Common.GUI
 {
-    public class Showprogress : Ascend.Windows.Forms.AsyncOpSplashForm
+    public class Showprogress : AsyncOpSplashForm
     {
         public Showprogress()
         {

@@ -128,7 +128,7 @@ namespace GH1x00Configurator.Common.DB
                 Instance.Add(contact);
 
                 // Subscribers are notified only after the contact is in the list and has its Id.
-                _contactCreated (this, new Contact.ContactChangedEventArgs (contact));
+                _contactCreated?.Invoke(this, new Contact.ContactChangedEventArgs (contact));
                 return contact;
             }
 
@@ -182,7 +182,7 @@ namespace GH1x00Configurator.Common.DB
                 // Storage rows are deleted by Id, so the contact must have been saved or loaded
                 // first.
                 StorageAccess.GetContactsStorage().DeleteContact(contact.Id);
-                _contactRemoved(this, new Contact.ContactChangedEventArgs (contact));
+                _contactRemoved?.Invoke(this, new Contact.ContactChangedEventArgs (contact));
             }
         }
 
@@ -302,7 +302,7 @@ namespace GH1x00Configurator.Common.DB
                     newName,
                     newLastName);
                 contact.Change (newImei, newDeviceName, newPhone, newEmergencyBriefs, newName, newLastName);
-                _contactChanged (this, new Contact.ContactChangedEventArgs (contact));
+                _contactChanged?.Invoke(this, new Contact.ContactChangedEventArgs (contact));
             }
             // If the contact is not in the list, the argument is returned unchanged and nothing is
             // saved.

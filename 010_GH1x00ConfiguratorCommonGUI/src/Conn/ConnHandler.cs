@@ -247,7 +247,7 @@ namespace GH1x00Configurator.Common.GUI.Conn
             // removal is never handled twice by this type.
             _parent.DeviceRemoved += (sender, e) =>
             {
-                if (e.DeviceType == DeviceType.SerialPort)
+                if (e.DeviceType == DeviceType.Port)
                 {
                     Port port = (Port)e.Device;
                     // The removal notice is for any serial port. Only the port that the SMS

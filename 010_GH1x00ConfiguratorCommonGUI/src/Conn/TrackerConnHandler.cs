@@ -21,7 +21,7 @@ using System;
       parent.DeviceRemoved +=
         (sender, e) =>
           {
-            if (e.DeviceType == DeviceType.IdentityPort)
+            if (e.DeviceType == DeviceType.Port)
             {
               var port = (Port)e.Device;
               log.InfoFormat(
