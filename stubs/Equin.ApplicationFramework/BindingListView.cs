@@ -107,6 +107,19 @@ namespace Equin.ApplicationFramework
                 return;
             }
 
+            if (e.ListChangedType == ListChangedType.ItemAdded)
+            {
+                // An item added at the end of the view is announced as added, as a bound list does:
+                // Mono's CurrencyManager misplaces its position on a Reset that fills an empty list.
+                int shownBefore = views.Count;
+                Refresh();
+                ObjectView<T> added;
+                OnListChanged(views.Count == shownBefore + 1 && viewsOfItems.TryGetValue(source[e.NewIndex], out added) && views.IndexOf(added) == shownBefore
+                    ? new ListChangedEventArgs(ListChangedType.ItemAdded, shownBefore)
+                    : new ListChangedEventArgs(ListChangedType.Reset, -1));
+                return;
+            }
+
             RefreshAndReset();
         }
 

@@ -272,6 +272,17 @@ namespace GH1x00Configurator.GPS
         }
 
         /// <summary>
+        /// "SCAN_RF\r": the IDs of the RF zones the device receives now, one a line; null when refused.
+        /// </summary>
+        public string[] ScanRf()
+        {
+            string answer = Request(new ScanRfRequestMessage());
+            return IsOk(answer)
+                ? Array.FindAll(answer.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries), line => line != "OK")
+                : null;
+        }
+
+        /// <summary>
         /// Restores the factory configuration.
         /// </summary>
         public bool Reset()
