@@ -1,37 +1,12 @@
-using System.Globalization;
-using System.Text.RegularExpressions;
 using GH1x00Configurator.Common.Messages;
-using GH1x00Configurator.GPS.Protocol.Messages;
 
 namespace GH1x00Configurator.GPS.Protocol
 {
     /// <summary>
-    /// Parses every AOC line into a AOC entry; the number after the code, when sent, is the
-    /// entry number.
+    /// Parses every AOC line into a AOC entry.
     /// </summary>
-    internal class ConfigAocParser : MessageRegex, IMessageParser
+    internal class ConfigAocParser : NumberedSectionParser
     {
-        public IResponseMessage ParseMessage(string input)
-        {
-            MatchCollection matches = AocMessageRegex.Matches(input);
-            if (matches.Count == 0) return null;
-
-            var collection = new DefaultConfigResponseMessageCollection();
-            foreach (Match match in matches)
-            {
-                int index;
-                // A line without a number keeps -1, the number of an unnumbered entry.
-                if (!int.TryParse(match.Groups["num"].Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out index))
-                    index = -1;
-
-                string[] data = ParamUtils.BuildParameterList(match.Groups["params"].Value);
-                ConfigMessage configMessage = ConfigMessageBuilder.Create(index, ConfigMessageType.AOC, "AOC", data);
-                collection.Add(new DefaultConfigResponseMessage(configMessage));
-            }
-
-            return collection;
-        }
-
-        static readonly Regex AocMessageRegex = GetMessageNumberedRegex("AOC", @"(?<num>\d*)", @"(?<params>[^\r\n]*)");
+        public ConfigAocParser() : base(ConfigMessageType.AOC, "AOC") { }
     }
 }

@@ -1,25 +1,12 @@
-using System.Text.RegularExpressions;
 using GH1x00Configurator.Common.Messages;
-using GH1x00Configurator.GPS.Protocol.Messages;
 
 namespace GH1x00Configurator.GPS.Protocol
 {
     /// <summary>
-    /// Parses the GPS section into a GPS entry holding its parameters in the order sent.
+    /// Parses the GPS section into a GPS entry.
     /// </summary>
-    internal class ConfigGpsParser : MessageRegex, IMessageParser
+    internal class ConfigGpsParser : SingleSectionParser
     {
-        public IResponseMessage ParseMessage(string input)
-        {
-            var match = GpsMessageRegex.Match(input);
-            if (!match.Success) return null;
-
-            // Escaped separators stay inside their parameter.
-            string[] confMessage = ParamUtils.BuildParameterList(match.Groups["params"].Value);
-            var msg = ConfigMessageBuilder.Create(ConfigMessageType.GPS, "GPS", confMessage);
-            return new DefaultConfigResponseMessage(msg);
-        }
-
-        static readonly Regex GpsMessageRegex = GetMessageRegex("GPS", @"(?<params>[^\r\n]*)");
+        public ConfigGpsParser() : base(ConfigMessageType.GPS, "GPS") { }
     }
 }

@@ -1,25 +1,12 @@
-using System.Text.RegularExpressions;
 using GH1x00Configurator.Common.Messages;
-using GH1x00Configurator.GPS.Protocol.Messages;
 
 namespace GH1x00Configurator.GPS.Protocol
 {
     /// <summary>
-    /// Parses the PD section into a PD entry holding its parameters in the order sent.
+    /// Parses the PD section into a PD entry.
     /// </summary>
-    internal class ConfigPeriodicalDataParser : MessageRegex, IMessageParser
+    internal class ConfigPeriodicalDataParser : SingleSectionParser
     {
-        public IResponseMessage ParseMessage(string input)
-        {
-            var match = PdMessageRegex.Match(input);
-            if (!match.Success) return null;
-
-            // Escaped separators stay inside their parameter.
-            string[] confMessage = ParamUtils.BuildParameterList(match.Groups["params"].Value);
-            var msg = ConfigMessageBuilder.Create(ConfigMessageType.PD, "PD", confMessage);
-            return new DefaultConfigResponseMessage(msg);
-        }
-
-        static readonly Regex PdMessageRegex = GetMessageRegex("PD", @"(?<params>[^\r\n]*)");
+        public ConfigPeriodicalDataParser() : base(ConfigMessageType.PD, "PD") { }
     }
 }
