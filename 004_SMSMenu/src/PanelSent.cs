@@ -4,17 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Jalterex.Mapping;
-using Jalterex.Mapping.Routes;
 using GH1x00Configurator.DataStorage;
 using GH1x00Configurator.Common;
-using GH1x00Configurator.Common.Device.Parameters;
 using GH1x00Configurator.Common.Plugins;
 using GH1x00Configurator.Common.Messages;
-using GH1x00Configurator.Common.Device;
 using GH1x00Configurator.Common.GUI;
 using GH1x00Configurator.GSM;
 using Jalterex.Logging;
-using TCoreLib.Common;
 
 namespace SMSMenu
 {

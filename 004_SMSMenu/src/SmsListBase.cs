@@ -150,9 +150,10 @@ namespace SMSMenu
                         if (smsMessageRowData != null && smsMessageRowData.Id == 0)
                         {
                             // Local rows saved without an id are matched back to storage by PDU; a
-                            // PDU starting with "0011000b" is read as a status report, anything
-                            // else as both types.
-                            SmsMessageType messageType = smsMessageRowData.PDU.Substring(0, 8) == "0011000b" ? SmsMessageType.StatusReport : SmsMessageType.Both;
+                            // PDU starting with "0011000b" (an SMS-SUBMIT as SMS.FormatSmsInPdu
+                            // builds it) is looked up among sent messages, anything else among
+                            // received ones.
+                            SmsMessageType messageType = smsMessageRowData.PDU.Substring(0, 8) == "0011000b" ? SmsMessageType.Sent : SmsMessageType.Received;
 
                             DataTable sourceMessageTable = smsStorage.ReadSms((byte)messageType);
                             SmsMessageRowData localRef;
@@ -338,11 +339,11 @@ namespace SMSMenu
                         // It is pulled out of the list, marked unread and stored separately. The
                         // i-- keeps the loop from skipping the element that slides into the
                         // removed slot.
-                        if (tempSms.Status == MessageStatus.UNDEFINED && tempSms.MemoryStorage == MessageStorageType.UNDEFINED)
+                        if (tempSms.Status == MessageStatus.None && tempSms.MemoryStorage == MemoryStorageName.None)
                         {
                             messages.RemoveAt(i);
                             i--;
-                            tempSms.Status = MessageStatus.UNREAD;
+                            tempSms.Status = MessageStatus.REC_UNREAD;
                             oldMessages.Add(tempSms);
                         }
                     }
@@ -404,9 +405,9 @@ namespace SMSMenu
 
             // Selecting an unread message marks it read both in memory and on the device; just
             // moving the selection through the grid has this side effect.
-            if (selectedMessage != null && selectedMessage.Status == MessageStatus.UNREAD)
+            if (selectedMessage != null && selectedMessage.Status == MessageStatus.REC_UNREAD)
             {
-                selectedMessage.Status = MessageStatus.READ;
+                selectedMessage.Status = MessageStatus.REC_READ;
                 SMS.Default.SetMessageStateRead(selectedMessage);
             }
 
@@ -439,12 +440,12 @@ namespace SMSMenu
                 // SetPreferredMessageStorage switches Mem1, and Mem1 is read after each switch so
                 // each part of the label shows the counts for that memory. Free space is Total
                 // minus Used; for example, Total 50 and Used 12 shows 12 used and 38 free.
-                if (SMS.Default.SupportedMessageStorage[MemoryStorageType.Receive].Contains(MemoryStorageName.Phone.ToString()))
+                if (SMS.Default.SupportedMessageStorage[MemoryStorageType.mem3].Contains(MemoryStorageName.ME.ToString()))
                 {
                     mem1Supported = true;
-                    if (!SMS.Default.Mem1.Name.Equals(MemoryStorageName.Phone.ToString(), StringComparison.OrdinalIgnoreCase))
+                    if (!SMS.Default.Mem1.Name.Equals(MemoryStorageName.ME.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
-                        SMS.Default.SetPreferredMessageStorage(MemoryStorageName.Phone);
+                        SMS.Default.SetPreferredMessageStorage(MemoryStorageName.ME);
                     }
                     this.memoryStorageCapacityLabel.Text = 
                         string.Format(CultureInfo.InvariantCulture,
@@ -452,11 +453,11 @@ namespace SMSMenu
                         SMS.Default.Mem1.Total - SMS.Default.Mem1.Used);
                 }
 
-                if (SMS.Default.SupportedMessageStorage[MemoryStorageType.Receive].Contains(MemoryStorageName.Sim.ToString()))
+                if (SMS.Default.SupportedMessageStorage[MemoryStorageType.mem3].Contains(MemoryStorageName.SM.ToString()))
                 {
-                    if (!SMS.Default.Mem1.Name.Equals(MemoryStorageName.Sim.ToString(), StringComparison.OrdinalIgnoreCase))
+                    if (!SMS.Default.Mem1.Name.Equals(MemoryStorageName.SM.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
-                        SMS.Default.SetPreferredMessageStorage(MemoryStorageName.Sim);
+                        SMS.Default.SetPreferredMessageStorage(MemoryStorageName.SM);
                     }
 
                     // When there is no phone part, the label is reset first so SIM text is not
@@ -821,7 +822,7 @@ namespace SMSMenu
 
                 if (this.dataGridView.Columns[e.ColumnIndex] == this.statusColumn)
                 {
-                    if (message.Status == MessageStatus.UNREAD)
+                    if (message.Status == MessageStatus.REC_UNREAD)
                     {
                         e.Value = global::SMSMenu.Properties.Resources.eps_closedHS;
                         dataGridView[e.ColumnIndex, e.RowIndex].ToolTipText = Properties.Resources.MessageUnread;
@@ -905,17 +906,17 @@ namespace SMSMenu
                 if ((response.SmsResponseDataType & SmsResponseDataType.Location) == SmsResponseDataType.Location)
                 {
                     IGpsLocation gpsLocation = new GpsLocation(response.Latitude, response.Longitude);
-                    Pushpin pushPin = new Pushpin(gpsLocation, string.Empty, string.Empty, Symbol.PushpinGreen);
+                    Pushpin pushPin = new Pushpin(gpsLocation, string.Empty, string.Empty, Symbol.GreenDot);
                     pushPin.Details = string.Format(CultureInfo.CurrentCulture, "{0}\n{1}\n{2}", 
                         string.Format(CultureInfo.CurrentCulture, Properties.Resources.MapPushpinDetailsTimeFormat, response.Time), 
                         string.Format(CultureInfo.CurrentCulture, Properties.Resources.MapPushpinDetailsSatellitesFormat, response.Satellites == 0 ? 
                         "n/a" : response.Satellites.ToString()), 
                         string.Format(CultureInfo.CurrentCulture, Properties.Resources.MapPushpinDetailsCellFormat, response.Cell));
-                    pushPin.Symbol = response.SmsResponseType == SmsResponseType.Alarm ? Symbol.PushpinRed : Symbol.PushpinGreen;
+                    pushPin.Symbol = response.SmsResponseType == SmsResponseType.Alarm ? Symbol.RedDot : Symbol.GreenDot;
                     pushPin.Size = SymbolSize.Normal;
-                    pushPin.BalloonState = BalloonState.BalloonOpenFixed;
+                    pushPin.BalloonState = BalloonState.Balloon;
                     pushPin.Title = response.ID;
-                    pushPin.SymbolState = SymbolState.PushpinOffToOnHighlight;
+                    pushPin.SymbolState = SymbolState.Active;
                     // The event is raised without a null check, so a location click with no
                     // subscriber throws.
                     this._mapLinckClicked(this, new ShowPinOnMapEventArgs(pushPin));

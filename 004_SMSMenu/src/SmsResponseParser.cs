@@ -251,6 +251,7 @@ namespace SMSMenu
         public static Jalterex.Mapping.Pushpin PushpinFromSmsLocation(ISmsResponse smsLocation)
         {
             Jalterex.Mapping.Pushpin result = new Jalterex.Mapping.Pushpin();
+            result.Location = new Jalterex.Gps.GpsLocation(smsLocation.Latitude, smsLocation.Longitude);
             result.Details = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}\n{1}\n{2}",
                 string.Format(System.Globalization.CultureInfo.InvariantCulture,
                 SMSMenu.Properties.Resources.MapPushpinDetailsTimeFormat, smsLocation.Time),
@@ -258,8 +259,8 @@ namespace SMSMenu
                 SMSMenu.Properties.Resources.MapPushpinDetailsSatellitesFormat, smsLocation.Satellites),
                 string.Format(System.Globalization.CultureInfo.InvariantCulture,
                 SMSMenu.Properties.Resources.MapPushpinDetailsCellFormat, smsLocation.Cell));
-            // Alarm replies, "ALARM OFF!" included, get a flag symbol and all others a ball.
-            result.Symbol = (smsLocation.SmsResponseType == SmsResponseType.Alarm) ? Jalterex.Mapping.Symbol.SmallBlueFlag : Jalterex.Mapping.Symbol.SmallBlueBall;
+            // Alarm replies, "ALARM OFF!" included, get a red dot and all others a blue one.
+            result.Symbol = (smsLocation.SmsResponseType == SmsResponseType.Alarm) ? Jalterex.Mapping.Symbol.RedDot : Jalterex.Mapping.Symbol.BlueDot;
 
             return result;
         }

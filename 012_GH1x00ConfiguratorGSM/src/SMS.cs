@@ -1252,7 +1252,7 @@ namespace GH1x00Configurator.GSM
         #region Private Methods
         private string readExisting()
         {
-            string existing = serialPort.ReadExisting();
+            string existing = serialPort.BytesToRead > 0 ? serialPort.ReadExisting() : string.Empty;
             logData("Received data", existing);
             return existing;
         }
@@ -2012,7 +2012,8 @@ namespace GH1x00Configurator.GSM
             // Used while a "> " prompt is awaited. The regex is tested against the raw
             // receivedData, and parse is not run, so the echo stays in the buffer for the
             // GetResponse call that follows. roundTimeout is the time left of the total timeout.
-            // When Monitor.Wait times out, one direct read of the port is tried before giving up.
+            // Monitor.Wait waits at most 100 ms a round; when no DataReceived pulse came (Mono raises
+            // none), the port is read directly, and the rounds go on until the timeout is spent.
             // A TimeoutException is thrown once nothing more arrives.
             DateTime start = DateTime.Now;
             int roundTimeout = timeout;
@@ -2041,9 +2042,9 @@ namespace GH1x00Configurator.GSM
 
                     if (roundTimeout > 0)
                     {
-                        read = Monitor.Wait(receiveCharEvent, roundTimeout);
-                        // Worked example: with a 30000 ms timeout and 12000 ms elapsed, the next
-                        // wait is 18000 ms. Once the result is 0 or less, the loop ends at the
+                        read = Monitor.Wait(receiveCharEvent, Math.Min(roundTimeout, 100));
+                        // Worked example: with a 30000 ms timeout and 12000 ms elapsed, the time
+                        // left is 18000 ms. Once the result is 0 or less, the loop ends at the
                         // next check.
                         roundTimeout = timeout - (int)(DateTime.Now - start).TotalMilliseconds;
                         if (!read)
@@ -2056,7 +2057,7 @@ namespace GH1x00Configurator.GSM
                         read = false;
                     }
                 }
-            } while (read);
+            } while (read || roundTimeout > 0);
             throw new TimeoutException();
         }
 
@@ -2097,7 +2098,7 @@ namespace GH1x00Configurator.GSM
 
                     if (roundTimeout > 0)
                     {
-                        read = Monitor.Wait(receiveCharEvent, roundTimeout);
+                        read = Monitor.Wait(receiveCharEvent, Math.Min(roundTimeout, 100));
                         roundTimeout = timeout - (int)(DateTime.Now - start).TotalMilliseconds;
                         if (!read)
                         {
@@ -2110,7 +2111,7 @@ namespace GH1x00Configurator.GSM
                     }
                 }
             }
-            while (read);
+            while (read || roundTimeout > 0);
             throw new TimeoutException();
         }
 
@@ -2138,7 +2139,7 @@ namespace GH1x00Configurator.GSM
 
                     if (roundTimeout > 0)
                     {
-                        read = Monitor.Wait(receiveCharEvent, roundTimeout);
+                        read = Monitor.Wait(receiveCharEvent, Math.Min(roundTimeout, 100));
                         roundTimeout = timeout - (int)(DateTime.Now - start).TotalMilliseconds;
                         if (!read)
                         {
@@ -2151,7 +2152,7 @@ namespace GH1x00Configurator.GSM
                     }
                 }
             }
-            while (read);
+            while (read || roundTimeout > 0);
 
             return false;
         }

@@ -25,6 +25,17 @@ namespace Jalterex.Mapping
         /// <summary>
         /// Initializes a new instance of the Pushpin class.
         /// </summary>
+        public Pushpin(IGpsLocation location, string title, string details)
+            : this()
+        {
+            Title = title;
+            Location = location;
+            Details = details;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the Pushpin class.
+        /// </summary>
         public Pushpin(IGpsLocation location, string title, string details,
             Symbol symbol)
             : this()

@@ -234,7 +234,7 @@ namespace SMSMenu.GUI
                     positionGroupBox.Height = getGroupBoxHeight(locationSmsResponsePanel.PreferredHeight);
                     // An unread message marks the group box with an icon and text; a read one
                     // clears the mark.
-                    if (response.Message.Status == MessageStatus.Unread)
+                    if (response.Message.Status == MessageStatus.REC_UNREAD)
                     {
                         errorProvider.SetError(positionGroupBox, Resources.NewLocationMessageReceived);
                         errorProvider.SetIconAlignment(positionGroupBox, ErrorIconAlignment.TopRight);
@@ -254,7 +254,7 @@ namespace SMSMenu.GUI
                     lastSmsAlarm = response;
                     alarmSmsResponsePanel.SmsResponse = response;
                     alarmGroupBox.Height = getGroupBoxHeight(alarmSmsResponsePanel.PreferredHeight);
-                    if (response.Message.Status == MessageStatus.Unread)
+                    if (response.Message.Status == MessageStatus.REC_UNREAD)
                     {
                         errorProvider.SetError(alarmGroupBox, Resources.AlarmReceived);
                         errorProvider.SetIconAlignment(alarmGroupBox, ErrorIconAlignment.TopRight);
@@ -271,7 +271,7 @@ namespace SMSMenu.GUI
                     lastSmsSystemInfo = response;
                     infoSmsResponsePanel.SmsResponse = response;
                     infoGroupBox.Height = getGroupBoxHeight(infoSmsResponsePanel.PreferredHeight);
-                    if (response.Message.Status == MessageStatus.Unread)
+                    if (response.Message.Status == MessageStatus.REC_UNREAD)
                     {
                         errorProvider.SetError(infoGroupBox, Resources.SystemInformationReceived);
                         errorProvider.SetIconAlignment(infoGroupBox, ErrorIconAlignment.TopRight);
@@ -287,7 +287,7 @@ namespace SMSMenu.GUI
                     lastSmsGeofence = response;
                     geofenceSmsResponsePanel.SmsResponse = response;
                     geofenceGroupBox.Height = getGroupBoxHeight(geofenceSmsResponsePanel.PreferredHeight);
-                    if (response.Message.Status == MessageStatus.Unread)
+                    if (response.Message.Status == MessageStatus.REC_UNREAD)
                     {
                         errorProvider.SetError(infoGroupBox, Resources.SystemInformationReceived);
                         errorProvider.SetIconAlignment(infoGroupBox, ErrorIconAlignment.TopRight);
@@ -323,6 +323,12 @@ namespace SMSMenu.GUI
                 if (message != null)
                 {
                     response = SmsResponseParser.ParseResponse(message);
+                    // The latest reply of each type is kept.
+                    if (response != null && (lastSmsResponses[response.SmsResponseType] == null
+                        || lastSmsResponses[response.SmsResponseType].Message.TimeStamp <= message.TimeStamp))
+                    {
+                        lastSmsResponses[response.SmsResponseType] = response;
+                    }
                 }
             }
 
@@ -438,37 +444,37 @@ namespace SMSMenu.GUI
         {
             // IsPasswordProtected returns false for every type here, so the text is the bare
             // command, e.g. "FIX?".
-            string smsText = (IsPasswordProtected(SMSRequestType.GetPosition) ? PasswordPrefix : string.Empty) + GET_FIX;
+            string smsText = (IsPasswordProtected(SMSRequestType.FIX) ? PasswordPrefix : string.Empty) + GET_FIX;
             OnRequestButtonPressed(smsText);
         }
 
         private void startAlarmButton_Click(object sender, EventArgs e)
         {
-            string smsText = (IsPasswordProtected(SMSRequestType.StartAlarm) ? PasswordPrefix : string.Empty) + ALARM_START;
+            string smsText = (IsPasswordProtected(SMSRequestType.AlarmOn) ? PasswordPrefix : string.Empty) + ALARM_START;
             OnRequestButtonPressed(smsText);
         }
 
         private void stopAlarmButton_Click(object sender, EventArgs e)
         {
-            string smsText = (IsPasswordProtected(SMSRequestType.StopAlarm) ? PasswordPrefix : string.Empty) + ALARM_STOP;
+            string smsText = (IsPasswordProtected(SMSRequestType.AlarmOff) ? PasswordPrefix : string.Empty) + ALARM_STOP;
             OnRequestButtonPressed(smsText);
         }
 
         private void silentCallButton_Click(object sender, EventArgs e)
         {
-            string smsText = (IsPasswordProtected(SMSRequestType.SilentCall) ? PasswordPrefix : string.Empty) + SPY;
+            string smsText = (IsPasswordProtected(SMSRequestType.SPY) ? PasswordPrefix : string.Empty) + SPY;
             OnRequestButtonPressed(smsText);
         }
 
         private void getSystemInfoButton_Click(object sender, EventArgs e)
         {
-            string smsText = (IsPasswordProtected(SMSRequestType.GetInfo) ? PasswordPrefix : string.Empty) + GET_INF;
+            string smsText = (IsPasswordProtected(SMSRequestType.INF) ? PasswordPrefix : string.Empty) + GET_INF;
             OnRequestButtonPressed(smsText);
         }
 
         private void restartDeviceButton_Click(object sender, EventArgs e)
         {
-            string smsText = (IsPasswordProtected(SMSRequestType.Restart) ? PasswordPrefix : string.Empty) + RST;
+            string smsText = (IsPasswordProtected(SMSRequestType.Reset) ? PasswordPrefix : string.Empty) + RST;
             OnRequestButtonPressed(smsText);
         }
 
@@ -494,13 +500,13 @@ namespace SMSMenu.GUI
         {
             // The combo holds 1 to 5 and index 0 is preselected, so a number is always appended.
             // Index 2 sends "CF3".
-            string smsText = (IsPasswordProtected(SMSRequestType.CF) ? PasswordPrefix : string.Empty) + CF + (cfComboBox.SelectedIndex + 1);
+            string smsText = (IsPasswordProtected(SMSRequestType.CFG) ? PasswordPrefix : string.Empty) + CF + (cfComboBox.SelectedIndex + 1);
             OnRequestButtonPressed(smsText);
         }
 
         private void geofenceButton_Click(object sender, EventArgs e)
         {
-            string smsText = (IsPasswordProtected(SMSRequestType.Geofence) ? PasswordPrefix : string.Empty) + GET_GEO;
+            string smsText = (IsPasswordProtected(SMSRequestType.GEO) ? PasswordPrefix : string.Empty) + GET_GEO;
             OnRequestButtonPressed(smsText);
         }
 
@@ -606,7 +612,7 @@ namespace SMSMenu.GUI
         void SMS_MessageStateChanged(object sender, MessageStateChangedEventArgs e)
         {
             // A server delivery report hides the icon; other states leave it as it is.
-            if (e.MessageState == MessageState.ServerReportOK)
+            if (e.MessageState == MessageState.Delivered)
             {
                 notifyIcon.Visible = false;
             }

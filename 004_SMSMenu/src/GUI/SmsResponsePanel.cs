@@ -339,11 +339,11 @@ namespace SMSMenu.GUI
                         smsLocation.Satellites == 0 ? "n/a" : smsLocation.Satellites.ToString()),
                         string.Format(CultureInfo.CurrentCulture, Properties.Resources.MapPushpinDetailsCellFormat, smsLocation.Cell));
 
-                    pushpin.Symbol = smsLocation.SmsResponseType == SmsResponseType.Alarm ? Symbol.BlueMarker : Symbol.RedMarker;
-                    pushpin.Size = SymbolSize.Medium;
-                    pushpin.BalloonState = BalloonState.Pinned;
+                    pushpin.Symbol = smsLocation.SmsResponseType == SmsResponseType.Alarm ? Symbol.BlueDot : Symbol.RedDot;
+                    pushpin.Size = SymbolSize.Normal;
+                    pushpin.BalloonState = BalloonState.Balloon;
                     pushpin.Title = smsLocation.ID;
-                    pushpin.SymbolState = SymbolState.Always;
+                    pushpin.SymbolState = SymbolState.Active;
 
                     this._mapLinckClicked(this, new ShowPinOnMapEventArgs(pushpin));
                 }
