@@ -13,7 +13,7 @@ namespace Device
         private const int MAX_NAME_LENGTH = 12;
         private const int MAX_PHONE_LENGTH = 16;
 
-        private static ILog _logger;
+        private static ILog _logger = LogManager.GetLogger(typeof(GeoZonesManager));
 
         public GeoZonesManager()
         {
@@ -253,9 +253,8 @@ namespace Device
                         {
                             float xx = Convert.ToSingle(dr["X"]);
                             float yy = Convert.ToSingle(dr["Y"]);
-                            // X is passed as latitude and Y as longitude, matching the parameter
-                            // order of DistHaversine.
-                            float rad = DistHaversine(xx, yy, avgX, avgY);
+                            // X is the longitude and Y the latitude, as Distance takes them.
+                            float rad = (float)Jalterex.Gps.GpsUtil.Distance(xx, yy, avgX, avgY);
                             if (rad > maxRadius)
                                 maxRadius = rad;
                         }
@@ -359,33 +358,6 @@ namespace Device
                     bw.Write('\0');
                 }
             }
-        }
-
-        /// <summary>
-        /// Takes degrees and converts them to radians. The result is the great-circle angle times
-        /// d, so it is in the same unit as d.
-        /// </summary>
-        private static float DistHaversine(double lat1, double lon1, double lat2, double lon2)
-        {
-            lat1 = lat1 * Math.PI / 180.0;
-            lat2 = lat2 * Math.PI / 180.0;
-            lon1 = lon1 * Math.PI / 180.0;
-            lon2 = lon2 * Math.PI / 180.0;
-
-            double dLat = lat2 - lat1;
-            double dLon = lon2 - lon1;
-
-            double a = Math.Sin(dLat / 2) * Math.Sin(dLat / 2) + Math.Cos(lat1) * Math.Cos(lat2) *
-                       Math.Sin(dLon / 2) * Math.Sin(dLon / 2);
-            double c = 2 * Math.Atan2(Math.Sqrt(a), Math.Sqrt(1 - a));
-
-            // This sphere radius sets the unit of the returned distance, and so the unit of the
-            // radius that is scaled by 1000 on save.
-            double d = 6366.707;
-
-            double dist = d * c;
-
-            return Convert.ToSingle(dist);
         }
 
     }

@@ -27,7 +27,7 @@ namespace Device
 
         private readonly MapPanel _map;
 
-        public PanelGeoFenceMaps()
+        public PanelGeoFenceMaps(string id, string name, IPlugin pl) : base(id, name, pl)
         {
             InitializeComponent();
             // The columns Num, X, Y and Radius written below come from this table.
@@ -471,7 +471,7 @@ namespace Device
             if (ViewGeofenceMode == false)
             {
                 // After a map switch, drawing falls back to Move mode.
-                InCaptureMode(GeoFenceZoneType.Move);
+                InCaptureMode(GeoFenceZoneType.None);
                     CheckMoveButton();
                 }
         }

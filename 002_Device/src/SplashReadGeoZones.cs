@@ -56,7 +56,7 @@ namespace Device
                     ConfigMessages configArr = ConfigManager.Instance.ConfigMessages;
                     // configArr is dereferenced here without a null check. The check appears later
                     // for the second read only.
-                    ConfigMessage msgGeo = configArr.FindFirstByType(ConfigMessageType.GEO);
+                    ConfigMessage msgGeo = configArr.FindFirstByType(ConfigMessageType.GeoFence);
 
                     // The file is requested only when the existing GEO message has its first
                     // parameter set, naming the file in its second.
@@ -98,7 +98,7 @@ namespace Device
                     }
 
                     object[] l_par = { 0, Input };
-                    ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.GEO,
+                    ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.GeoFence,
                                                                     "GEO",
                                                                     l_par);
                     msg.Changed = false;
@@ -109,7 +109,7 @@ namespace Device
 
                     if (configArr != null)
                     {
-                        configArr.Remove(configArr.FindFirstByType(ConfigMessageType.GEO));
+                        configArr.Remove(configArr.FindFirstByType(ConfigMessageType.GeoFence));
                         configArr.Add(msg);
                         ConfigManager.Instance.SetConfiguration(configArr);
                     }
@@ -189,7 +189,7 @@ namespace Device
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SplashSendForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GH1x00Configurator.Configuration.SplashSendForm));
             this.SuspendLayout();
             // 
             // Label

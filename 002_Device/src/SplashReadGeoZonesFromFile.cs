@@ -77,7 +77,7 @@ namespace Device
                         // The first parameter is 0 here. SplashReadGeoZones reads parameter 0 as a
                         // flag for whether a geo file exists on the unit.
                         object[] l_par = { 0, Input };
-                        ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.GEO,
+                        ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.GeoFence,
                                                                         "GEO",
                                                                         l_par);
                         msg.Changed = false;
@@ -86,7 +86,7 @@ namespace Device
 
                         if (configArr != null)
                         {
-                            configArr.Remove(configArr.FindFirstByType(ConfigMessageType.GEO));
+                            configArr.Remove(configArr.FindFirstByType(ConfigMessageType.GeoFence));
                             configArr.Add(msg);
                             ConfigManager.Instance.SetConfiguration(configArr);
                         }

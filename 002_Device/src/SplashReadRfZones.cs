@@ -88,7 +88,7 @@ namespace Device
                     }
 
                     object[] l_par = { sb.ToString() };
-                    ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.RF,
+                    ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.RfZone,
                                                                     "RFZONE",
                                                                     l_par);
                     // Marked unchanged so that data just read from the device is not treated as a
@@ -101,7 +101,7 @@ namespace Device
                     {
                         // Exactly one RF message is kept: the first existing one is removed before
                         // the new one is added.
-                        configArr.Remove(configArr.FindFirstByType(ConfigMessageType.RF));
+                        configArr.Remove(configArr.FindFirstByType(ConfigMessageType.RfZone));
                         configArr.Add(msg);
                         ConfigManager.Instance.SetConfiguration(configArr);
                     }
@@ -184,7 +184,7 @@ namespace Device
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SplashSendForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GH1x00Configurator.Configuration.SplashSendForm));
             this.SuspendLayout();
             // 
             // Label

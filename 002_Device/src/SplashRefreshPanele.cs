@@ -159,7 +159,7 @@ namespace Device
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SplashSendForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GH1x00Configurator.Configuration.SplashSendForm));
             this.SuspendLayout();
             // 
             // Label

@@ -61,9 +61,9 @@ namespace GH1x00Configurator.Configuration
             {
                 // A null message, or one without exactly 2 params, leaves the fields and _changed
                 // untouched.
-                if (configMessage.Params.Count == 2)
+                if (configMessage.Parameters.Count == 2)
                 {
-                    int criticalLevel = configMessage.Params[0].ToInt32;
+                    int criticalLevel = configMessage.Parameters[0].ToInt32;
                     // The range check matters because assigning a Value outside Minimum..Maximum
                     // makes NumericUpDown throw. For example, a level of 150 is skipped and the
                     // shown value stays as it was.
@@ -72,7 +72,7 @@ namespace GH1x00Configurator.Configuration
                         this.criticalLevelNumericUpDown.Value = criticalLevel;
                     }
 
-                    decimal repeatInterval = configMessage.Params[1].ToDecimal;
+                    decimal repeatInterval = configMessage.Parameters[1].ToDecimal;
                     if (this.repeatIntervalNumericUpDown.Minimum <= repeatInterval && repeatInterval <= this.repeatIntervalNumericUpDown.Maximum)
                     {
                         this.repeatIntervalNumericUpDown.Value = repeatInterval;
@@ -94,7 +94,7 @@ namespace GH1x00Configurator.Configuration
             param[0] = this.criticalLevelNumericUpDown.Value;
             param[1] = this.repeatIntervalNumericUpDown.Value;
 
-            var message = ConfigMessageBuilder.Create(ConfigMessageType.SetBatteryAlarm, "ABAT", param);
+            var message = ConfigMessageBuilder.Create(ConfigMessageType.BatteryAlarm, "ABAT", param);
             message.Changed = this._changed;
             return message;
         }

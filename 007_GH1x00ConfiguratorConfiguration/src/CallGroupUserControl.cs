@@ -64,7 +64,7 @@ namespace GH1x00Configurator.Configuration
                                                                          <Common.Messages.CallFunction>(drv["Id"]);
                                                                  switch (cf)
                                                                  {
-                                                                     case Common.Messages.CallFunction.SMS:
+                                                                     case Common.Messages.CallFunction.Sms:
                                                                          dataLabel.Text =
                                                                              Properties.Resources.KeyFuncDataPhone;
                                                                          dataTextBox.ReadOnly = false;
@@ -80,7 +80,7 @@ namespace GH1x00Configurator.Configuration
                                                                          dataTextBox.ReadOnly = false;
                                                                          dataTextBox.MaxLength = 32;
                                                                          break;
-                                                                     case Common.Messages.CallFunction.DataServerAccess:
+                                                                     case Common.Messages.CallFunction.ActivateGPRS:
                                                                          dataLabel.Text =
                                                                              Properties.Resources.KeyFuncDataServer;
                                                                          // Data server access needs GPRS to be enabled on the
@@ -121,7 +121,7 @@ namespace GH1x00Configurator.Configuration
                                                                  }
                                                                  // The two cases above manage their own warnings;
                                                                  // every other function clears any warning left over.
-                                                                 if(cf!=Common.Messages.CallFunction.DataServerAccess&&cf!=Common.Messages.
+                                                                 if(cf!=Common.Messages.CallFunction.ActivateGPRS&&cf!=Common.Messages.
                                                                          CallFunction.SilentCall)
                                                                      errorProviderFunction.Clear();
                                                                  if (dataTextBox.ReadOnly) dataTextBox.Clear();
@@ -160,20 +160,20 @@ namespace GH1x00Configurator.Configuration
         {
             // Only a message with exactly three parameters (function, caller phone, data) is
             // loaded; any other count leaves the control untouched.
-            if (configMessage.Params.Count == 3)
+            if (configMessage.Parameters.Count == 3)
             {
-                funcComboBox.SelectedValue = configMessage.Params[0].ToInt32;
+                funcComboBox.SelectedValue = configMessage.Parameters[0].ToInt32;
                 // The cast to CallFunction only works once the assignment above has matched a row;
                 // if the value is not in the list, SelectedValue stays null and the cast throws.
-                if ((Common.Messages.CallFunction) funcComboBox.SelectedValue != Common.Messages.CallFunction.DataServerAccess)
-                    dataTextBox.Text = configMessage.Params[2].Value;
-                else serversComboBox.SelectedValue = configMessage.Params[2].ToInt32;
-                if (configMessage.Params[0].ToInt32 == (int) Common.Messages.CallFunction.SMS)
+                if ((Common.Messages.CallFunction) funcComboBox.SelectedValue != Common.Messages.CallFunction.ActivateGPRS)
+                    dataTextBox.Text = configMessage.Parameters[2].Value;
+                else serversComboBox.SelectedValue = configMessage.Parameters[2].ToInt32;
+                if (configMessage.Parameters[0].ToInt32 == (int) Common.Messages.CallFunction.Sms)
                 {
                     // An SMS rule's data holds "<smsType> <phone>", for example "2 +37060000000":
                     // a type digit 0 to 4, one space, then digits with an optional leading plus.
                     // Anything else resets the SMS type to -1 and empties the data box.
-                    Match m = _smsFuncRegex.Match(configMessage.Params[2].Value);
+                    Match m = _smsFuncRegex.Match(configMessage.Parameters[2].Value);
                     if (m.Success)
                     {
                         smsComboBox.SelectedValue = Convert.ToInt32(m.Groups["smsType"].Value);
@@ -186,7 +186,7 @@ namespace GH1x00Configurator.Configuration
                     }
                 }
 
-                phoneTextBox.Text = configMessage.Params[1].Value;
+                phoneTextBox.Text = configMessage.Parameters[1].Value;
                 // Loading an active copy keeps the change flag set by the text and selection
                 // handlers above; any other copy counts as unchanged.
                 if (!configMessage.ActiveConfigCopy)
@@ -203,14 +203,14 @@ namespace GH1x00Configurator.Configuration
             // Data server access sends the selected server Id as text; every other function sends
             // the trimmed data box text.
             string data =
-                (Common.Messages.CallFunction) funcComboBox.SelectedValue != Common.Messages.CallFunction.DataServerAccess
+                (Common.Messages.CallFunction) funcComboBox.SelectedValue != Common.Messages.CallFunction.ActivateGPRS
                     ? dataTextBox.Text.Trim()
                     : serversComboBox.SelectedValue.ToString();
 
             // For SMS the data is rebuilt as "<smsType> <phone>" with invariant formatting, the
             // same shape Initialize parses. With the type None it becomes empty, and the typed
             // phone is dropped.
-            if ((Common.Messages.CallFunction) funcComboBox.SelectedValue == Common.Messages.CallFunction.SMS)
+            if ((Common.Messages.CallFunction) funcComboBox.SelectedValue == Common.Messages.CallFunction.Sms)
             {
                 data = ((Common.Messages.SMSFunction) smsComboBox.SelectedValue == Common.Messages.SMSFunction.None)
                            ? string.Empty
@@ -221,7 +221,7 @@ namespace GH1x00Configurator.Configuration
             // the same order.
             object[] parameters = new object[3] { funcComboBox.SelectedValue, phoneTextBox.Text, data };
             Common.Messages.ConfigMessage msg =
-                ConfigMessageBuilder.Create(this.InternalNumber, ConfigMessageType.Call, "CALL", parameters);
+                ConfigMessageBuilder.Create(this.InternalNumber, ConfigMessageType.CallConfig, "CALL", parameters);
             // The message only carries the change state; ClearChanges is the one place that resets
             // it.
             msg.Changed = _changed;
@@ -261,7 +261,7 @@ namespace GH1x00Configurator.Configuration
             Common.Messages.CallFunction func = (Common.Messages.CallFunction)funcComboBox.SelectedValue;
             switch (func)
             {
-                case Common.Messages.CallFunction.SMS:
+                case Common.Messages.CallFunction.Sms:
                     smsTableLayoutPanel.Controls.Remove(this.serversComboBox);
                     smsTableLayoutPanel.Controls.Add(this.dataTextBox, 1, 0);
                     CheckSMSFunctionValue();
@@ -270,7 +270,7 @@ namespace GH1x00Configurator.Configuration
                     this.dataTextBox.Size = new Size(104, 20);
                     this.smsComboBox.Visible = true;
                     break;
-                case Common.Messages.CallFunction.DataServerAccess:
+                case Common.Messages.CallFunction.ActivateGPRS:
                     this.dataTextBox.Enabled = true;
                     this.dataTextBox.Size = new Size(162, 20);
                     this.smsComboBox.Visible = false;
@@ -294,7 +294,7 @@ namespace GH1x00Configurator.Configuration
             switch (func)
             {
                 case Common.Messages.CallFunction.Spy:
-                case Common.Messages.CallFunction.SMS:
+                case Common.Messages.CallFunction.Sms:
                 case Common.Messages.CallFunction.SilentCall:
                     this.dataTextBox.Validating += phoneTextBox_Validating;
                     this.dataTextBox.Validated += phoneTextBox_Validated;
@@ -357,7 +357,7 @@ namespace GH1x00Configurator.Configuration
             switch (func)
             {
                 case Common.Messages.CallFunction.Spy:
-                case Common.Messages.CallFunction.SMS:
+                case Common.Messages.CallFunction.Sms:
                 case Common.Messages.CallFunction.SilentCall:
                     if (!PhoneNumberValidator.IsValid(tb, true))
                     {
@@ -365,7 +365,7 @@ namespace GH1x00Configurator.Configuration
                         e.Cancel = true;
                     }
                     break;
-                case Common.Messages.CallFunction.DataServerAccess:
+                case Common.Messages.CallFunction.ActivateGPRS:
                     // Only a one-character entry is checked to be an integer; other lengths pass.
                     if (tb.Text.Length == 1)
                     {

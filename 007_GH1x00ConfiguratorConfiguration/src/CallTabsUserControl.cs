@@ -47,7 +47,7 @@ namespace GH1x00Configurator.Configuration
 						// Lookup is by InternalNumber, which the designer sets to 0 through 4 in
 						// tab order.
 						GH1x00Configurator.Common.Messages.ConfigMessage configMessage = configMessages.FindFirstByTypeAndNumber(
-							ConfigMessageType.CallGroupRecord, 
+							ConfigMessageType.CallConfig, 
 							callGroupUC.InternalNumber
 							);
 						callGroupUC.Initialize(configMessage);

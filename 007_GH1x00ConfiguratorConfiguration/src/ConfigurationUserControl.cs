@@ -245,7 +245,7 @@ namespace GH1x00Configurator.Configuration
 		#region Public Methods
 		public void BuildConfigControls()
 		{
-			string profileVersion = ConfigManager.Instance.ProfileVersion;
+			string profileVersion = ConfigManager.Instance.ConfigMessages.Version.ToString();
 			_mainConfigPanel.BuildMenuAndControls(profileVersion);
 			_config0Panel.BuildMenuAndControls(profileVersion);
 			_config1Panel.BuildMenuAndControls(profileVersion);
@@ -272,7 +272,7 @@ namespace GH1x00Configurator.Configuration
 				// part the device returned replaces the stored one; null parts keep their previous
 				// value.
 				if (splashForm.Result.Error == null &&
-					splashForm.Result.GHStatus.GHPinStatus == GHPinStatus.READY)
+					splashForm.Result.GHStatus.GHPinStatus == GHPinStatus.Ready)
 				{
 					if (splashForm.Result.DefaultMain != null)
 					{
@@ -370,7 +370,7 @@ namespace GH1x00Configurator.Configuration
 		{
 			// The count equals the number of entries ToSMSList produces, so it matches what the
 			// SMS send methods would transmit.
-			var smsList = messages.ToSMSList();
+			var smsList = messages.ToSmsList();
 			return smsList.Count;
 		}
 
@@ -381,7 +381,7 @@ namespace GH1x00Configurator.Configuration
 			if (string.IsNullOrEmpty(ConfigManager.Instance.CurrentProfile.Phone))
 				throw new Exception("Phone number in current profile is not specified.");
 
-			var list = messages.ToSMSList();
+			var list = messages.ToSmsList();
 			int[] refNumber = new int[list.Count];
 
 			int index = 0;
@@ -399,7 +399,7 @@ namespace GH1x00Configurator.Configuration
 
 		private int[] SendConfigurationThroughSMS(ConfigMessages messages, string phoneNumber)
 		{
-			var list = messages.ToSMSList();
+			var list = messages.ToSmsList();
 			int[] refNumber = new int[list.Count];
 
 			int index = 0;
@@ -421,7 +421,7 @@ namespace GH1x00Configurator.Configuration
 		{
 			// Every slot starts at -1, so a caller can tell which entries were never assigned a
 			// reference number.
-			var list = messages.ToSMSList();
+			var list = messages.ToSmsList();
 			int[] refNumber = new int[list.Count];
 
 			// Initialize values
@@ -473,7 +473,7 @@ namespace GH1x00Configurator.Configuration
 
 					ConnHandler.TrackerConnHandler.Disconnect();
 				}
-				else if (splashForm.GHStatus.GHPinStatus != GHPinStatus.READY)
+				else if (splashForm.GHStatus.GHPinStatus != GHPinStatus.Ready)
 				{
 					// The key follows the same pattern as the read path, but with the
 					// "ConfigSendErrorOnGHStatus_" prefix.
@@ -519,7 +519,7 @@ namespace GH1x00Configurator.Configuration
 
 					ConnHandler.TrackerConnHandler.Disconnect();
 				}
-				else if (splashForm.GHStatus.GHPinStatus != GHPinStatus.READY)
+				else if (splashForm.GHStatus.GHPinStatus != GHPinStatus.Ready)
 				{
 					string rmsString = string.Format("ConfigSendErrorOnGHStatus_{0}", (int)splashForm.GHStatus.GHPinStatus);
 					RtlAwareMessageBox.Show(
@@ -555,7 +555,7 @@ namespace GH1x00Configurator.Configuration
 
 			// Check for modified SMS protocol
 			ConfigMessages forCheck = ConfigManager.Instance.MainConfiguration.ChangedMessages;
-			ConfigMessages modifiedSMSProtocol = forCheck.FindByType(ConfigMessageType.SMSProtocol);
+			ConfigMessages modifiedSMSProtocol = forCheck.FindByType(ConfigMessageType.SF);
 
 			// Ask user
 			if (modifiedSMSProtocol.Count > 0)
@@ -597,7 +597,7 @@ namespace GH1x00Configurator.Configuration
 
 					ConnHandler.TrackerConnHandler.Disconnect();
 				}
-				else if (splashForm.GHStatus.GHPinStatus != GHPinStatus.READY)
+				else if (splashForm.GHStatus.GHPinStatus != GHPinStatus.Ready)
 				{
 					string rmsString = string.Format("ConfigSendErrorOnGHStatus_{0}", (int)splashForm.GHStatus.GHPinStatus);
 					RtlAwareMessageBox.Show(
@@ -674,7 +674,7 @@ namespace GH1x00Configurator.Configuration
 
 			// Check for modified SMS protocol
 			ConfigMessages forCheck = ConfigManager.Instance.MainConfiguration.ChangedMessages;
-			ConfigMessages modifiedSMSProtocol = forCheck.FindByType(ConfigMessageType.SMSProtocol);
+			ConfigMessages modifiedSMSProtocol = forCheck.FindByType(ConfigMessageType.SF);
 
 			// Ask user
 			if (modifiedSMSProtocol.Count > 0)
@@ -725,7 +725,7 @@ namespace GH1x00Configurator.Configuration
 
 						ConnHandler.TrackerConnHandler.Disconnect();
 					}
-					else if (splashForm.GHStatus.GHPinStatus != GHPinStatus.READY)
+					else if (splashForm.GHStatus.GHPinStatus != GHPinStatus.Ready)
 					{
 						string rmsString = string.Format("ConfigSendErrorOnGHStatus_{0}", (int)splashForm.GHStatus.GHPinStatus);
 						RtlAwareMessageBox.Show(
@@ -784,7 +784,7 @@ namespace GH1x00Configurator.Configuration
 			// the user.
 			switch (gStatus.GHPinStatus)
 			{
-				case GHPinStatus.PIN_REQUIRED:
+				case GHPinStatus.WaitingForPin:
 					string rStatus = string.Empty;
 					using (EnterGHPinForm form = new EnterGHPinForm(gStatus.LeftRetryCount))
 					{
@@ -801,7 +801,7 @@ namespace GH1x00Configurator.Configuration
 					}
 					break;
 
-				case GHPinStatus.PUK_REQUIRED:
+				case GHPinStatus.WaitingForPuk:
 					string puk = string.Empty;
 					using (EnterGHPukForm form = new EnterGHPukForm())
 					{
@@ -971,7 +971,7 @@ namespace GH1x00Configurator.Configuration
 					try
 					{
 						GetConfigurationFromGroups();
-						ConfigManager.Instance.SaveConfigurationsToFile(dialog.FileName);
+						ConfigManager.Instance.SaveConfigurationsToFile(dialog.FileName, new ConfigMessages());
 					}
 					catch (Exception ex)
 					{

@@ -282,13 +282,13 @@ namespace GH1x00Configurator.Configuration
           currentMessage.Append(formattedMessage);
         }
 
-        if (isFirstSMS && (ConfigManager.Instance.ActiveConfiguration != null))
+        if (isFirstSMS && (ConfigManager.Instance.ConfigMessages != null))
         {
-          ConfigMessage configuration = ConfigManager.Instance.ActiveConfiguration.FindFirstByType(ConfigMessageType.CFG);
+          ConfigMessage configuration = ConfigManager.Instance.ConfigMessages.FindFirstByType(ConfigMessageType.Pofile);
 
           // The CFG record is appended only when it has exactly two parameters, and without
           // checking the length limit.
-          if ((configuration != null) && (configuration.Params.Count == 2))
+          if ((configuration != null) && (configuration.Parameters.Count == 2))
           {
             string messagePrefix = string.Format(CultureInfo.InvariantCulture, "CFG{0};", ConfigManager.Instance.ActiveConfigurationNum);
 
@@ -359,19 +359,19 @@ namespace GH1x00Configurator.Configuration
             switch (configMessage.Type)
             {
               case ConfigMessageType.GSM:
-                string appn = configMessage.Params[3].Value;
-                string password_ = configMessage.Params[4].Value;
+                string appn = configMessage.Parameters[3].Value;
+                string password_ = configMessage.Parameters[4].Value;
 
                 // For display only, the third and fourth GSM values are replaced with asterisks of
                 // the same length so the length count stays right; "~" is kept as it is. This
                 // changes the message object itself.
-                if (!appn.Equals("~")) configMessage.Params[3].Value = new string(hidingChar, appn.Length);
-                if (!password_.Equals("~")) configMessage.Params[4].Value = new string(hidingChar, password_.Length);
+                if (!appn.Equals("~")) configMessage.Parameters[3].Value = new string(hidingChar, appn.Length);
+                if (!password_.Equals("~")) configMessage.Parameters[4].Value = new string(hidingChar, password_.Length);
                 break;
-              case ConfigMessageType.UDPR:
-                string appnGprs = configMessage.Params[3].Value;
+              case ConfigMessageType.GPRS:
+                string appnGprs = configMessage.Parameters[3].Value;
 
-                if (!appnGprs.Equals("~")) configMessage.Params[3].Value = new string(hidingChar, appnGprs.Length);
+                if (!appnGprs.Equals("~")) configMessage.Parameters[3].Value = new string(hidingChar, appnGprs.Length);
                 break;
             }
             break;
@@ -600,7 +600,7 @@ namespace GH1x00Configurator.Configuration
     {
       List<string> resultContainer = new List<string>();
 
-      var commaSeparatedParameters = configMessage.Params.ToString().Split(',');
+      var commaSeparatedParameters = string.Join(",", configMessage.Parameters).Split(',');
       string lastValidMessage = null;
       StringBuilder buffer = new StringBuilder();
 
@@ -630,11 +630,20 @@ namespace GH1x00Configurator.Configuration
 
         if (!isCorrectSMSMessageLength(candidateMessage, currentMessageID, password, messagePrefix))
         {
+          // One parameter that is too long on its own goes out alone, as it is.
+          if (lastValidMessage.Length == 0)
+          {
+            resultContainer.Add(candidateMessage);
+            ++currentMessageID;
+            buffer.Remove(0, buffer.Length);
+            continue;
+          }
+
           resultContainer.Add(getFormattedConfigMessage(configMessage.MessageCode, lastValidMessage));
 
           ++currentMessageID;
           // Stepping i back reprocesses the parameter that did not fit, at the start of an empty
-          // buffer; one parameter that is too long on its own never fits and loops without end.
+          // buffer.
           --i;
 
           buffer.Remove(0, buffer.Length);

@@ -93,13 +93,13 @@ namespace GH1x00Configurator.Configuration
         {
             // Only a message with exactly two parameters is applied. A null message or any other
             // count leaves the current values and the change flag as they were.
-            if (configMessage != null && configMessage.Params != null && configMessage.Params.Count ==2)
+            if (configMessage != null && configMessage.Parameters != null && configMessage.Parameters.Count ==2)
             {
-                this.gpsSubmask = (byte)configMessage.Params[0].ToByte;
+                this.gpsSubmask = (byte)configMessage.Parameters[0].ToByte;
 
                 this.GPSsubmaskCheckedListBox.SubmaskValue = this.gpsSubmask;
 
-                this.ioIDList = configMessage.Params[1].ToString();
+                this.ioIDList = configMessage.Parameters[1].ToString();
 
                 this.ioIdCheckedListBox.IOValues = this.ioIDList;
 
@@ -115,7 +115,7 @@ namespace GH1x00Configurator.Configuration
             ConfigMessage msg;
             // The message is keyed by InternalNumber. The I/O list is trimmed before sending, and
             // the submask goes out as the list box holds it.
-            msg = ConfigMessageBuilder.Create(this.InternalNumber, ConfigMessageType.ConfigureDataProperty, "DATA",
+            msg = ConfigMessageBuilder.Create(this.InternalNumber, ConfigMessageType.DataConfig, "DATA",
                 new object[]
 				{
 					this.GPSsubmaskCheckedListBox.SubmaskValue,

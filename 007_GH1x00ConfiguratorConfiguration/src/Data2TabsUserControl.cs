@@ -78,7 +78,7 @@ namespace GH1x00Configurator.Configuration
             {
               // Each tab takes the DORD record whose number matches its InternalNumber (0, 1, 2),
               // not the tab position.
-              ConfigMessage confiMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.DORD, data2GroupUserControl.InternalNumber);
+              ConfigMessage confiMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.DataConfig, data2GroupUserControl.InternalNumber);
               data2GroupUserControl.Initialize(confiMessage);
             }
           }

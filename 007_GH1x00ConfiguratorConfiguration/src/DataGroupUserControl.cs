@@ -54,34 +54,34 @@ namespace GH1x00Configurator.Configuration
             // A null message, null parameters or a count other than five leaves every field and
             // the change flag untouched.
             if (configMessage != null &&
-                configMessage.Params != null &&
-                configMessage.Params.Count == 5)
+                configMessage.Parameters != null &&
+                configMessage.Parameters.Count == 5)
             {
                 var format = CultureInfo.InvariantCulture;
 
-                decimal maskGlobal = configMessage.Params[0].ToDecimal;
+                decimal maskGlobal = configMessage.Parameters[0].ToDecimal;
                 // Out-of-range values are skipped rather than clamped, so that field keeps its
                 // previous value.
                 if (maskGlobal >= maskGlobalNumericUpDown.Minimum && maskGlobal <= maskGlobalNumericUpDown.Maximum)
                 {
                     maskGlobalNumericUpDown.Value = maskGlobal;
                 }
-                decimal subMask1 = configMessage.Params[1].ToDecimal;
+                decimal subMask1 = configMessage.Parameters[1].ToDecimal;
                 if (subMask1 >= subMask1NumericUpDown.Minimum && subMask1 <= subMask1NumericUpDown.Maximum)
                 {
                     subMask1NumericUpDown.Value = subMask1;
                 }
-                decimal subMask2 = configMessage.Params[2].ToDecimal;
+                decimal subMask2 = configMessage.Parameters[2].ToDecimal;
                 if (subMask2 >= subMask2NumericUpDown.Minimum && subMask2 <= subMask2NumericUpDown.Maximum)
                 {
                     subMask2NumericUpDown.Value = subMask2;
                 }
-                decimal subMask3 = configMessage.Params[3].ToDecimal;
+                decimal subMask3 = configMessage.Parameters[3].ToDecimal;
                 if (subMask3 >= subMask3NumericUpDown.Minimum && subMask3 <= subMask3NumericUpDown.Maximum)
                 {
                     subMask3NumericUpDown.Value = subMask3;
                 }
-                decimal subMask4 = configMessage.Params[4].ToDecimal;
+                decimal subMask4 = configMessage.Parameters[4].ToDecimal;
                 if (subMask4 >= subMask4NumericUpDown.Minimum && subMask4 <= subMask4NumericUpDown.Maximum)
                 {
                     subMask4NumericUpDown.Value = subMask4;
@@ -105,7 +105,7 @@ namespace GH1x00Configurator.Configuration
                 subMask3NumericUpDown.Value,
                 subMask4NumericUpDown.Value
             };
-            var retMassage = ConfigMessageBuilder.Create(InternalNumber, ConfigMessageType.DataGroup, "DATA", parms);
+            var retMassage = ConfigMessageBuilder.Create(InternalNumber, ConfigMessageType.DataConfig, "DATA", parms);
             retMassage.Changed = _changed;
 
             return retMassage;

@@ -143,7 +143,7 @@ namespace GH1x00Configurator.Configuration
                             // profile yields null, which is passed on unchanged.
                             ConfigMessage configMessage =
                                 configMessages.FindFirstByTypeAndNumber(
-                                    ConfigMessageType.GetDataProfile,
+                                    ConfigMessageType.DataConfig,
                                     dataGroupUserControl.InternalNumber);
 
                             dataGroupUserControl.Initialize(configMessage);

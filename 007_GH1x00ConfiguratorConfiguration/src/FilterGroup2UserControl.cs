@@ -62,33 +62,33 @@ namespace GH1x00Configurator.Configuration
         {
             // A message that is null or has any count other than 15 is ignored. The panel keeps
             // its current values and only the enabled state is refreshed.
-            if (configMessage != null && configMessage.Params.Count == 15)
+            if (configMessage != null && configMessage.Parameters.Count == 15)
             {
-                this.enableCheckBox.Checked = configMessage.Params[0].ToBool;
-                this.param1 = configMessage.Params[1].ToByte;
-                this.param2 = configMessage.Params[2].ToByte;
-                this.param3 = configMessage.Params[3].ToUInt16;
-                this.param4 = configMessage.Params[4].ToUInt16;
-                this.param6 = configMessage.Params[6].ToByte;
-                this.param7 = configMessage.Params[7].ToUInt16;
-                this.param8 = configMessage.Params[8].ToUInt16;
-                this.param9 = configMessage.Params[9].ToUInt16;
-                this.param10 = configMessage.Params[10].ToUInt16;
-                this.param11 = configMessage.Params[11].ToUInt16;
-                this.param14 = configMessage.Params[14].ToUInt16;
+                this.enableCheckBox.Checked = configMessage.Parameters[0].ToBool;
+                this.param1 = configMessage.Parameters[1].ToByte;
+                this.param2 = configMessage.Parameters[2].ToByte;
+                this.param3 = configMessage.Parameters[3].ToUInt16;
+                this.param4 = configMessage.Parameters[4].ToUInt16;
+                this.param6 = configMessage.Parameters[6].ToByte;
+                this.param7 = configMessage.Parameters[7].ToUInt16;
+                this.param8 = configMessage.Parameters[8].ToUInt16;
+                this.param9 = configMessage.Parameters[9].ToUInt16;
+                this.param10 = configMessage.Parameters[10].ToUInt16;
+                this.param11 = configMessage.Parameters[11].ToUInt16;
+                this.param14 = configMessage.Parameters[14].ToUInt16;
 
                 // Values outside the control's range are skipped instead of assigned, because
                 // NumericUpDown throws on an out-of-range Value. For example, a speed of 5 is
                 // below the minimum of 10 and leaves the previous value in place.
-                decimal maxSpeed = configMessage.Params[5].ToDecimal;
+                decimal maxSpeed = configMessage.Parameters[5].ToDecimal;
                 if (this.maxSpeedNumericUpDown.Minimum <= maxSpeed && maxSpeed <= this.maxSpeedNumericUpDown.Maximum)
                     this.maxSpeedNumericUpDown.Value = maxSpeed;
 
-                decimal minAlt = configMessage.Params[12].ToDecimal;
+                decimal minAlt = configMessage.Parameters[12].ToDecimal;
                 if (this.minAltitudeNumericUpDown.Minimum <= minAlt && minAlt <= this.minAltitudeNumericUpDown.Maximum)
                     this.minAltitudeNumericUpDown.Value = minAlt;
 
-                decimal maxAlt = configMessage.Params[13].ToDecimal;
+                decimal maxAlt = configMessage.Parameters[13].ToDecimal;
                 if (this.maxAltitudeNumericUpDown.Minimum <= maxAlt && maxAlt <= this.maxAltitudeNumericUpDown.Maximum)
                     this.maxAltitudeNumericUpDown.Value = maxAlt;
 
@@ -123,7 +123,7 @@ namespace GH1x00Configurator.Configuration
             param[13] = this.maxAltitudeNumericUpDown.Value;
             param[14] = this.param14;
 
-            var message = ConfigMessageBuilder.Create(ConfigMessageType.Write, "FLTR", param);
+            var message = ConfigMessageBuilder.Create(ConfigMessageType.Filter, "FLTR", param);
             message.Changed = this._changed;
             return message;
         }

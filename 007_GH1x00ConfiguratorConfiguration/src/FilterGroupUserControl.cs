@@ -94,27 +94,27 @@ namespace GH1x00Configurator.Configuration
         {
             // Parameter order: enable flag, stack size, average, fix time, max speed, max
             // distance, max DOP.
-            if (configMessage != null && configMessage.Params.Count == 7)
+            if (configMessage != null && configMessage.Parameters.Count == 7)
             {
-                enableCheckBox.Checked = configMessage.Params[0].ToBool;
-                decimal stackSize = configMessage.Params[1].ToDecimal;
+                enableCheckBox.Checked = configMessage.Parameters[0].ToBool;
+                decimal stackSize = configMessage.Parameters[1].ToDecimal;
                 // An out-of-range value keeps the spinner's previous value instead of throwing.
                 // For example, a DOP of 600 leaves the spinner unchanged.
                 if (this.stackSizeNumericUpDown.Minimum <= stackSize && stackSize <= this.stackSizeNumericUpDown.Maximum)
                     this.stackSizeNumericUpDown.Value = stackSize;
-                decimal average = configMessage.Params[2].ToDecimal;
+                decimal average = configMessage.Parameters[2].ToDecimal;
                 if (this.averageNumericUpDown.Minimum <= average && average <= this.averageNumericUpDown.Maximum)
                     this.averageNumericUpDown.Value = average;
-                decimal time = configMessage.Params[3].ToDecimal;
+                decimal time = configMessage.Parameters[3].ToDecimal;
                 if (this.timeFixNumericUpDown.Minimum <= time && time <= this.timeFixNumericUpDown.Maximum)
                     this.timeFixNumericUpDown.Value = time;
-                decimal speed = configMessage.Params[4].ToDecimal;
+                decimal speed = configMessage.Parameters[4].ToDecimal;
                 if (this.speedMaxNumericUpDown.Minimum <= speed && speed <= this.speedMaxNumericUpDown.Maximum)
                     this.speedMaxNumericUpDown.Value = speed;
-                decimal distance = configMessage.Params[5].ToDecimal;
+                decimal distance = configMessage.Parameters[5].ToDecimal;
                 if (this.distanceMaxNumericUpDown.Minimum <= distance && distance <= this.distanceMaxNumericUpDown.Maximum)
                     this.distanceMaxNumericUpDown.Value = distance;
-                decimal dop = configMessage.Params[6].ToDecimal;
+                decimal dop = configMessage.Parameters[6].ToDecimal;
                 if (this.dopMaxNumericUpDown.Minimum <= dop && dop <= this.dopMaxNumericUpDown.Maximum)
                     this.dopMaxNumericUpDown.Value = dop;
 
@@ -146,7 +146,7 @@ namespace GH1x00Configurator.Configuration
 				dopMaxNumericUpDown.Value
 			};
 
-            ConfigMessage message = ConfigMessageBuilder.Create(ConfigMessageType.Set, "FLTR", parameters);
+            ConfigMessage message = ConfigMessageBuilder.Create(ConfigMessageType.Filter, "FLTR", parameters);
             message.Changed = _changed;
             return message;
         }

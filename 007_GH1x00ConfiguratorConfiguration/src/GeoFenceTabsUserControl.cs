@@ -4,8 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GH1x00Configurator.Common.Messages;
-using GH1x00Configurator.Mapping;
-using GH1x00Configurator.Mapping.GUI;
+using GH1x00Configurator.Common.Mapping;
+using Jalterex.Mapping;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using GH1x00Configurator.Configuration.ControlsEx;
@@ -365,7 +365,7 @@ namespace GH1x00Configurator.Configuration
 
             // This is checked only once, at construction. Maps added later do not enable the
             // button.
-            if (MapManager.Default.Maps.Count == 0)
+            if (MapsManager.Default.MapsGeoFence.Count == 0)
             {
                 showAllZonesButton.Enabled = false;
             }
@@ -639,7 +639,8 @@ namespace GH1x00Configurator.Configuration
                 // Existing zones are cleared only when the messages contain at least one geofence
                 // entry. Otherwise the map is left as it was.
                 MapConfig.Default.ShowGeoFenceZones = false;
-                MapManager.Default.ClearStaticCircles();
+                foreach (IInterMap map in MapsManager.Default.MapsGeoFence.Values)
+                    map.ClearAllCircles();
 
                 foreach (Match m in mc)
                 {
@@ -670,16 +671,10 @@ namespace GH1x00Configurator.Configuration
                         // is not drawn.
                         if (lat != 0 && lon != 0)
                         {
-                            int geofencenum = int.Parse(m.Groups["num"].Value);
-                            // Circles are keyed by geofence number, so redrawing replaces a zone
-                            // instead of stacking a second circle on it.
-                            if (MapManager.Default.StaticCircles.ContainsKey(geofencenum))
-                            {
-                                MapManager.Default.DeleteCircle(MapManager.Default.StaticCircles[geofencenum]);
-                            }
-                            // Both values are divided by 100. For example, 1500 becomes 15.0.
-                            MapManager.Default.StaticCircles[geofencenum] =
-                                MapManager.Default.DrawCircle(lat, lon, radius / 100.0, timit / 100.0, false);
+                            // Both values are divided by 100. For example, 1500 becomes 15.0;
+                            // the limit is the fence width, as the zone screens draw it.
+                            MapsManager.Default.DrawCircle(TypeMap.GeoFence, lon, lat, radius / 100.0, false,
+                                Color.Green, Color.Orange, (int)(timit / 100.0));
                             enabledOneGeofence = true;
                         }
                     }
@@ -687,11 +682,11 @@ namespace GH1x00Configurator.Configuration
 
             }
 
-            // The map is zoomed and brought forward only if at least one zone was drawn.
+            // The maps are zoomed to the zones only if at least one zone was drawn.
             if (enabledOneGeofence == true)
             {
-                MapManager.Default.ZoomToAllCircles();
-                MapPanel.Default.OnActivateMe();
+                foreach (IInterMap map in MapsManager.Default.MapsGeoFence.Values)
+                    map.ZoomToAllZones();
             }
         }
 

@@ -70,12 +70,12 @@ namespace GH1x00Configurator.Configuration
             // With null input, nothing is initialized and the controls keep their current state.
             if (configMessages != null)
             {
-                ConfigMessage gsmSettings = configMessages.FindFirstByType(ConfigMessageType.GSM_SETTINGS_MESSAGE_TYPE);
+                ConfigMessage gsmSettings = configMessages.FindFirstByType(ConfigMessageType.GSM);
                 // A missing GSM settings message is passed on as null.
                 gprsUserControl.Initialize(gsmSettings);
 
                 // All DATA2 messages are passed, not only the first.
-                data2TabsUserControl.Initialize(configMessages.FindByType(ConfigMessageType.DATA2));
+                data2TabsUserControl.Initialize(configMessages.FindByType(ConfigMessageType.DataConfig));
             }
         }
 

@@ -368,11 +368,11 @@ namespace GH1x00Configurator.Configuration
         {
             // Only a message with exactly seven parameters is applied; any other count, or null,
             // leaves the controls and the change flag as they are.
-            if (configMessage != null && configMessage.Params.Count == 7)
+            if (configMessage != null && configMessage.Parameters.Count == 7)
             {
-                enableGPSCheckBox.Checked = configMessage.Params[0].ToBool;
-                enableAtStartCheckBox.Checked = configMessage.Params[1].ToBool;
-                decimal timeOutValue = configMessage.Params[2].ToDecimal;
+                enableGPSCheckBox.Checked = configMessage.Parameters[0].ToBool;
+                enableAtStartCheckBox.Checked = configMessage.Parameters[1].ToBool;
+                decimal timeOutValue = configMessage.Parameters[2].ToDecimal;
                 // The off box is set from the raw value, so a timeout of 0 from the device shows
                 // as switched off.
                 timeoutOffCheckBox.Checked = (timeOutValue == 0);
@@ -389,8 +389,8 @@ namespace GH1x00Configurator.Configuration
                 }
                 // The start value has no control on this page; it is kept so that GetMessage sends
                 // it back unchanged.
-                this._start = configMessage.Params[3].ToDouble;
-                decimal periodValue = configMessage.Params[4].ToDecimal;
+                this._start = configMessage.Parameters[3].ToDouble;
+                decimal periodValue = configMessage.Parameters[4].ToDecimal;
                 // The period is assigned before the off box. Its ValueChanged handler already
                 // ticks the off box when the value is 0, so the line below only confirms that
                 // state.
@@ -409,11 +409,11 @@ namespace GH1x00Configurator.Configuration
                 CheckPeriodIfOff();
                 // The coordinates lifetime has no control on this page and is passed straight
                 // through to GetMessage.
-                _coordinatesLifeTime = configMessage.Params[5].ToInt32;
+                _coordinatesLifeTime = configMessage.Parameters[5].ToInt32;
                 // The setter raises GeofenceEnabledChanged and sets _changed to true. The next
                 // step must stay after it so that, for a non-active copy, the message's own flag
                 // replaces the one set here.
-                GeofencingEnabled = configMessage.Params[6].ToBool;
+                GeofencingEnabled = configMessage.Parameters[6].ToBool;
                 if (!configMessage.ActiveConfigCopy) 
                     _changed = configMessage.Changed;
                 // Run last so the enabled state reflects the loaded GPS switch rather than the
@@ -436,7 +436,7 @@ namespace GH1x00Configurator.Configuration
                    _coordinatesLifeTime,
                    (GeofencingEnabled ? 1 : 0)
                };
-            var configMessage = ConfigMessageBuilder.Create(ConfigMessageType.GpsSettings, "GPS", parameters);
+            var configMessage = ConfigMessageBuilder.Create(ConfigMessageType.GPS, "GPS", parameters);
             configMessage.Changed = _changed;
             return configMessage;
         }

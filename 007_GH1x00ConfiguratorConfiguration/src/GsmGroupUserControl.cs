@@ -90,16 +90,16 @@ namespace GH1x00Configurator.Configuration
             // A message with fewer than 16 parameters is ignored completely, so the page keeps its
             // previous values. The indexes below go up to Params[15], so any smaller count would
             // throw.
-            if (configMessage!=null && configMessage.Params.Count>=16)
+            if (configMessage!=null && configMessage.Parameters.Count>=16)
             {
-                enableGSMCheckBox.Checked = configMessage.Params[0].ToBool;
-                callAuthorizationCheckBox.Checked = configMessage.Params[1].ToBool;
+                enableGSMCheckBox.Checked = configMessage.Parameters[0].ToBool;
+                callAuthorizationCheckBox.Checked = configMessage.Parameters[1].ToBool;
 
                 // This runs after both check boxes are set, so the number boxes follow the loaded
                 // authorisation flag. It also depends on tableLayoutPanel.Enabled, so calling it
                 // before ReadOnly has been applied can give a stale result.
                 CheckNumbersEnabled();
-                decimal autovalue = configMessage.Params[2].ToDecimal;
+                decimal autovalue = configMessage.Parameters[2].ToDecimal;
                 // Out-of-range values are skipped rather than clamped, because setting
                 // NumericUpDown.Value outside Minimum and Maximum throws. A skipped value leaves
                 // the previous one in place, and GetMessage will then send that previous value.
@@ -110,23 +110,23 @@ namespace GH1x00Configurator.Configuration
                 // Params[3] is never read here, and GetMessage always writes 0 in that slot. The
                 // timeout is kept only so it can be written back unchanged at Params[4], since no
                 // control on this page shows or edits it.
-                timeout = configMessage.Params[4].ToDecimal;
-                decimal beepValue = configMessage.Params[5].ToDecimal;
+                timeout = configMessage.Parameters[4].ToDecimal;
+                decimal beepValue = configMessage.Parameters[5].ToDecimal;
                 if (beepValue >= beepNumericUpDown.Minimum && beepValue <= beepNumericUpDown.Maximum)
                 {
                     beepNumericUpDown.Value = beepValue;
                 }
 
-                callInNumber1TextBox.Text = configMessage.Params[6].Value;
-                callInNumber2TextBox.Text = configMessage.Params[7].Value;
-                callInNumber3TextBox.Text = configMessage.Params[8].Value;
-                callInNumber4TextBox.Text = configMessage.Params[9].Value;
-                callInNumber5TextBox.Text = configMessage.Params[10].Value;
-                callInNumber6TextBox.Text = configMessage.Params[11].Value;
-                callInNumber7TextBox.Text = configMessage.Params[12].Value;
-                callInNumber8TextBox.Text = configMessage.Params[13].Value;
-                callInNumber9TextBox.Text = configMessage.Params[14].Value;
-                callInNumber10TextBox.Text = configMessage.Params[15].Value;
+                callInNumber1TextBox.Text = configMessage.Parameters[6].Value;
+                callInNumber2TextBox.Text = configMessage.Parameters[7].Value;
+                callInNumber3TextBox.Text = configMessage.Parameters[8].Value;
+                callInNumber4TextBox.Text = configMessage.Parameters[9].Value;
+                callInNumber5TextBox.Text = configMessage.Parameters[10].Value;
+                callInNumber6TextBox.Text = configMessage.Parameters[11].Value;
+                callInNumber7TextBox.Text = configMessage.Parameters[12].Value;
+                callInNumber8TextBox.Text = configMessage.Parameters[13].Value;
+                callInNumber9TextBox.Text = configMessage.Parameters[14].Value;
+                callInNumber10TextBox.Text = configMessage.Parameters[15].Value;
 
                 // The dirty flag is taken from the message only when it is not the active config
                 // copy. When it is, the flag keeps whatever the CheckedChanged and TextChanged
@@ -167,7 +167,7 @@ namespace GH1x00Configurator.Configuration
                callInNumber10TextBox.Text.Trim()
             };
 
-            var config = ConfigMessageBuilder.Create(ConfigMessageType.SetGSM, "GSM", parameters);
+            var config = ConfigMessageBuilder.Create(ConfigMessageType.GSM, "GSM", parameters);
             // The message carries the page's dirty state so that the caller can tell whether this
             // group was edited.
             config.Changed = _changed;

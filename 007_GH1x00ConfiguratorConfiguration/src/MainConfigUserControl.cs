@@ -142,14 +142,14 @@ namespace GH1x00Configurator.Configuration
         /// </summary>
         public void Initialize(ConfigMessage configMessage)
         {
-            if (configMessage != null && configMessage.Params.Count == 9)
+            if (configMessage != null && configMessage.Parameters.Count == 9)
             {
                 IFormatProvider culture = CultureInfo.InvariantCulture;
 
                 // The parameter holds either a lone UTC offset ("2") or an offset, a delta and two
                 // rules. Any other count of comma-separated parts is treated as daylight saving
                 // switched off.
-                string[] array = configMessage.Params[1].Value.Split(',');
+                string[] array = configMessage.Parameters[1].Value.Split(',');
                 if (array.Length == 4)
                 {
                     double val = 0d;
@@ -169,7 +169,7 @@ namespace GH1x00Configurator.Configuration
                     // The regex runs on the whole parameter rather than on the split parts. A
                     // value such as "2,1,M3.5.0/03:00,M10.5.0/04:00" gives two matches, the first
                     // for the start rule and the second for the end rule.
-                    MatchCollection matches = DayLightTimeRegex.Matches(configMessage.Params[1].Value);
+                    MatchCollection matches = DayLightTimeRegex.Matches(configMessage.Parameters[1].Value);
                     // If the four-part value does not give exactly two rule matches, the
                     // daylight-saving pickers keep whatever they showed before, yet the enable
                     // button below is still checked.
@@ -214,16 +214,16 @@ namespace GH1x00Configurator.Configuration
 
                 // Parameter slots read here are: 0 active configuration, 3 password, 4 PIN, 5 ID,
                 // 6 NMEA baud rate, 7 time format, 8 the NA text.
-                ActiveConfigNumber = configMessage.Params[0].ToInt16;
-                _pinCode = configMessage.Params[4].Value;
+                ActiveConfigNumber = configMessage.Parameters[0].ToInt16;
+                _pinCode = configMessage.Parameters[4].Value;
                 CheckPinCodeState();
-                _password = configMessage.Params[3].Value;
+                _password = configMessage.Parameters[3].Value;
                 CheckPasswordState();
-                timeFormatTextBox.Text = configMessage.Params[7].Value;
-                idTextBox.Text = configMessage.Params[5].Value;
-                NATextBox.Text = configMessage.Params[8].Value;
+                timeFormatTextBox.Text = configMessage.Parameters[7].Value;
+                idTextBox.Text = configMessage.Parameters[5].Value;
+                NATextBox.Text = configMessage.Parameters[8].Value;
 
-                nmeaBaudRateComboBox.SelectedValue = configMessage.Params[6].ToInt32;
+                nmeaBaudRateComboBox.SelectedValue = configMessage.Parameters[6].ToInt32;
 
                 // Setting the controls above raises their change handlers, which set _changed. For
                 // a message that is not an active-configuration copy, the flag is then replaced by
@@ -267,8 +267,8 @@ namespace GH1x00Configurator.Configuration
                 sb.Append("/");
                 sb.Append(endDSTimePicker.Value.ToString(endDSTimePicker.CustomFormat));
             }
-            ConfigMessage message = ConfigMessageBuilder.Create(ConfigMessageType.Complex, "MAIN",
-                _activeFile,
+            ConfigMessage message = ConfigMessageBuilder.Create(ConfigMessageType.Main, "MAIN",
+                (object)_activeFile,
                 sb,
                 string.IsNullOrEmpty(_password) ? 0 : 1,
                 _password,

@@ -122,7 +122,6 @@ namespace GH1x00Configurator.Configuration
             SmsParameters.Add(new SmsParameter(23, 10));
             SmsParameters.Add(new SmsParameter(25, 1));
             SmsParameters.Add(new SmsParameter(26, 50));
-            SmsParameters.Add(new SmsParameter(27, 20));
             SmsParameters.Add(new SmsParameter(28, 1));
             SmsParameters.Add(new SmsParameter(29, 2));
             _smsParametersBindingSource = new BindingSource(SmsParameters, "");
@@ -203,7 +202,7 @@ namespace GH1x00Configurator.Configuration
                 var number = message.Number;
                 // Params layout used throughout: [0] request name, [1] message text with %s slots,
                 // [2] space-separated parameter ids, [3] timeout, [4] password flag as 0 or 1.
-                var request = message.Params[0].ToString();
+                var request = message.Parameters[0].ToString();
 
                 var control = new DummyConfigControl(number, request);
                 _controls.Add(control);
@@ -216,7 +215,7 @@ namespace GH1x00Configurator.Configuration
             // load default request messages (to support rqst reset)
             var defaultControlSet = ConfigManager.Instance.DefaultMainConfiguration;
             if (defaultControlSet != null) 
-                defaultRequestMessages = defaultControlSet.FindByType(ConfigMessageType.UsrInRqst);
+                defaultRequestMessages = defaultControlSet.FindByType(ConfigMessageType.MainRqst);
 
             // Resetting needs a full default set. ResetRequest looks up each request number in it
             // without a null check.
@@ -228,8 +227,8 @@ namespace GH1x00Configurator.Configuration
             if (configMessages != null && configMessages.Count == REQUEST_PACKET_COUNT)
             {
                 // Looked up before the loop so that GetMessages can return these two unchanged.
-                fallRqstMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.UsrInRqst, 15);
-                noMotionRqstMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.UsrInRqst, 16);
+                fallRqstMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.MainRqst, 15);
+                noMotionRqstMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.MainRqst, 16);
 
                 var valueRegex = new Regex("%s");
                 var separator = new char[] { ' ' };
@@ -243,14 +242,14 @@ namespace GH1x00Configurator.Configuration
                     dummyControl.ClearSmsParameters();
                     dummyControl.SmsParametersBindingSource.ResetBindings(true);
 
-                    int[] idArray = Array.ConvertAll(message.Params[2].Value.Split(separator, StringSplitOptions.RemoveEmptyEntries), StringToIntConverter);
+                    int[] idArray = Array.ConvertAll(message.Parameters[2].Value.Split(separator, StringSplitOptions.RemoveEmptyEntries), StringToIntConverter);
                     int idIndex = 0;
                     // Each %s takes the placeholder of the next id in Params[2], in order. For
                     // example, text "Lat %s Lon %s" with ids "1 2" becomes "Lat <p1> Lon <p2>",
                     // using each parameter's own placeholder. If an id is unknown, that %s is
                     // dropped and the index does not advance, so every later %s is dropped as
                     // well.
-                    dummyControl.RawMessage = valueRegex.Replace(message.Params[1].Value, (match) =>
+                    dummyControl.RawMessage = valueRegex.Replace(message.Parameters[1].Value, (match) =>
                     {
                         if (idIndex < idArray.Length)
                         {
@@ -264,8 +263,8 @@ namespace GH1x00Configurator.Configuration
                         return string.Empty;
                     });
 
-                    dummyControl.Timeout = message.Params[3].ToDecimal;
-                    dummyControl.PasswordProtected = message.Params[4].ToBool;
+                    dummyControl.Timeout = message.Parameters[3].ToDecimal;
+                    dummyControl.PasswordProtected = message.Parameters[4].ToBool;
 
                     // Setting RawMessage, Timeout and PasswordProtected marks the control as
                     // changed. This line puts back the flag that the loaded message actually
@@ -286,8 +285,9 @@ namespace GH1x00Configurator.Configuration
             {
                 messages.Add(control.GetMessage());
             }
-            messages.Add(fallRqstMessage);
-            messages.Add(noMotionRqstMessage);
+            // Only a complete request set brings these two (see Initialize).
+            if (fallRqstMessage != null) messages.Add(fallRqstMessage);
+            if (noMotionRqstMessage != null) messages.Add(noMotionRqstMessage);
             return messages;
         }
 
@@ -569,7 +569,7 @@ namespace GH1x00Configurator.Configuration
         /// </summary>
         private void ResetRequest(int number)
         {
-            ConfigMessage message = defaultRequestMessages.FindFirstByTypeAndNumber(ConfigMessageType.UsrInRqst, number);
+            ConfigMessage message = defaultRequestMessages.FindFirstByTypeAndNumber(ConfigMessageType.MainRqst, number);
 
             var dummyControl = _controls.Find(inDummyControl => inDummyControl.Number == number);
 
@@ -578,9 +578,9 @@ namespace GH1x00Configurator.Configuration
 
             Regex valueRegex = new Regex("%s");
             char[] separator = new char[] { ' ' };
-            int[] idArray = Array.ConvertAll(message.Params[2].Value.Split(separator, StringSplitOptions.RemoveEmptyEntries), StringToIntConverter);
+            int[] idArray = Array.ConvertAll(message.Parameters[2].Value.Split(separator, StringSplitOptions.RemoveEmptyEntries), StringToIntConverter);
             int idIndex = 0;
-            dummyControl.RawMessage = valueRegex.Replace(message.Params[1].Value, (match) =>
+            dummyControl.RawMessage = valueRegex.Replace(message.Parameters[1].Value, (match) =>
             {
                 if (idIndex < idArray.Length)
                 {
@@ -594,8 +594,8 @@ namespace GH1x00Configurator.Configuration
                 return string.Empty;
             });
 
-            dummyControl.Timeout = message.Params[3].ToDecimal;
-            dummyControl.PasswordProtected = message.Params[4].ToBool;
+            dummyControl.Timeout = message.Parameters[3].ToDecimal;
+            dummyControl.PasswordProtected = message.Parameters[4].ToBool;
 
             // Always marked as changed, so the reset values are saved even when they equal the
             // current ones.
@@ -1236,7 +1236,7 @@ namespace GH1x00Configurator.Configuration
                                                   Timeout,
                                                   PasswordProtected ? 1 : 0
                                               };
-                    ConfigMessage configMessage = ConfigMessageBuilder.Create(Number, ConfigMessageType.UsrInRqst,
+                    ConfigMessage configMessage = ConfigMessageBuilder.Create(Number, ConfigMessageType.MainRqst,
                                                                               RqstMessageCode, parameters);
                     configMessage.Changed = _changed;
                     return configMessage;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using GH1x00Configurator.Common.Data;
-using GH1x00Configurator.Common.GUI.Devices;
 using GH1x00Configurator.Common.Messages;
 
 namespace GH1x00Configurator.Configuration
@@ -202,7 +200,7 @@ namespace GH1x00Configurator.Configuration
                         // Each panel is matched by message type and its own InternalNumber.
                         // Whatever the lookup returns, including no match, is passed straight to
                         // the panel.
-                        ConfigMessage _cm = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.ConfigureServerProperty, sgUC.InternalNumber);
+                        ConfigMessage _cm = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Server, sgUC.InternalNumber);
                         sgUC.Initialize(_cm);
                     }
                 }

@@ -79,12 +79,12 @@ namespace GH1x00Configurator.Configuration
         {
             // A null message or one with no parameters leaves both the checkbox and _changed
             // untouched.
-            if (configMessage != null && configMessage.Params.Count >= 1)
+            if (configMessage != null && configMessage.Parameters.Count >= 1)
             {
                 // If this changes the value, CheckedChanged fires and sets _changed to true. For
                 // an active config copy the next line doesn't run, so that true stays. Example:
                 // unchecked box, loaded value true, ActiveConfigCopy set → _changed ends true.
-                enableCheckBox.Checked = configMessage.Params[0].ToBool;
+                enableCheckBox.Checked = configMessage.Parameters[0].ToBool;
                 if (!configMessage.ActiveConfigCopy) _changed = configMessage.Changed;
             }
         }
@@ -97,7 +97,7 @@ namespace GH1x00Configurator.Configuration
         {
             // The device gets 1 for enabled and 0 for disabled.
             object[] param = new object[] { enableCheckBox.Checked ? 1 : 0 };
-            ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.ModuleSendSilentCallData, "SCLL", param);
+            ConfigMessage msg = ConfigMessageBuilder.Create(ConfigMessageType.SilentCall, "SCLL", param);
             // Changed also stays true after programmatic changes, since the handler can't tell
             // them from user input. It stays set until ClearChanges.
             msg.Changed = _changed;

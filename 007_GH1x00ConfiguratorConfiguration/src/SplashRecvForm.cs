@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using GH1x00Configurator.Common.GUI;
 using GH1x00Configurator.GPS;
 using GH1x00Configurator.Mapping.GUI;
-using Jalterex.Windows.Forms.Notification;
 
 namespace GH1x00Configurator.Configuration
 {
@@ -83,7 +82,7 @@ namespace GH1x00Configurator.Configuration
             // Only these two statuses prompt. Every other status goes straight to reading.
             switch (_initialGHStatus.GHPinStatus)
             {
-                case GHPinStatus.PinNotEntered:
+                case GHPinStatus.WaitingForPin:
                     {
                         string pin = string.Empty;
 
@@ -101,7 +100,7 @@ namespace GH1x00Configurator.Configuration
                         }
                     }
                     break;
-                case GHPinStatus.PukNotEntered:
+                case GHPinStatus.WaitingForPuk:
                     {
                         string puk = string.Empty;
                         using (EnterGHPukForm form = new EnterGHPukForm())

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using GH1x00Configurator.Common.GUI;
 using GH1x00Configurator.GPS;
 using GH1x00Configurator.Mapping.GUI;
-using Jalterex.Windows.Forms.Notification;
 
 namespace GH1x00Configurator.Configuration
 {

@@ -43,7 +43,7 @@ namespace GH1x00Configurator.Configuration
             _initialGHStatus = GpsSerialPort.Instance.GetGHStatus();
             switch (_initialGHStatus.GHPinStatus)
             {
-                case GHPinStatus.SIM_PIN:
+                case GHPinStatus.WaitingForPin:
                     {
                         string pin = String.Empty;
                         using (EnterGHPinForm enterPinForm = new EnterGHPinForm(_initialGHStatus.LeftRetryCount))
@@ -59,7 +59,7 @@ namespace GH1x00Configurator.Configuration
                         }
                     }
                     break;
-                case GHPinStatus.SIM_PUK:
+                case GHPinStatus.WaitingForPuk:
                     {
                         string puk = String.Empty;
                         using (EnterGHPukForm enterPukForm = new EnterGHPukForm())
@@ -122,10 +122,10 @@ namespace GH1x00Configurator.Configuration
                 {
                     bool resultOk = false; int okCount = 0, errorCount = 0;
                     ghStatus = GpsSerialPort.Instance.GetGHStatus();
-                    resultOk |= ghStatus.GHPinStatus == GHPinStatus.READY;
+                    resultOk |= ghStatus.GHPinStatus == GHPinStatus.Ready;
                     // Nothing is sent unless the SIM reports READY; the form shows the error title
                     // at 100% and _result stays false.
-                    if (ghStatus.GHPinStatus != GHPinStatus.READY)
+                    if (ghStatus.GHPinStatus != GHPinStatus.Ready)
                     {
                         SetProgress(Resources.ErrorTitle.ToUpper(), 100);
                         return;

@@ -216,16 +216,16 @@ namespace GH1x00Configurator.Configuration
         public void Initialize(ConfigMessage configMessage)
         {
             // With fewer than two parameters, nothing is read and nothing changes.
-            if (configMessage != null && configMessage.Params.Count >= 2)
+            if (configMessage != null && configMessage.Parameters.Count >= 2)
             {
-                decimal param = configMessage.Params[0].ToDecimal;
+                decimal param = configMessage.Parameters[0].ToDecimal;
                 // An out-of-range period leaves the control at its current value.
                 if (param >= periodNumericUpDown.Minimum && param <= periodNumericUpDown.Maximum)
                 {
                     periodNumericUpDown.Value = param;    
                 }
 
-                decimal param2 = configMessage.Params[1].ToDecimal;
+                decimal param2 = configMessage.Parameters[1].ToDecimal;
                 // A timeout of 0 means tracking without a time limit, so the check box mirrors it.
                 timeoutAlwaysCheckBox.Checked = (param2 == 0);
                 // Called directly because CheckedChanged fires only when the state actually flips.
@@ -257,7 +257,7 @@ namespace GH1x00Configurator.Configuration
                                         };
 
             ConfigMessage msg =
-                ConfigMessageBuilder.Create(ConfigMessageType.WriteFOTA, "TRACK", configParams);
+                ConfigMessageBuilder.Create(ConfigMessageType.TrackConfig, "TRACK", configParams);
 
             msg.Changed = _changed;
 

@@ -47,7 +47,7 @@ namespace GH1x00Configurator.Configuration
         public static KeyValuePair<AlarmSendMethod, string>[] AlarmSendMethods = new[]
                                                                        {
                                                                            new KeyValuePair<AlarmSendMethod, string>(AlarmSendMethod.OnlyGprs, Resources.ResourceManager.GetString(String.Format(_formatProvider, "AlarmSendMethod_{0}", 1))),
-                                                                           new KeyValuePair<AlarmSendMethod, string>(AlarmSendMethod.OnlySms, Resources.ResourceManager.GetString(String.Format(_formatProvider, "AlarmSendMethod_{0}", 2))),
+                                                                           new KeyValuePair<AlarmSendMethod, string>(AlarmSendMethod.SMS, Resources.ResourceManager.GetString(String.Format(_formatProvider, "AlarmSendMethod_{0}", 2))),
                                                                            new KeyValuePair<AlarmSendMethod, string>(AlarmSendMethod.GprsSms, Resources.ResourceManager.GetString(String.Format(_formatProvider, "AlarmSendMethod_{0}", 3)))
                                                                        };
 
@@ -218,7 +218,7 @@ namespace GH1x00Configurator.Configuration
                     _keyFunctionsWithoutIdentTable = ((DataTable)KeyFunctionsBindingSource.DataSource).Copy();
                     DataRow row = _keyFunctionsWithoutIdentTable.Rows.Find(KeyFunction.Ident);
                     _keyFunctionsWithoutIdentTable.Rows.Remove(row);
-                    row = _keyFunctionsWithoutIdentTable.Rows.Find(KeyFunction.ExecuteCommandFromGprs);
+                    row = _keyFunctionsWithoutIdentTable.Rows.Find(KeyFunction.ActivateGprs);
                     _keyFunctionsWithoutIdentTable.Rows.Remove(row);
 
                     _keyFunctionsWithoutIdentTable.AcceptChanges();
@@ -265,7 +265,7 @@ namespace GH1x00Configurator.Configuration
                     row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.CallGprsContact);
                     _keyFunctionsForKeyboardPageTable.Rows.Remove(row);
 
-                    row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.ExecuteCommandFromGprs);
+                    row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.ActivateGprs);
                     _keyFunctionsForKeyboardPageTable.Rows.Remove(row);
 
                     row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.GoToCallMode);
@@ -274,13 +274,13 @@ namespace GH1x00Configurator.Configuration
                     row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.GoToCommandMode);
                     _keyFunctionsForKeyboardPageTable.Rows.Remove(row);
 
-                    row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.ResetMode);
+                    row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.Reset);
                     _keyFunctionsForKeyboardPageTable.Rows.Remove(row);
 
-                    row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.ActivateSosMode);
+                    row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.AlarmOn);
                     _keyFunctionsForKeyboardPageTable.Rows.Remove(row);
 
-                    row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.DeactivateSosMode);
+                    row = _keyFunctionsForKeyboardPageTable.Rows.Find(KeyFunction.AlarmOff);
                     _keyFunctionsForKeyboardPageTable.Rows.Remove(row);
 
                     _keyFunctionsForKeyboardPageTable.AcceptChanges();
@@ -440,7 +440,7 @@ namespace GH1x00Configurator.Configuration
 
                     // Fixed subset, in this order, for hook up, hook down and hands-free events.
                     // Functions that are not listed here cannot be chosen for these events.
-                    int[] ids = { (int) KeyFunction2.DoNothing, (int) KeyFunction2.HangUp, (int) KeyFunction2.GoToCallMode, (int) KeyFunction2.GoToCommandMode, (int) KeyFunction2.ResetMode,(int) KeyFunction2.Beep };
+                    int[] ids = { (int) KeyFunction2.None, (int) KeyFunction2.HangUp, (int) KeyFunction2.GoToCallMode, (int) KeyFunction2.GoToCommandMode, (int) KeyFunction2.ResetMode,(int) KeyFunction2.Beep };
                     foreach (int id in ids)
                     {
                         DataRow row = _keyFunctions2HookUpDownHandsFreeTable.NewRow();
@@ -480,9 +480,9 @@ namespace GH1x00Configurator.Configuration
                     _alarmSendMethodsTable.Rows.Add(row);
 
                     row = _alarmSendMethodsTable.NewRow();
-                    row["Id"] = AlarmSendMethod.OnlySms;
+                    row["Id"] = AlarmSendMethod.SMS;
                     row["Name"] = Resources.ResourceManager.GetString(string.Format(_formatProvider,
-                                                                           alarmSendMethodResxKeyFormat, (int)AlarmSendMethod.OnlySms));
+                                                                           alarmSendMethodResxKeyFormat, (int)AlarmSendMethod.SMS));
                     _alarmSendMethodsTable.Rows.Add(row);
 
                     row = _alarmSendMethodsTable.NewRow();

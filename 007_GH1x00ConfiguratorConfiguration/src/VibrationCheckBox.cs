@@ -49,13 +49,13 @@ namespace GH1x00Configurator.Configuration
         public void Initialize(ConfigMessage configMessage)
         {
             // A null message, or one without exactly two parameters, leaves the state untouched.
-            if (configMessage != null && configMessage.Params.Count == 2)
+            if (configMessage != null && configMessage.Parameters.Count == 2)
             {
                 // Bit 0x40 of the first byte holds vibration. The whole byte is kept so its other
                 // bits survive.
-                outParam = configMessage.Params[0].ToByte;
+                outParam = configMessage.Parameters[0].ToByte;
                 Checked = ((outParam & 0x40) == 0x40);
-                standbyTimeoutParam = configMessage.Params[1].ToByte;
+                standbyTimeoutParam = configMessage.Parameters[1].ToByte;
 
                 // Setting Checked above marks the box changed when the value differs. For a copy
                 // that is not active, the message's own flag overrides that.
@@ -72,7 +72,8 @@ namespace GH1x00Configurator.Configuration
             else
                 outParam &= 0xBF;
 
-            ConfigMessage configMessage = new ConfigMessage();
+            ConfigMessage configMessage = ConfigMessageBuilder.Create(ConfigMessageType.OutConfig, "OUT",
+                new object[] { outParam, standbyTimeoutParam });
             configMessage.Changed = _changed;
 
             return configMessage;

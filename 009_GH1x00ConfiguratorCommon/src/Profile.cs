@@ -17,6 +17,7 @@ namespace GH1x00Configurator.Common
         /// </summary>
         private static ConfigMessages _configMessages;
         private string _internalName = string.Empty;
+        private int _profileNumber = 1;
         private DataTable _requests = new DataTable();
         private readonly DataTable _smsTemplates = new DataTable();
         public ConfigMessages SmsTemp;
@@ -44,7 +45,11 @@ namespace GH1x00Configurator.Common
         {
             get
             {
-                return 1;
+                return _profileNumber;
+            }
+            set
+            {
+                _profileNumber = value;
             }
         }
 

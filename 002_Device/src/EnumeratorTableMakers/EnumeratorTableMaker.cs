@@ -1,9 +1,57 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
 using Jalterex.Windows.Forms;
 
 namespace Device.EnumeratorTableMakers
 {
+    /// <summary>
+    /// Builds a drop-down table as 007's Util does: Id and Name (the resource "Prefix_Id"), then
+    /// ColumnsToAdd, with NeedData taken from NeedsData where that column is added.
+    /// </summary>
+    abstract class EnumeratorTableMaker
+    {
+        protected abstract string TableName { get; }
+
+        protected abstract IEnumerable<int> Items { get; }
+
+        protected abstract IEnumerable<KeyValuePair<string, Type>> ColumnsToAdd { get; }
+
+        protected abstract string ResourcePrefix { get; }
+
+        protected virtual bool NeedsData(int item)
+        {
+            return false;
+        }
+
+        public DataTable MakeTable()
+        {
+            DataTable table = new DataTable(TableName) { Locale = CultureInfo.InvariantCulture };
+            table.Columns.Add("Id", typeof(int));
+            table.Columns.Add("Name", typeof(string));
+            foreach (KeyValuePair<string, Type> column in ColumnsToAdd)
+            {
+                table.Columns.Add(column.Key, column.Value);
+            }
+            table.PrimaryKey = new[] { table.Columns["Id"] };
+
+            foreach (int item in Items)
+            {
+                DataRow row = table.NewRow();
+                row["Id"] = item;
+                row["Name"] = Properties.Resources.ResourceManager.GetString(string.Format(CultureInfo.InvariantCulture, "{0}_{1}", ResourcePrefix, item));
+                if (table.Columns.Contains("NeedData"))
+                {
+                    row["NeedData"] = NeedsData(item);
+                }
+                table.Rows.Add(row);
+            }
+            table.AcceptChanges();
+            return table;
+        }
+    }
+
     class KeyFunctions2TableMaker : EnumeratorTableMaker
     {
         protected override string TableName

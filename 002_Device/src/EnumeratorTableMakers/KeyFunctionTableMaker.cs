@@ -71,7 +71,7 @@ namespace Device.EnumeratorTableMakers
         {
             var value = (KeyFunction)item;
             // The result is inverted, so a parameterless function gives false.
-            return !Util.IsKeyFunctionParameterless(value);
+            return !GH1x00Configurator.Configuration.Util.IsKeyFunctionParameterless(value);
         }
 
 

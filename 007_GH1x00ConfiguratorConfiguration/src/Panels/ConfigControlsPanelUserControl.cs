@@ -276,7 +276,7 @@ namespace GH1x00Configurator.Configuration.Panels
                 }
                 else if (subjectControl is GpsGroupUserControl)
                 {
-                    ConfigMessage gpsConfigMessage = configuration.FindFirstByType(ConfigMessageType.GpsConfig);
+                    ConfigMessage gpsConfigMessage = configuration.FindFirstByType(ConfigMessageType.GPS);
                     ((IConfigControl) subjectControl).Initialize(gpsConfigMessage);
                 }
                 else if (subjectControl is TrackGroupUserControl)
@@ -286,7 +286,7 @@ namespace GH1x00Configurator.Configuration.Panels
                 }
                 else if (subjectControl is FilterGroup2UserControl)
                 {
-                    ConfigMessage filterConfigMessage = configuration.FindFirstByType(ConfigMessageType.FilterConfig);
+                    ConfigMessage filterConfigMessage = configuration.FindFirstByType(ConfigMessageType.Filter);
                     ((IConfigControl) subjectControl).Initialize(filterConfigMessage);
                 }
                 else if (subjectControl is AgpsGroupUserControl)
@@ -294,19 +294,19 @@ namespace GH1x00Configurator.Configuration.Panels
                     // The AGPS editor also receives server configs numbered 0 and 1 along with its
                     // own message. The order is AGPS, then server 0, then server 1.
                     ConfigMessages agpsConfigMessages = new ConfigMessages();
-                    agpsConfigMessages.Add(configuration.FindFirstByType(ConfigMessageType.AgpsConfig));
-                    agpsConfigMessages.Add(configuration.FindFirstByTypeAndNumber(ConfigMessageType.ServerConfig, 0));
-                    agpsConfigMessages.Add(configuration.FindFirstByTypeAndNumber(ConfigMessageType.ServerConfig, 1));
+                    agpsConfigMessages.Add(configuration.FindFirstByType(ConfigMessageType.AGPS));
+                    agpsConfigMessages.Add(configuration.FindFirstByTypeAndNumber(ConfigMessageType.Server, 0));
+                    agpsConfigMessages.Add(configuration.FindFirstByTypeAndNumber(ConfigMessageType.Server, 1));
                     ((IConfigContainer) subjectControl).Initialize(agpsConfigMessages);
                 }
                 else if (subjectControl is GeoFenceTabsUserControl)
                 {
-                    ConfigMessages gpsConfigMessages = configuration.FindByType(ConfigMessageType.GeoFenceConfig);
+                    ConfigMessages gpsConfigMessages = configuration.FindByType(ConfigMessageType.GeoFence);
                     ((IConfigContainer)subjectControl).Initialize(gpsConfigMessages);
                 }
                 else if (subjectControl is GsmGroupUserControl)
                 {
-                    ConfigMessage gsmConfigMessage = configuration.FindFirstByType(ConfigMessageType.GsmConfig);
+                    ConfigMessage gsmConfigMessage = configuration.FindFirstByType(ConfigMessageType.GSM);
                     ((IConfigControl) subjectControl).Initialize(gsmConfigMessage);
                 }
                 else if (subjectControl is CallTabsUserControl)
@@ -317,26 +317,26 @@ namespace GH1x00Configurator.Configuration.Panels
                 else if (subjectControl is GprsGroupUserControl)
                 {
                     ConfigMessages gprsConfigMessages = new ConfigMessages();
-                    gprsConfigMessages.Add(configuration.FindFirstByType(ConfigMessageType.GprsConfig));
+                    gprsConfigMessages.Add(configuration.FindFirstByType(ConfigMessageType.GPRS));
                     // This adds the whole NamedGprsConfig collection after the single GprsConfig
                     // message, so the editor receives both in that order.
-                    gprsConfigMessages.Add(configuration.FindByType(ConfigMessageType.NamedGprsConfig));
+                    gprsConfigMessages.Add(configuration.FindByType(ConfigMessageType.DataConfig));
                     ((IConfigContainer) subjectControl).Initialize(gprsConfigMessages);
                 }
                 else if (subjectControl is ApnTabsUserControl)
                 {
-                    ConfigMessages apnConfigMessages = configuration.FindByType(ConfigMessageType.ApnConfig);
+                    ConfigMessages apnConfigMessages = configuration.FindByType(ConfigMessageType.APN);
                     ((IConfigContainer) subjectControl).Initialize(apnConfigMessages);
                 }
                 else if (subjectControl is ServerTabsUserControl)
                 {
-                    ConfigMessages serverConfigMessages = configuration.FindByType(ConfigMessageType.ServerConfig);
+                    ConfigMessages serverConfigMessages = configuration.FindByType(ConfigMessageType.Server);
                     ((IConfigContainer) subjectControl).Initialize(serverConfigMessages);
                 }
                 else if (subjectControl is SmsGroupUserControl)
                 {
                     ConfigMessage securityConfigMessage =
-                        configuration.FindFirstByType(ConfigMessageType.SecurityConfig);
+                        configuration.FindFirstByType(ConfigMessageType.PWD);
                     ((IConfigControl) subjectControl).Initialize(securityConfigMessage);
                 }
                 else if (subjectControl is AccelerometerTabsUserControl)
@@ -347,13 +347,13 @@ namespace GH1x00Configurator.Configuration.Panels
                 }
                 else if (subjectControl is KeyboardTabsUserControl)
                 {
-                    ConfigMessages keyboardConfigMessages = configuration.FindByType(ConfigMessageType.KeyboardConfig);
+                    ConfigMessages keyboardConfigMessages = configuration.FindByType(ConfigMessageType.Keyboard);
                     ((IConfigContainer) subjectControl).Initialize(keyboardConfigMessages);
                 }
                 else if (subjectControl is LEDGroupUserControl)
                 {
                     ConfigMessage ledConfigMessage =
-                        configuration.FindFirstByType(ConfigMessageType.LedConfig);
+                        configuration.FindFirstByType(ConfigMessageType.EL);
                     ((IConfigControl) subjectControl).Initialize(ledConfigMessage);
                 }
                 else if (subjectControl is AlarmTabsUserControl)
@@ -361,18 +361,18 @@ namespace GH1x00Configurator.Configuration.Panels
                     // Alarm and LED sections are set up through IConfigControl with the first
                     // matching message, even though the alarm section is a tabs control.
                     ConfigMessage alarmConfigMessage =
-                        configuration.FindFirstByType(ConfigMessageType.AlarmConfig);
+                        configuration.FindFirstByType(ConfigMessageType.Alarm);
                     ((IConfigControl) subjectControl).Initialize(alarmConfigMessage);
                 }
                 else if (subjectControl is SilentCallGroupUserControl)
                 {
                     ConfigMessage silentCallConfigMessage =
-                        configuration.FindFirstByType(ConfigMessageType.SilentCallConfig);
+                        configuration.FindFirstByType(ConfigMessageType.SilentCall);
                     ((IConfigControl) subjectControl).Initialize(silentCallConfigMessage);
                 }
                 else if (subjectControl is Data2TabsUserControl)
                 {
-                    ConfigMessages dataConfigMessages = configuration.FindByType(ConfigMessageType.NamedGprsConfig);
+                    ConfigMessages dataConfigMessages = configuration.FindByType(ConfigMessageType.DataConfig);
                     ((IConfigContainer) subjectControl).Initialize(dataConfigMessages);
                 }
             }

@@ -5,28 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GH1x00Configurator.Common;
 using GH1x00Configurator.Common.GUI.Help;
-using GH1x00Configurator.Common.Interfaces.Menu;
-using GH1x00Configurator.Common.Interfaces;
 using GH1x00Configurator.Common.Messages;
-using GH1x00Configurator.Configuration.Configuration;
-using GH1x00Configurator.Configuration.Configuration.DataStorage;
-using GH1x00Configurator.Configuration.Configuration.DigitalIO;
-using GH1x00Configurator.Configuration.Configuration.ExternalInfo;
-using GH1x00Configurator.Configuration.Configuration.Features;
-using GH1x00Configurator.Configuration.Configuration.GPRS;
-using GH1x00Configurator.Configuration.Configuration.GPS;
-using GH1x00Configurator.Configuration.Configuration.GPSReceiver;
-using GH1x00Configurator.Configuration.Configuration.Recording;
-using GH1x00Configurator.Configuration.Configuration.Reporting;
-using GH1x00Configurator.Configuration.Configuration.Reporting.Events;
-using GH1x00Configurator.Configuration.Configuration.SMS;
-using GH1x00Configurator.Configuration.Configuration.TestMode;
-using GH1x00Configurator.Configuration.Configuration.TestMode.AlarmMessages;
-using GH1x00Configurator.Configuration.Configuration.TestMode.DigitalInputStateMessages;
-using GH1x00Configurator.Configuration.Configuration.TestMode.DigitalOutputStateMessages;
-using GH1x00Configurator.Configuration.Configuration.TestMode.MovementMessages;
-using GH1x00Configurator.Protocol.Messages;
-using GH1x00Configurator.Common.GUI.Menu;
 using log4net;
 
 namespace GH1x00Configurator.Configuration.Panels
@@ -205,7 +184,7 @@ namespace GH1x00Configurator.Configuration.Panels
             this.navListBox = new System.Windows.Forms.ListBox();
             this.panel = new System.Windows.Forms.Panel();
             this.makeActiveLinkLabel = new System.Windows.Forms.LinkLabel();
-            this.configurationViaSmsPanel = new GH1x00Configurator.Configuration.Panels.ConfigurationViaSmsPanel();
+            this.configurationViaSmsPanel = new GH1x00Configurator.Configuration.ConfigurationViaSmsPanel();
             this.copyActiveLinkLabel = new System.Windows.Forms.LinkLabel();
             this.SuspendLayout();
             // 

@@ -129,7 +129,7 @@ namespace GH1x00Configurator.Configuration.Panels
                 {
                     // The general page reads the first Configuration message, the sound page the
                     // first Configuration2 message, and the SMS container every Request message.
-                    ConfigMessage message = configuration.FindFirstByType(ConfigMessageType.Configuration);
+                    ConfigMessage message = configuration.FindFirstByType(ConfigMessageType.Main);
                     ((IConfigControl)uc).Initialize(message);
 
                     continue;
@@ -137,7 +137,7 @@ namespace GH1x00Configurator.Configuration.Panels
 
                 if (uc is MainSndConfigUserControl)
                 {
-                    ConfigMessage message = configuration.FindFirstByType(ConfigMessageType.Configuration2);
+                    ConfigMessage message = configuration.FindFirstByType(ConfigMessageType.MainSnd);
                     ((IConfigControl)uc).Initialize(message);
 
                     continue;
@@ -145,7 +145,7 @@ namespace GH1x00Configurator.Configuration.Panels
 
                 if (uc is MainRqstConfigContainerUserControl)
                 {
-                    ConfigMessages messages = configuration.FindByType(ConfigMessageType.Request);
+                    ConfigMessages messages = configuration.FindByType(ConfigMessageType.MainRqst);
                     ((IConfigContainer)uc).Initialize(messages);
                 }
             }

@@ -234,7 +234,7 @@ namespace GH1x00Configurator.Configuration.Wizard
             // 
             // alarmSendMethodPanel
             // 
-            this.alarmSendMethodPanel.AlarmSendMethodValue = GH1x00Configurator.Common.Messages.AlarmSendMethod.Sms;
+            this.alarmSendMethodPanel.AlarmSendMethodValue = GH1x00Configurator.Common.Messages.AlarmSendMethod.SMS;
             resources.ApplyResources(this.alarmSendMethodPanel, "alarmSendMethodPanel");
             this.tableLayoutPanel1.SetColumnSpan(this.alarmSendMethodPanel, 2);
             this.alarmSendMethodPanel.Name = "alarmSendMethodPanel";

@@ -38,14 +38,14 @@ namespace GH1x00Configurator.Configuration.Wizard
             // Kept for the mobile data settings dialog.
             _configMessages = configMessages;
 
-            ConfigMessage selectedMessage = configMessages.FindFirstByType(ConfigMessageType.SmsGeneral);
+            ConfigMessage selectedMessage = configMessages.FindFirstByType(ConfigMessageType.SMS);
             // Binds only when the message reaches index 22, the highest used below. With a shorter
             // or missing message, the controls keep whatever bindings they had before.
-            if (selectedMessage != null && selectedMessage.Params.Count >= 23)
+            if (selectedMessage != null && selectedMessage.Parameters.Count >= 23)
             {
                 // Params[7] holds the send method as a decimal string. Format and Parse convert it
                 // to and from the enum, and OnPropertyChanged writes each change back at once.
-                Binding alarmSendMethodPanelBinding = new Binding("AlarmSendMethodValue", selectedMessage.Params[7], "Value");
+                Binding alarmSendMethodPanelBinding = new Binding("AlarmSendMethodValue", selectedMessage.Parameters[7], "Value");
                 alarmSendMethodPanelBinding.Format += new ConvertEventHandler(alarmBinding_Format);
                 alarmSendMethodPanelBinding.Parse += new ConvertEventHandler(alarmBinding_Parse);
                 alarmSendMethodPanelBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
@@ -54,44 +54,44 @@ namespace GH1x00Configurator.Configuration.Wizard
 
                 maxAlarmTimeNumericUpDown.TextChanged+=new EventHandler(maxAlarmTimeNumericUpDown_TextChanged);
                 maxAlarmTimeNumericUpDown.DataBindings.Clear();
-                maxAlarmTimeNumericUpDown.DataBindings.Add("Value", selectedMessage.Params[8], "Value");
+                maxAlarmTimeNumericUpDown.DataBindings.Add("Value", selectedMessage.Parameters[8], "Value");
 
                 smsPeriodNumericUpDown.DataBindings.Clear();
-                smsPeriodNumericUpDown.DataBindings.Add("Value", selectedMessage.Params[10], "Value");
+                smsPeriodNumericUpDown.DataBindings.Add("Value", selectedMessage.Parameters[10], "Value");
 
                 num1TextBox.DataBindings.Clear();
-                num1TextBox.DataBindings.Add("Text", selectedMessage.Params[16], "Value");
+                num1TextBox.DataBindings.Add("Text", selectedMessage.Parameters[16], "Value");
 
                 num2TextBox.DataBindings.Clear();
-                num2TextBox.DataBindings.Add("Text", selectedMessage.Params[17], "Value");
+                num2TextBox.DataBindings.Add("Text", selectedMessage.Parameters[17], "Value");
 
                 num3TextBox.DataBindings.Clear();
-                num3TextBox.DataBindings.Add("Text", selectedMessage.Params[18], "Value");
+                num3TextBox.DataBindings.Add("Text", selectedMessage.Parameters[18], "Value");
 
                 num4TextBox.DataBindings.Clear();
-                num4TextBox.DataBindings.Add("Text", selectedMessage.Params[19], "Value");
+                num4TextBox.DataBindings.Add("Text", selectedMessage.Parameters[19], "Value");
 
                 num5TextBox.DataBindings.Clear();
-                num5TextBox.DataBindings.Add("Text", selectedMessage.Params[20], "Value");
+                num5TextBox.DataBindings.Add("Text", selectedMessage.Parameters[20], "Value");
 
                 callNumber1TextBox.DataBindings.Clear();
-                callNumber1TextBox.DataBindings.Add("Text", selectedMessage.Params[21], "Value");
+                callNumber1TextBox.DataBindings.Add("Text", selectedMessage.Parameters[21], "Value");
 
                 callNumber2TextBox.DataBindings.Clear();
-                callNumber2TextBox.DataBindings.Add("Text", selectedMessage.Params[22], "Value");
+                callNumber2TextBox.DataBindings.Add("Text", selectedMessage.Parameters[22], "Value");
 
                 // Applies the enabled state for the value just loaded, so the fields match before
                 // the user changes anything.
                 OnSendMethodChanged(alarmSendMethodPanel.AlarmSendMethodValue);
             }
 
-            selectedMessage = configMessages.FindFirstByType(ConfigMessageType.Lock);
+            selectedMessage = configMessages.FindFirstByType(ConfigMessageType.KS);
             // Only an exact count of 23 binds the checkbox, though only index 1 is read. Any other
             // count leaves its earlier binding in place.
-            if (selectedMessage != null && selectedMessage.Params.Count == 23)
+            if (selectedMessage != null && selectedMessage.Parameters.Count == 23)
             {
                 keyboardLockCheckBox.DataBindings.Clear();
-                Binding keyboardLockCheckBoxBinding = new Binding("Checked", selectedMessage.Params[1], "Value");
+                Binding keyboardLockCheckBoxBinding = new Binding("Checked", selectedMessage.Parameters[1], "Value");
                 keyboardLockCheckBoxBinding.Format += new ConvertEventHandler(OnOffBinding_Format);
                 keyboardLockCheckBoxBinding.Parse += new ConvertEventHandler(OnOffBinding_Parse);
                 keyboardLockCheckBoxBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
@@ -138,7 +138,7 @@ namespace GH1x00Configurator.Configuration.Wizard
             // Any other value leaves the fields as they were.
             switch (sendMethod)
             {
-                case AlarmSendMethod.Sms:
+                case AlarmSendMethod.SMS:
                     EnableSms(true);
                     EnableCall(false);
                     break;
@@ -146,7 +146,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     EnableSms(false);
                     EnableCall(true);
                     break;
-                case AlarmSendMethod.Both:
+                case AlarmSendMethod.SMSAndCall:
                     EnableSms(true);
                     EnableCall(true);
                     break;

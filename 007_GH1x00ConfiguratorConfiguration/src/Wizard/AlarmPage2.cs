@@ -86,16 +86,16 @@ namespace GH1x00Configurator.Configuration.Wizard
 
             base.SetConfigMessages(configMessages);
             this._configMessages = configMessages;
-            ConfigMessage alarmSendMassage = configMessages.FindFirstByType(ConfigMessageType.AlarmSend);
+            ConfigMessage alarmSendMassage = configMessages.FindFirstByType(ConfigMessageType.Alarm);
             // An AlarmSend message with fewer than 23 parameters binds nothing here, and those
             // controls keep their designer defaults. When it binds, parameter 7 is always
             // overwritten with "1".
-            if (alarmSendMassage != null && alarmSendMassage.Params.Count >= 23)
+            if (alarmSendMassage != null && alarmSendMassage.Parameters.Count >= 23)
             {                
                 // in/out port function
-                alarmSendMassage.Params[7].Value = "1";
+                alarmSendMassage.Parameters[7].Value = "1";
 
-                Binding maxAlarmTimeBinding = new Binding("Value", alarmSendMassage.Params[8], "Value");
+                Binding maxAlarmTimeBinding = new Binding("Value", alarmSendMassage.Parameters[8], "Value");
                 maxAlarmTimeBinding.Format += new ConvertEventHandler(maxAlarmTimeBinding_Format);
                 maxAlarmTimeBinding.Parse += new ConvertEventHandler(maxAlarmTimeBinding_Parse);
                 maxAlarmTimeBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
@@ -109,9 +109,9 @@ namespace GH1x00Configurator.Configuration.Wizard
                 // No Format or Parse handlers here, so the default Binding conversion turns the
                 // string parameter into the decimal Value. The designer caps this control at
                 // 65535.
-                this.smsPeriodNumericUpDown.DataBindings.Add("Value", alarmSendMassage.Params[10], "Value");
+                this.smsPeriodNumericUpDown.DataBindings.Add("Value", alarmSendMassage.Parameters[10], "Value");
 
-                Binding delayBinding = new Binding("Value", alarmSendMassage.Params[12], "Value");
+                Binding delayBinding = new Binding("Value", alarmSendMassage.Parameters[12], "Value");
                 delayBinding.Format += delegate(object sender, ConvertEventArgs e)
                                         {
                                             // NumericUpDown throws if Value is set outside
@@ -147,25 +147,25 @@ namespace GH1x00Configurator.Configuration.Wizard
                 this.vibrationCheckBox.DataBindings.Clear();
                 // OnOffBinding_Format treats any non-zero integer as checked, for example "2" is
                 // true. A non-numeric value throws.
-                Binding onOffBinding = new Binding("Checked", alarmSendMassage.Params[13], "Value");
+                Binding onOffBinding = new Binding("Checked", alarmSendMassage.Parameters[13], "Value");
                 onOffBinding.Format += new ConvertEventHandler(OnOffBinding_Format);
                 onOffBinding.Parse += new ConvertEventHandler(OnOffBinding_Parse);
                 onOffBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
                 this.vibrationCheckBox.DataBindings.Add(onOffBinding);
 
-                ConfigMessage warningMessage1 = configMessages.FindFirstByType(ConfigMessageType.Warning1);
+                ConfigMessage warningMessage1 = configMessages.FindFirstByType(ConfigMessageType.Alarm);
                 // Vibration stays editable only when Warning1 has exactly two parameters and bit
                 // 0x40 of the first is set. For example, 0x41 enables it and 0x3F disables it. A
                 // missing or differently sized Warning1 leaves Enabled unchanged. The value stays
                 // bound either way.
-                if (warningMessage1 != null && warningMessage1.Params.Count == 2)
+                if (warningMessage1 != null && warningMessage1.Parameters.Count == 2)
                 {
-                    byte warningFlag = warningMessage1.Params[0].ToByte;
+                    byte warningFlag = warningMessage1.Parameters[0].ToByte;
                     bool warningVibration = (warningFlag & 0x40) == 0x40;
                     vibrationCheckBox.Enabled = warningVibration;
                 }
 
-                Binding onOff2Binding = new Binding("Checked", alarmSendMassage.Params[14], "Value");
+                Binding onOff2Binding = new Binding("Checked", alarmSendMassage.Parameters[14], "Value");
                 onOff2Binding.Format += delegate(object sender, ConvertEventArgs e)
                 {
                     if (e.DesiredType == typeof(bool) && e.Value.GetType() == typeof(string))
@@ -187,26 +187,26 @@ namespace GH1x00Configurator.Configuration.Wizard
                 this.soundCheckBox.DataBindings.Add(onOff2Binding);   
 
                 this.sms1TextBox.DataBindings.Clear();
-                this.sms1TextBox.DataBindings.Add("Text", alarmSendMassage.Params[16], "Value");
+                this.sms1TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[16], "Value");
                 this.sms2TextBox.DataBindings.Clear();
-                this.sms2TextBox.DataBindings.Add("Text", alarmSendMassage.Params[17], "Value");
+                this.sms2TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[17], "Value");
                 this.sms3TextBox.DataBindings.Clear();
-                this.sms3TextBox.DataBindings.Add("Text", alarmSendMassage.Params[18], "Value");
+                this.sms3TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[18], "Value");
                 this.sms4TextBox.DataBindings.Clear();
-                this.sms4TextBox.DataBindings.Add("Text", alarmSendMassage.Params[19], "Value");
+                this.sms4TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[19], "Value");
                 this.sms5TextBox.DataBindings.Clear();
-                this.sms5TextBox.DataBindings.Add("Text", alarmSendMassage.Params[20], "Value");
+                this.sms5TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[20], "Value");
                 this.call1TextBox.DataBindings.Clear();
-                this.call1TextBox.DataBindings.Add("Text", alarmSendMassage.Params[21], "Value");
+                this.call1TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[21], "Value");
             }
 
             ConfigMessage gpsMessage = configMessages.FindFirstByType(ConfigMessageType.GPS);
             // This check does not depend on the AlarmSend check. Keypad lock binds only when GPS
             // has exactly 23 parameters.
-            if (gpsMessage != null && gpsMessage.Params.Count == 23)
+            if (gpsMessage != null && gpsMessage.Parameters.Count == 23)
             {
                 this.keyboardLockCheckBox.DataBindings.Clear();
-                Binding keyboardBinding = new Binding("Checked", gpsMessage.Params[1], "Value");
+                Binding keyboardBinding = new Binding("Checked", gpsMessage.Parameters[1], "Value");
                 keyboardBinding.Format += new ConvertEventHandler(OnOffBinding_Format);
                 keyboardBinding.Parse += new ConvertEventHandler(OnOffBinding_Parse);
                 keyboardBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
@@ -267,7 +267,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         {
             switch (sendMethod)
             {
-                case AlarmSendMethod.Sms:
+                case AlarmSendMethod.SMS:
                     this.EnableSms(true);
                     this.EnableCall(false);
                     break;
@@ -275,7 +275,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     this.EnableSms(false);
                     this.EnableCall(true);
                     break;
-                case AlarmSendMethod.CallSms:
+                case AlarmSendMethod.SMSAndCall:
                     this.EnableSms(true);
                     this.EnableCall(true);
                     break;

@@ -228,15 +228,15 @@ namespace GH1x00Configurator.Configuration.Wizard
         {
             base.SetConfigMessages(configMessages);
 
-            ConfigMessage fixMessage = configMessages.FindFirstByType(ConfigMessageType.GpsStatus);
+            ConfigMessage fixMessage = configMessages.FindFirstByType(ConfigMessageType.GPS);
 
             // Uses the same seven-parameter GpsStatus check as the GPS page. Index 4 holds the
             // update interval.
-            if ((fixMessage != null) && (fixMessage.Params.Count == 7))
+            if ((fixMessage != null) && (fixMessage.Parameters.Count == 7))
             {
                 // Cleared first so repeated calls do not bind "Value" twice.
                 updateIntervalNumericUpDown.DataBindings.Clear();
-                updateIntervalNumericUpDown.DataBindings.Add("Value", fixMessage.Params[4], "Value");
+                updateIntervalNumericUpDown.DataBindings.Add("Value", fixMessage.Parameters[4], "Value");
             }
         }
 

@@ -31,23 +31,23 @@ namespace GH1x00Configurator.Configuration.Wizard
             // work from the same configuration.
             base.SetConfigMessages(configMessages);
 
-            ConfigMessages geofenceMessages = configMessages.FindByType(ConfigMessageType.MSG_GEOFENCE);
+            ConfigMessages geofenceMessages = configMessages.FindByType(ConfigMessageType.GeoFence);
             // Zones are bound only when exactly ten geofence messages exist. With any other count,
             // or none, the controls keep whatever bindings they had before.
             if (geofenceMessages != null && geofenceMessages.Count == 10)
             {
                 // Message numbers start at 0, so message 0 drives zone 1, and so on up to message
                 // 9 for zone 10.
-                ConfigMessage currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 0);
+                ConfigMessage currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 0);
                 // Each zone message must carry nine parameters. Parameter 0 is the enable flag and
                 // parameter 1 is the zone value. A message with a different count leaves that zone
                 // unbound without affecting the others.
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     // The flag is stored as the strings "1" and "0", so this binding goes through
                     // ZoneBinding_Format and ZoneBinding_Parse to move between those strings and
                     // the checkbox's bool.
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     // This method can run again with new messages. Adding a second binding to the
@@ -62,13 +62,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                     // The value field binds straight to the parameter's string with no conversion,
                     // and is cleared for the same reason as the checkbox.
                     zone1TextBox.DataBindings.Clear();
-                    zone1TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone1TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 1);
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 1);
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     zone2CheckBox.DataBindings.Clear();
@@ -76,13 +76,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone2TextBox.ReadOnly = !zone2CheckBox.Checked;
 
                     zone2TextBox.DataBindings.Clear();
-                    zone2TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone2TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 2);
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 2);
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     zone3CheckBox.DataBindings.Clear();
@@ -90,13 +90,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone3TextBox.ReadOnly = !zone3CheckBox.Checked;
 
                     zone3TextBox.DataBindings.Clear();
-                    zone3TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone3TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 3);
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 3);
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     zone4CheckBox.DataBindings.Clear();
@@ -104,13 +104,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone4TextBox.ReadOnly = !zone4CheckBox.Checked;
 
                     zone4TextBox.DataBindings.Clear();
-                    zone4TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone4TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 4);
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 4);
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     zone5CheckBox.DataBindings.Clear();
@@ -118,13 +118,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone5TextBox.ReadOnly = !zone5CheckBox.Checked;
 
                     zone5TextBox.DataBindings.Clear();
-                    zone5TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone5TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 5);
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 5);
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     zone6CheckBox.DataBindings.Clear();
@@ -132,13 +132,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone6TextBox.ReadOnly = !zone6CheckBox.Checked;
 
                     zone6TextBox.DataBindings.Clear();
-                    zone6TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone6TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 6);
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 6);
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     zone7CheckBox.DataBindings.Clear();
@@ -146,13 +146,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone7TextBox.ReadOnly = !zone7CheckBox.Checked;
 
                     zone7TextBox.DataBindings.Clear();
-                    zone7TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone7TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 7);
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 7);
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     zone8CheckBox.DataBindings.Clear();
@@ -160,13 +160,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone8TextBox.ReadOnly = !zone8CheckBox.Checked;
 
                     zone8TextBox.DataBindings.Clear();
-                    zone8TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone8TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 8);
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 8);
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     zone9CheckBox.DataBindings.Clear();
@@ -174,13 +174,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone9TextBox.ReadOnly = !zone9CheckBox.Checked;
 
                     zone9TextBox.DataBindings.Clear();
-                    zone9TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone9TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
                 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.MSG_GEOFENCE, 9);
-                if (currentMessage != null && currentMessage.Params.Count == 9)
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 9);
+                if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
-                    Binding checkBinding = new Binding("Checked", currentMessage.Params[0], "Value");
+                    Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
                     checkBinding.Format += new ConvertEventHandler(ZoneBinding_Format);
                     checkBinding.Parse += new ConvertEventHandler(ZoneBinding_Parse);
                     zone10CheckBox.DataBindings.Clear();
@@ -188,7 +188,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone10TextBox.ReadOnly = !zone10CheckBox.Checked;
 
                     zone10TextBox.DataBindings.Clear();
-                    zone10TextBox.DataBindings.Add("Text", currentMessage.Params[1], "Value");
+                    zone10TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
             }
         }

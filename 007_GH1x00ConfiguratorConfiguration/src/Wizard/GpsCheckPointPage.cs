@@ -54,13 +54,13 @@ namespace GH1x00Configurator.Configuration.Wizard
             base.SetConfigMessages(configMessages);
 
             // GPS enable
-            Common.Messages.ConfigMessage message = configMessages.FindFirstByType(Common.Messages.ConfigMessageType.GpsStatus);
+            Common.Messages.ConfigMessage message = configMessages.FindFirstByType(Common.Messages.ConfigMessageType.GPS);
 
             // Binds only a GpsStatus message with exactly seven parameters. Otherwise the checkbox
             // keeps its current state and any earlier binding.
-            if ((message != null) && (message.Params.Count == 7))
+            if ((message != null) && (message.Parameters.Count == 7))
             {
-                Binding enableBinding = new Binding("Checked", message.Params[0], "Value");
+                Binding enableBinding = new Binding("Checked", message.Parameters[0], "Value");
                 // Writes to the parameter on every click, not only when the checkbox loses focus.
                 enableBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
                 enableBinding.Format += new ConvertEventHandler(gpsEnableBinding_Format);

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GH1x00Configurator.Common.Messages;
-using GH1x00Configurator.Common.Messages.Values;
 
 namespace GH1x00Configurator.Configuration.Wizard
 {
@@ -66,26 +65,26 @@ namespace GH1x00Configurator.Configuration.Wizard
             base.SetConfigMessages(configMessages);
 
             // get log interval
-            ConfigMessage logGpsInterval = configMessages.FindFirstByType(ConfigMessageType.RealTimeLogOutput);
+            ConfigMessage logGpsInterval = configMessages.FindFirstByType(ConfigMessageType.PTS);
             // Binds only when the message has exactly seven params. Any other count leaves the
             // earlier binding in place.
-            if (logGpsInterval != null && logGpsInterval.Params.Count == 7)
+            if (logGpsInterval != null && logGpsInterval.Parameters.Count == 7)
             {
                 updateIntervalNumericUpDown.DataBindings.Clear();
-                updateIntervalNumericUpDown.DataBindings.Add("Value", logGpsInterval.Params[4], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
+                updateIntervalNumericUpDown.DataBindings.Add("Value", logGpsInterval.Parameters[4], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
             }
 
             // get fix parameters
-            ConfigMessage fixParamsInterval = configMessages.FindFirstByType(ConfigMessageType.GPSFixParams);
-            if (fixParamsInterval != null && fixParamsInterval.Params.Count >= 2)
+            ConfigMessage fixParamsInterval = configMessages.FindFirstByType(ConfigMessageType.GPS);
+            if (fixParamsInterval != null && fixParamsInterval.Parameters.Count >= 2)
             {
                 periodicUpdateNumericUpDown.DataBindings.Clear();
                 // Uses the default update mode, so this value is written back on validation, not
                 // on every change.
-                periodicUpdateNumericUpDown.DataBindings.Add("Value", fixParamsInterval.Params[0], "Value");
+                periodicUpdateNumericUpDown.DataBindings.Add("Value", fixParamsInterval.Parameters[0], "Value");
 
                 timeoutNumericUpDown.DataBindings.Clear();
-                timeoutNumericUpDown.DataBindings.Add("Value", fixParamsInterval.Params[1], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
+                timeoutNumericUpDown.DataBindings.Add("Value", fixParamsInterval.Parameters[1], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
 
                 // Syncs the "always" box explicitly, because binding an equal value raises no
                 // ValueChanged.
@@ -93,12 +92,12 @@ namespace GH1x00Configurator.Configuration.Wizard
             }
 
             // get log gps off param
-            ConfigMessage logTrackingParam = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.RecordsParams, 4);
+            ConfigMessage logTrackingParam = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.PTS, 4);
             if (logTrackingParam != null)
             {
                 // Reads Params[3] without a count check, so message number 4 must carry at least
                 // four params.
-                Binding b = new Binding("Checked", logTrackingParam.Params[3], "Value");
+                Binding b = new Binding("Checked", logTrackingParam.Parameters[3], "Value");
                 b.Format += new ConvertEventHandler(delegate(Object sender, ConvertEventArgs e) {
                     int val = Convert.ToInt32(e.Value);
                     e.Value = (val == 0);

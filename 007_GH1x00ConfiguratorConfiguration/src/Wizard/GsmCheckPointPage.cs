@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using GH1x00Configurator.Configuration.Wizard;
 using GH1x00Configurator.Common.Messages;
-using GH1x00Configurator.Configuration.Sections;
 
 namespace GH1x00Configurator.Configuration.Wizard
 {
@@ -253,14 +252,14 @@ namespace GH1x00Configurator.Configuration.Wizard
         {
             base.SetConfigMessages(configMessages);
 
-            ConfigMessage msg = configMessages.FindFirstByType (ConfigMessageType.GsmEnable);
+            ConfigMessage msg = configMessages.FindFirstByType (ConfigMessageType.GSM);
             // Only a GsmEnable message with exactly 16 parameters is bound; with any other count
             // the root box keeps its current binding and state.
-            if (msg != null && msg.Params.Count == 16)
+            if (msg != null && msg.Parameters.Count == 16)
             {
                 // Parameter 0 carries the enable flag as the string "1" or "0", converted by the
                 // Format and Parse handlers below.
-                Binding enb = new Binding("Checked", msg.Params[0], "Value");
+                Binding enb = new Binding("Checked", msg.Parameters[0], "Value");
                 enb.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
                 enb.Format += new ConvertEventHandler (gsmEnableBinding_Format);
                 enb.Parse += new ConvertEventHandler(gsmEnableBinding_Parse);

@@ -15,7 +15,6 @@ using log4net;
 using log4net.Core;
 using GH1x00Configurator.Common;
 
-using TCoreLib;
 
 namespace GH1x00Configurator.Configuration.Wizard
 {
@@ -665,9 +664,9 @@ namespace GH1x00Configurator.Configuration.Wizard
         // Current is assumed to be a DataRowView with an "Id" column holding a KeyFunction; an
         // empty binding source would make Current null and throw here.
         DataRowView current = (DataRowView)((BindingSource)sender).Current;
-        alarmTextBox.Visible = (KeyFunction)current["Id"] == KeyFunction.Alarm;
+        alarmTextBox.Visible = (KeyFunction)current["Id"] == KeyFunction.AlarmOn;
         // The second alarm page is shown only when the alarm key is not set to the Alarm function.
-        _alarmPage2.IsVisible = !((KeyFunction)current["Id"] == KeyFunction.Alarm);
+        _alarmPage2.IsVisible = !((KeyFunction)current["Id"] == KeyFunction.AlarmOn);
       };
       // This binding also drives visibility from "NeedData"; the CurrentChanged handler above and
       // SetConfigMessages both set it from "Id" as well, and the last writer wins.
@@ -687,7 +686,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         func1TextBox.Visible = false;
         // Showing the SMS type combo shrinks the text box and shifts it right by 58 pixels (2→60,
         // width 149→91) so both fit in the same row.
-        if ((KeyFunction)current["Id"] == KeyFunction.SMS)
+        if ((KeyFunction)current["Id"] == KeyFunction.Sms)
         {
           func1TextBox.Size = new Size(91, 20);
           func1TextBox.Location = new Point(60, 135);
@@ -719,7 +718,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         DataRowView current = (DataRowView)((BindingSource)sender).Current;
         bool visible = func2TextBox.Visible;
         func2TextBox.Visible = false;
-        if ((KeyFunction)current["Id"] == KeyFunction.SMS)
+        if ((KeyFunction)current["Id"] == KeyFunction.Sms)
         {
           func2TextBox.Size = new Size(91, 20);
           func2TextBox.Location = new Point(319, 135);
@@ -750,7 +749,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         DataRowView current = (DataRowView)((BindingSource)sender).Current;
         bool visible = func3TextBox.Visible;
         func3TextBox.Visible = false;
-        if ((KeyFunction)current["Id"] == KeyFunction.SMS)
+        if ((KeyFunction)current["Id"] == KeyFunction.Sms)
         {
           func3TextBox.Size = new Size(91, 20);
           func3TextBox.Location = new Point(60, 216);
@@ -781,7 +780,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         DataRowView current = (DataRowView)((BindingSource)sender).Current;
         bool visible = func4TextBox.Visible;
         func4TextBox.Visible = false;
-        if ((KeyFunction)current["Id"] == KeyFunction.SMS)
+        if ((KeyFunction)current["Id"] == KeyFunction.Sms)
         {
           func4TextBox.Size = new Size(91, 20);
           func4TextBox.Location = new Point(319, 218);
@@ -840,16 +839,16 @@ namespace GH1x00Configurator.Configuration.Wizard
       ResetBindings();
 
       // ALARM
-      var alarmMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 5);
+      var alarmMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 5);
       // Only messages with exactly 23 params are bound; any other count leaves the controls
       // without bindings rather than indexing out of range. Param 5 holds the function id and
       // param 7 its data.
-      if (alarmMessage != null && alarmMessage.Params.Count == 23)
+      if (alarmMessage != null && alarmMessage.Parameters.Count == 23)
       {
         alarmComboBox.DataBindings.Clear();
         alarmComboBox.DataBindings.Add(
           "SelectedValue",
-          alarmMessage.Params[5],
+          alarmMessage.Parameters[5],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -857,7 +856,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         alarmTextBox.DataBindings.Clear();
         alarmTextBox.DataBindings.Add(
           "Text",
-          alarmMessage.Params[7],
+          alarmMessage.Parameters[7],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -865,12 +864,12 @@ namespace GH1x00Configurator.Configuration.Wizard
       }
 
       // KEY 1
-      key1Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 1);
-      if (key1Message != null && key1Message.Params.Count == 23)
+      key1Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 1);
+      if (key1Message != null && key1Message.Parameters.Count == 23)
       {
         var key1Function1Binding = new Binding(
           "SelectedValue",
-          key1Message.Params[5],
+          key1Message.Parameters[5],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -896,7 +895,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         var key1DataBinding = new Binding(
           "Text",
-          key1Message.Params[7],
+          key1Message.Parameters[7],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -913,20 +912,20 @@ namespace GH1x00Configurator.Configuration.Wizard
         sms1ComboBox.SelectedValueChanged += sms1ComboBox_SelectedValueChanged;
         // A message loaded with ButtonLight gets its data set to "1" at once, matching what the
         // Parse handler does when the user chooses it.
-        if (Convert.ToInt16(key1Message.Params[5].Value) == (int)KeyFunction.ButtonLight)
+        if (Convert.ToInt16(key1Message.Parameters[5].Value) == (int)KeyFunction.ButtonLight)
         {
-          key1Message.Params[7].Value = "1";
+          key1Message.Parameters[7].Value = "1";
           func1TextBox.ReadOnly = true;
         }
       }
 
       // KEY 2
-      key2Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 2);
-      if (key2Message != null && key2Message.Params.Count == 23)
+      key2Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 2);
+      if (key2Message != null && key2Message.Parameters.Count == 23)
       {
         var key2Function2Binding = new Binding(
           "SelectedValue",
-          key2Message.Params[5],
+          key2Message.Parameters[5],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -948,7 +947,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         var key2DataBinding = new Binding(
           "Text",
-          key2Message.Params[7],
+          key2Message.Parameters[7],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -960,20 +959,20 @@ namespace GH1x00Configurator.Configuration.Wizard
         func2TextBox.DataBindings.Add(key2DataBinding);
         sms2ComboBox.SelectedValueChanged += sms2ComboBox_SelectedValueChanged;
 
-        if (Convert.ToInt16(key2Message.Params[5].Value) == (int)KeyFunction.ButtonLight)
+        if (Convert.ToInt16(key2Message.Parameters[5].Value) == (int)KeyFunction.ButtonLight)
         {
-          key2Message.Params[7].Value = "1";
+          key2Message.Parameters[7].Value = "1";
           func2TextBox.ReadOnly = true;
         }
       }
 
       // KEY 3
-      key3Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 3);
-      if (key3Message != null && key3Message.Params.Count == 23)
+      key3Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 3);
+      if (key3Message != null && key3Message.Parameters.Count == 23)
       {
         var key3Function3Binding = new Binding(
           "SelectedValue",
-          key3Message.Params[5],
+          key3Message.Parameters[5],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -995,7 +994,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         var key3DataBinding = new Binding(
           "Text",
-          key3Message.Params[7],
+          key3Message.Parameters[7],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -1007,20 +1006,20 @@ namespace GH1x00Configurator.Configuration.Wizard
         func3TextBox.DataBindings.Add("Visible", _func3KeyFunctions, "NeedData");
         func3TextBox.DataBindings.Add(key3DataBinding);
         sms3ComboBox.SelectedValueChanged += sms3ComboBox_SelectedValueChanged;
-        if (Convert.ToInt16(key3Message.Params[5].Value) == (int)KeyFunction.ButtonLight)
+        if (Convert.ToInt16(key3Message.Parameters[5].Value) == (int)KeyFunction.ButtonLight)
         {
-          key3Message.Params[7].Value = "1";
+          key3Message.Parameters[7].Value = "1";
           func3TextBox.ReadOnly = true;
         }
       }
 
       // KEY 4
-      key4Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 4);
-      if (key4Message != null && key4Message.Params.Count == 23)
+      key4Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 4);
+      if (key4Message != null && key4Message.Parameters.Count == 23)
       {
         var key4Function4Binding = new Binding(
           "SelectedValue",
-          key4Message.Params[5],
+          key4Message.Parameters[5],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -1042,7 +1041,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         var key4DataBinding = new Binding(
           "Text",
-          key4Message.Params[7],
+          key4Message.Parameters[7],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -1055,9 +1054,9 @@ namespace GH1x00Configurator.Configuration.Wizard
         func4TextBox.DataBindings.Add(key4DataBinding);
         sms4ComboBox.SelectedValueChanged += sms4ComboBox_SelectedValueChanged;
 
-        if (Convert.ToInt16(key4Message.Params[5].Value) == (int)KeyFunction.ButtonLight)
+        if (Convert.ToInt16(key4Message.Parameters[5].Value) == (int)KeyFunction.ButtonLight)
         {
-          key4Message.Params[7].Value = "1";
+          key4Message.Parameters[7].Value = "1";
           func4TextBox.ReadOnly = true;
         }
       }
@@ -1065,7 +1064,7 @@ namespace GH1x00Configurator.Configuration.Wizard
       // Runs even when no alarm message was found, so it relies on the alarm binding source having
       // a current row.
       DataRowView r = (DataRowView)_alarmKeyFunctions.Current;
-      alarmTextBox.Visible = (KeyFunction)r["Id"] == KeyFunction.Alarm;
+      alarmTextBox.Visible = (KeyFunction)r["Id"] == KeyFunction.AlarmOn;
     }
 
     #endregion
@@ -1081,15 +1080,15 @@ namespace GH1x00Configurator.Configuration.Wizard
     /// <summary>
     /// Splits the stored SMS data "&lt;type&gt; &lt;phone&gt;" into the type combo and the phone
     /// text. For example "2 +391234" selects type 2 and shows "+391234". Data that does not match,
-    /// including an empty string, selects SMSRUomSN and shows nothing.
+    /// including an empty string, selects None and shows nothing.
     /// </summary>
     private void func1DataBinding_Format(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key1Message.Params[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key1Message.Parameters[5].ToInt32;
 
-      if (kf == KeyFunction.SMS)
+      if (kf == KeyFunction.Sms)
       {
-        Match match = _smsFuncRegex.Match(key1Message.Params[7].Value);
+        Match match = _smsFuncRegex.Match(key1Message.Parameters[7].Value);
 
         if (match.Success)
         {
@@ -1098,30 +1097,30 @@ namespace GH1x00Configurator.Configuration.Wizard
         }
         else
         {
-          sms1ComboBox.SelectedValue = SMSFunction.SMSRUomSN;
+          sms1ComboBox.SelectedValue = SMSFunction.None;
           e.Value = string.Empty;
         }
       }
       else
       {
-        e.Value = key1Message.Params[7].Value;
+        e.Value = key1Message.Parameters[7].Value;
       }
     }
 
     /// <summary>
     /// Builds the stored value back as "&lt;type&gt; &lt;phone&gt;" using the invariant culture,
-    /// for example type 3 with "0123" gives "3 0123". SMSRUomSN stores an empty string. Any other
+    /// for example type 3 with "0123" gives "3 0123". None stores an empty string. Any other
     /// function leaves e.Value as the bound text.
     /// </summary>
     private void func1DataBinding_Parse(object sender, ConvertEventArgs e)
     {
-      var kf = (KeyFunction)key1Message.Params[5].ToInt32;
+      var kf = (KeyFunction)key1Message.Parameters[5].ToInt32;
 
-      if (kf == KeyFunction.SMS)
+      if (kf == KeyFunction.Sms)
       {
         // A null selection is replaced by the first item so the cast below does not fail on null.
         if(sms1ComboBox.SelectedValue == null) sms1ComboBox.SelectedIndex = 0;
-        var cmd = ((SMSFunction)sms1ComboBox.SelectedValue == SMSFunction.SMSRUomSN) ?
+        var cmd = ((SMSFunction)sms1ComboBox.SelectedValue == SMSFunction.None) ?
           string.Empty : 
           string.Format(CultureInfo.InvariantCulture, "{0} {1}", sms1ComboBox.SelectedValue, func1TextBox.Text);
         e.Value = cmd;
@@ -1137,7 +1136,7 @@ namespace GH1x00Configurator.Configuration.Wizard
     /// </summary>
     private void sms1ComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-      key1Message.Params[7].Value = string.Format(
+      key1Message.Parameters[7].Value = string.Format(
         CultureInfo.InvariantCulture, 
         "{0} {1}", 
         sms1ComboBox.SelectedValue, 
@@ -1146,12 +1145,12 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void func2DataBinding_Format(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key2Message.Params[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key2Message.Parameters[5].ToInt32;
 
-      if (kf == KeyFunction.SMS)
+      if (kf == KeyFunction.Sms)
       {
         if(sms2ComboBox.SelectedValue == null) sms2ComboBox.SelectedIndex = 0;
-        Match match = _smsFuncRegex.Match(key2Message.Params[7].Value);
+        Match match = _smsFuncRegex.Match(key2Message.Parameters[7].Value);
 
         if (match.Success)
         {
@@ -1160,23 +1159,23 @@ namespace GH1x00Configurator.Configuration.Wizard
         }
         else
         {
-          sms2ComboBox.SelectedValue = SMSFunction.SMSRUomSN;
+          sms2ComboBox.SelectedValue = SMSFunction.None;
           e.Value = string.Empty;
         }
       }
       else
       {
-        e.Value = key2Message.Params[7].Value;
+        e.Value = key2Message.Parameters[7].Value;
       }
     }
 
     private void func2DataBinding_Parse(object sender, ConvertEventArgs e)
     {
-      var kf = (KeyFunction)key2Message.Params[5].ToInt32;
+      var kf = (KeyFunction)key2Message.Parameters[5].ToInt32;
 
-      if (kf == KeyFunction.SMS)
+      if (kf == KeyFunction.Sms)
       {
-        var cmd = ((SMSFunction)sms2ComboBox.SelectedValue == SMSFunction.SMSRUomSN) ?
+        var cmd = ((SMSFunction)sms2ComboBox.SelectedValue == SMSFunction.None) ?
           string.Empty :
         string.Format(CultureInfo.InvariantCulture, "{0} {1}", sms2ComboBox.SelectedValue, func2TextBox.Text);
         e.Value = cmd;
@@ -1188,7 +1187,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void sms2ComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-      key2Message.Params[7].Value = string.Format(
+      key2Message.Parameters[7].Value = string.Format(
         CultureInfo.InvariantCulture, 
         "{0} {1}", 
         sms2ComboBox.SelectedValue, 
@@ -1197,12 +1196,12 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void func3DataBinding_Format(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key3Message.Params[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key3Message.Parameters[5].ToInt32;
 
-      if (kf == KeyFunction.SMS)
+      if (kf == KeyFunction.Sms)
       {
         if(sms3ComboBox.SelectedValue == null) sms3ComboBox.SelectedIndex = 0;
-        Match match = _smsFuncRegex.Match(key3Message.Params[7].Value);
+        Match match = _smsFuncRegex.Match(key3Message.Parameters[7].Value);
 
         if (match.Success)
         {
@@ -1211,25 +1210,25 @@ namespace GH1x00Configurator.Configuration.Wizard
         }
         else
         {
-          sms3ComboBox.SelectedValue = SMSFunction.SMSRUomSN;
+          sms3ComboBox.SelectedValue = SMSFunction.None;
           e.Value = string.Empty;
         }
       }
       else
       {
-        e.Value = key3Message.Params[7].Value;
+        e.Value = key3Message.Parameters[7].Value;
       }
       log.DebugFormat("func3DataBinding.Format e.Value={0}<", e.Value);
     }
 
     private void func3DataBinding_Parse(object sender, ConvertEventArgs e)
     {
-      var kf = (KeyFunction)key3Message.Params[5].ToInt32;
+      var kf = (KeyFunction)key3Message.Parameters[5].ToInt32;
 
-      if (kf == KeyFunction.SMS)
+      if (kf == KeyFunction.Sms)
       {
         if(sms3ComboBox.SelectedValue == null) sms3ComboBox.SelectedIndex = 0;
-        var cmd = ((SMSFunction)sms3ComboBox.SelectedValue == SMSFunction.SMSRUomSN) ?
+        var cmd = ((SMSFunction)sms3ComboBox.SelectedValue == SMSFunction.None) ?
           string.Empty :
         string.Format(CultureInfo.InvariantCulture, "{0} {1}", sms3ComboBox.SelectedValue, func3TextBox.Text);
         e.Value = cmd;
@@ -1242,7 +1241,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void sms3ComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-      key3Message.Params[7].Value = string.Format(
+      key3Message.Parameters[7].Value = string.Format(
         CultureInfo.InvariantCulture,
         "{0} {1}", 
         sms3ComboBox.SelectedValue, 
@@ -1251,12 +1250,12 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void func4DataBinding_Format(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key4Message.Params[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key4Message.Parameters[5].ToInt32;
 
-      if (kf == KeyFunction.SMS)
+      if (kf == KeyFunction.Sms)
       {
         if(sms4ComboBox.SelectedValue == null) sms4ComboBox.SelectedIndex = 0;
-        Match match = _smsFuncRegex.Match(key4Message.Params[7].Value);
+        Match match = _smsFuncRegex.Match(key4Message.Parameters[7].Value);
 
         if (match.Success)
         {
@@ -1265,24 +1264,24 @@ namespace GH1x00Configurator.Configuration.Wizard
         }
         else
         {
-          sms4ComboBox.SelectedValue = SMSFunction.SMSRUomSN;
+          sms4ComboBox.SelectedValue = SMSFunction.None;
           e.Value = string.Empty;
         }
       }
       else
       {
-        e.Value = key4Message.Params[7].Value;
+        e.Value = key4Message.Parameters[7].Value;
       }
     }
 
     private void func4DataBinding_Parse(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key4Message.Params[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key4Message.Parameters[5].ToInt32;
 
-      if (kf == KeyFunction.SMS)
+      if (kf == KeyFunction.Sms)
       {
         if(sms4ComboBox.SelectedValue == null) sms4ComboBox.SelectedIndex = 0;
-        var cmd = ((SMSFunction)sms4ComboBox.SelectedValue == SMSFunction.SMSRUomSN) ?
+        var cmd = ((SMSFunction)sms4ComboBox.SelectedValue == SMSFunction.None) ?
           string.Empty :
           string.Format(CultureInfo.InvariantCulture, "{0} {1}", sms4ComboBox.SelectedValue, func4TextBox.Text);
         e.Value = cmd;
@@ -1294,7 +1293,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void sms4ComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-      key4Message.Params[7].Value = string.Format(
+      key4Message.Parameters[7].Value = string.Format(
         CultureInfo.InvariantCulture,
         "{0} {1}", 
         sms4ComboBox.SelectedValue, 
@@ -1424,11 +1423,11 @@ namespace GH1x00Configurator.Configuration.Wizard
         if (_configMessages == null) return;
         // Alarm (number 5) and keys 1 to 4 share the same parameter layout, so one routine cleans
         // all five.
-        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 5));
-        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 1));
-        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 2));
-        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 3));
-        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.O, 4));
+        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 5));
+        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 1));
+        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 2));
+        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 3));
+        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 4));
       }
     }
 
@@ -1441,21 +1440,21 @@ namespace GH1x00Configurator.Configuration.Wizard
     private void FixKeyMessageData(ConfigMessage configMessage)
     {
       if (configMessage == null) return;
-      if (Util.IsKeyFunctionParameterless(configMessage.Params[5].ToInt32))
+      if (Util.IsKeyFunctionParameterless(configMessage.Parameters[5].ToInt32))
       {
-        configMessage.Params[7].Value = string.Empty;
+        configMessage.Parameters[7].Value = string.Empty;
       }
-      if (Util.IsKeyFunctionParameterless(configMessage.Params[6].ToInt32))
+      if (Util.IsKeyFunctionParameterless(configMessage.Parameters[6].ToInt32))
       {
-        configMessage.Params[8].Value = string.Empty;
+        configMessage.Parameters[8].Value = string.Empty;
       }
-      if (Util.IsKeyFunctionParameterless(configMessage.Params[12].ToInt32))
+      if (Util.IsKeyFunctionParameterless(configMessage.Parameters[12].ToInt32))
       {
-        configMessage.Params[14].Value = string.Empty;
+        configMessage.Parameters[14].Value = string.Empty;
       }
-      if (Util.IsKeyFunctionParameterless(configMessage.Params[13].ToInt32))
+      if (Util.IsKeyFunctionParameterless(configMessage.Parameters[13].ToInt32))
       {
-        configMessage.Params[15].Value = string.Empty;
+        configMessage.Parameters[15].Value = string.Empty;
       }
     }
 

@@ -180,17 +180,17 @@ namespace GH1x00Configurator.Configuration.Wizard
         {
             base.SetConfigMessages(configMessages);
 
-            ConfigMessage com01Message = configMessages.FindFirstByType(ConfigMessageType.COM01_MESSAGE_TYPE);
+            ConfigMessage com01Message = configMessages.FindFirstByType(ConfigMessageType.Main);
 
             // The user name is bound only when a COM01 message exists with exactly nine
             // parameters; otherwise the text box is left as it was.
-            if (com01Message != null && com01Message.Params.Count == 9)
+            if (com01Message != null && com01Message.Parameters.Count == 9)
             {
                 // Binding "Text" a second time without clearing would throw, and this method can
                 // run more than once.
                 this.userNameTextBox.DataBindings.Clear();
                 this.userNameTextBox.DataBindings.Add("Text",
-                    com01Message.Params[(int)COM01Params.COM01_USERNAME_INDEX],
+                    com01Message.Parameters[(int)COM01Params.COM01_USERNAME_INDEX],
                     "Value");
             }
 

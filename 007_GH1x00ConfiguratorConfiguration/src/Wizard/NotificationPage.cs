@@ -54,12 +54,12 @@ namespace GH1x00Configurator.Configuration.Wizard
         public override void SetConfigMessages(ConfigMessages configMessages)
         {
             base.SetConfigMessages(configMessages);
-            var mo2Notify = configMessages.FindFirstByType(ConfigMessageType.SMSOutNotification);
+            var mo2Notify = configMessages.FindFirstByType(ConfigMessageType.NTFY);
             if (mo2Notify != null)
             {
-                if (mo2Notify.Params.Count == 2)
+                if (mo2Notify.Parameters.Count == 2)
                 {
-                    var bindingVibr = new Binding("Checked", mo2Notify.Params[0], "Value");
+                    var bindingVibr = new Binding("Checked", mo2Notify.Parameters[0], "Value");
 
                     bindingVibr.Format += delegate(object sender, ConvertEventArgs e)
                     {
@@ -85,7 +85,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     // Writes each click straight to the message instead of waiting for validation.
                     vibrationCheckBox.DataBindings[0].DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
 
-                    var bindingLowBatt = new Binding("Checked", mo2Notify.Params[0], "Value");
+                    var bindingLowBatt = new Binding("Checked", mo2Notify.Parameters[0], "Value");
 
                     bindingLowBatt.Format += delegate(object sender, ConvertEventArgs e)
                     {
@@ -110,29 +110,29 @@ namespace GH1x00Configurator.Configuration.Wizard
                 }
             }
 
-            var ringNotify = configMessages.FindFirstByType(ConfigMessageType.RingSound);
+            var ringNotify = configMessages.FindFirstByType(ConfigMessageType.MainSnd);
             if (ringNotify != null)
             {
                 // Only indices 0, 1, 3, 4 and 5 of the eight are bound here.
-                if (ringNotify.Params.Count == 8)
+                if (ringNotify.Parameters.Count == 8)
                 {
                     ringLevelTrackBar.DataBindings.Clear();
-                    ringLevelTrackBar.DataBindings.Add("Value", ringNotify.Params[0], "Value");
+                    ringLevelTrackBar.DataBindings.Add("Value", ringNotify.Parameters[0], "Value");
                     speakerLevelTrackBar.DataBindings.Clear();
-                    speakerLevelTrackBar.DataBindings.Add("Value", ringNotify.Params[1], "Value");
+                    speakerLevelTrackBar.DataBindings.Add("Value", ringNotify.Parameters[1], "Value");
                     melodyComboBox.DataBindings.Clear();
                     // The stored value is the item index, the same index later passed to
                     // PlayRingtone.
-                    melodyComboBox.DataBindings.Add("SelectedIndex", ringNotify.Params[3], "Value");
+                    melodyComboBox.DataBindings.Add("SelectedIndex", ringNotify.Parameters[3], "Value");
 
-                    var bindingSmsIn = new Binding("Checked", ringNotify.Params[4], "Value");
+                    var bindingSmsIn = new Binding("Checked", ringNotify.Parameters[4], "Value");
                     smsInNotificationCheckBox.DataBindings.Clear();
                     bindingSmsIn.Format += NotifyBinding_Format;
                     bindingSmsIn.Parse += NotifyBinding_Parse;
                     smsInNotificationCheckBox.DataBindings.Add(bindingSmsIn);
                     smsInNotificationCheckBox.DataBindings[0].DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
 
-                    var bindingSmsOut = new Binding("Checked", ringNotify.Params[5], "Value");
+                    var bindingSmsOut = new Binding("Checked", ringNotify.Parameters[5], "Value");
                     smsOutNotificationCheckBox.DataBindings.Clear();
                     bindingSmsOut.Format += NotifyBinding_Format;
                     bindingSmsOut.Parse += NotifyBinding_Parse;

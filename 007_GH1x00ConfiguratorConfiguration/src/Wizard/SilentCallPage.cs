@@ -46,29 +46,29 @@ namespace GH1x00Configurator.Configuration.Wizard
             ConfigMessage silentCallMessage = configMessages.FindFirstByType(ConfigMessageType.SilentCall);
             // The switch is bound only when the message carries exactly one parameter; otherwise
             // the combo box keeps whatever binding it had.
-            if (silentCallMessage != null && silentCallMessage.Params.Count == 1)
+            if (silentCallMessage != null && silentCallMessage.Parameters.Count == 1)
             {
                 // Adding a second binding to the same property throws, so the old one is cleared
                 // first when messages are set again.
                 silentCallComboBox.DataBindings.Clear();
-                silentCallComboBox.DataBindings.Add("SelectedValue", silentCallMessage.Params[0], "Value");
+                silentCallComboBox.DataBindings.Add("SelectedValue", silentCallMessage.Parameters[0], "Value");
             }
 
-            ConfigMessage numbersMessage = configMessages.FindFirstByType(ConfigMessageType.AuthorizedNumbers);
+            ConfigMessage numbersMessage = configMessages.FindFirstByType(ConfigMessageType.CIA);
             // Exactly six parameters are expected. Params[0] is skipped and Params[1]..Params[5]
             // feed boxes 1..5.
-            if (numbersMessage != null && numbersMessage.Params.Count == 6)
+            if (numbersMessage != null && numbersMessage.Parameters.Count == 6)
             {
                 num1TextBox.DataBindings.Clear();
-                num1TextBox.DataBindings.Add("Text", numbersMessage.Params[1], "Value");
+                num1TextBox.DataBindings.Add("Text", numbersMessage.Parameters[1], "Value");
                 num2TextBox.DataBindings.Clear();
-                num2TextBox.DataBindings.Add("Text", numbersMessage.Params[2], "Value");
+                num2TextBox.DataBindings.Add("Text", numbersMessage.Parameters[2], "Value");
                 num3TextBox.DataBindings.Clear();
-                num3TextBox.DataBindings.Add("Text", numbersMessage.Params[3], "Value");
+                num3TextBox.DataBindings.Add("Text", numbersMessage.Parameters[3], "Value");
                 num4TextBox.DataBindings.Clear();
-                num4TextBox.DataBindings.Add("Text", numbersMessage.Params[4], "Value");
+                num4TextBox.DataBindings.Add("Text", numbersMessage.Parameters[4], "Value");
                 num5TextBox.DataBindings.Clear();
-                num5TextBox.DataBindings.Add("Text", numbersMessage.Params[5], "Value");
+                num5TextBox.DataBindings.Add("Text", numbersMessage.Parameters[5], "Value");
             }
         }
 

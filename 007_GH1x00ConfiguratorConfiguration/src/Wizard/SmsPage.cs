@@ -45,28 +45,28 @@ namespace GH1x00Configurator.Configuration.Wizard
         {
             base.SetConfigMessages(configMessages);
 
-            ConfigMessage configMessage = configMessages.FindFirstByType(ConfigMessageType.GetSms);
+            ConfigMessage configMessage = configMessages.FindFirstByType(ConfigMessageType.SMS);
 
             // The message must carry exactly six parameters. Params[1] to Params[5] feed num1 to
             // num5, and Params[0] is not bound. Otherwise the existing bindings stay in place.
-            if (configMessage != null && configMessage.Params.Count == 6)
+            if (configMessage != null && configMessage.Parameters.Count == 6)
             {
                 // A control can hold only one binding per property, so the old "Text" binding is
                 // cleared before a new one is added.
                 num1TextBox.DataBindings.Clear();
-                num1TextBox.DataBindings.Add("Text", configMessage.Params[1], "Value");
+                num1TextBox.DataBindings.Add("Text", configMessage.Parameters[1], "Value");
 
                 num2TextBox.DataBindings.Clear();
-                num2TextBox.DataBindings.Add("Text", configMessage.Params[2], "Value");
+                num2TextBox.DataBindings.Add("Text", configMessage.Parameters[2], "Value");
 
                 num3TextBox.DataBindings.Clear();
-                num3TextBox.DataBindings.Add("Text", configMessage.Params[3], "Value");
+                num3TextBox.DataBindings.Add("Text", configMessage.Parameters[3], "Value");
 
                 num4TextBox.DataBindings.Clear();
-                num4TextBox.DataBindings.Add("Text", configMessage.Params[4], "Value");
+                num4TextBox.DataBindings.Add("Text", configMessage.Parameters[4], "Value");
 
                 num5TextBox.DataBindings.Clear();
-                num5TextBox.DataBindings.Add("Text", configMessage.Params[5], "Value");
+                num5TextBox.DataBindings.Add("Text", configMessage.Parameters[5], "Value");
             }
         }
         #endregion

@@ -1,8 +1,10 @@
 using System;
+using System.Linq;
 using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using GH1x00Configurator.Common;
 using GH1x00Configurator.Common.Messages;
 using GH1x00Configurator.Common.DB;
 using GH1x00Configurator.GPS;
@@ -60,24 +62,24 @@ namespace GH1x00Configurator.Configuration.Wizard
 		public override void SetConfigMessages(GH1x00Configurator.Common.Messages.ConfigMessages configMessages)
 		{
 			base.SetConfigMessages (configMessages);
-			GH1x00Configurator.Common.Messages.ConfigMessage cm = configMessages.FindFirstByType(ConfigMessageType.ConfigurationParams);
+			GH1x00Configurator.Common.Messages.ConfigMessage cm = configMessages.FindFirstByType(ConfigMessageType.Main);
 			if(cm != null)
 			{
 				// Only a message with exactly 9 params is bound, with the device name at index 5.
 				// Otherwise the device name box stays unbound and DeviceName stays null.
-				if(cm.Params.Count == 9)
+				if(cm.Parameters.Count == 9)
 				{
 					_mainConfigMessage = cm;
 					// This method can run more than once. A second "Text" binding on the same
 					// control throws, so the old one is cleared first.
 					this.deviceNameTextBox.DataBindings.Clear();
 					// OnPropertyChanged writes every keystroke straight into Params[5].Value.
-					this.deviceNameTextBox.DataBindings.Add("Text", cm.Params[5], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
-					_deviceName = cm.Params[5].ToString();
+					this.deviceNameTextBox.DataBindings.Add("Text", cm.Parameters[5], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
+					_deviceName = cm.Parameters[5].ToString();
 				}
 			}
 
-			ProfileImei = GpsSerialPort.Instance.GetIMEI();
+			ProfileImei = GpsSerialPort.Instance.GetImei();
 			Version ver = GpsSerialPort.Instance.GetVersion();
 			ProfileVersion = ver != null ? ver.ToString() : string.Empty;
 
@@ -118,7 +120,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 				_deviceName = value;
 				if(_mainConfigMessage != null)
 				{
-					_mainConfigMessage.Params[5].Value = value;
+					_mainConfigMessage.Parameters[5].Value = value;
 				}
 			}
 		}
@@ -221,7 +223,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 					return;
 				}
 
-				if (Profiles.Instance.FindByName(profileName) != null)
+				if (Contacts.Instance.Cast<Contact>().Any(contact => contact.Name == profileName))
 				{
 					nameErrorProvider.SetError(nameTextBox, "Profile already exists. Please choose another name.");
 					e.Cancel = true;

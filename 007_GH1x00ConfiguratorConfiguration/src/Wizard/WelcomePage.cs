@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using GH1x00Configurator.Common;
 using GH1x00Configurator.Common.Config;
 using GH1x00Configurator.Common.DB;
-using GH1x00Configurator.Common.GUI.Conn.ConnHandler;
 using GH1x00Configurator.Common.Messages;
 using GH1x00Configurator.Common.GUI.Conn;
 using GH1x00Configurator.Configuration.Properties;
@@ -73,9 +72,9 @@ namespace GH1x00Configurator.Configuration.Wizard
             // Previous and current are separate copies of the same state. Listeners are told to
             // refresh, but no difference is reported.
             OnConfigurationChanged(
-                ConfigManager.Instance.ActiveConfiguration.Copy(),
+                ConfigManager.Instance.ConfigMessages.Copy(),
                 ConfigManager.Instance.MainConfiguration.Copy(),
-                ConfigManager.Instance.ActiveConfiguration.Copy(),
+                ConfigManager.Instance.ConfigMessages.Copy(),
                 ConfigManager.Instance.MainConfiguration.Copy());
         }
 
@@ -153,14 +152,14 @@ namespace GH1x00Configurator.Configuration.Wizard
                     {
                         // Snapshots are taken before the load, so listeners get the true before
                         // and after states.
-                        var prevMessages = ConfigManager.Instance.ActiveConfiguration.Copy();
+                        var prevMessages = ConfigManager.Instance.ConfigMessages.Copy();
                         var prevMessagesMain = ConfigManager.Instance.MainConfiguration.Copy();
 
                         // Number 1 is selected before the file is read, and again on failure.
                         ConfigManager.Instance.ActiveConfigurationNum = 1;
                         bool isLoaded = ConfigManager.Instance.LoadConfigurationsFromFile(ofd.FileName);
 
-                        OnConfigurationChanged(prevMessages, prevMessagesMain, (ConfigMessages)ConfigManager.Instance.ActiveConfiguration.Clone(), (ConfigMessages)ConfigManager.Instance.MainConfiguration.Clone());
+                        OnConfigurationChanged(prevMessages, prevMessagesMain, (ConfigMessages)ConfigManager.Instance.ConfigMessages.Clone(), (ConfigMessages)ConfigManager.Instance.MainConfiguration.Clone());
                     }
                     catch (Exception selectEx)
                     {
@@ -168,7 +167,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                         // ConfigMessageException is shown to the user. Other exceptions are logged
                         // and rethrown with their stack intact.
                         ConfigManager.Instance.ActiveConfigurationNum = 1;
-                        ConfigManager.Instance.ActiveConfiguration = DefaultConfiguration.DefaultConfigurationLocal;
+                        ConfigManager.Instance.ConfigMessages = DefaultConfiguration.DefaultConfigurationLocal;
                         ConfigManager.Instance.MainConfiguration = DefaultConfiguration.DefaultMainConfigurationLocal;
 
                         log.Error("While loading configuration file.", selectEx);
@@ -203,9 +202,9 @@ namespace GH1x00Configurator.Configuration.Wizard
                 GH1x00Configurator.Common.GUI.Conn.ConnHandler.TrackerConnHandler.Connect(new GpsSerialPortConfig());
 
                 OnConfigurationChanged(
-                    ConfigManager.Instance.ActiveConfiguration.Copy(), 
+                    ConfigManager.Instance.ConfigMessages.Copy(), 
                     ConfigManager.Instance.MainConfiguration.Copy(),
-                    ConfigManager.Instance.ActiveConfiguration.Copy(), 
+                    ConfigManager.Instance.ConfigMessages.Copy(), 
                     ConfigManager.Instance.MainConfiguration.Copy());
             }
         }
@@ -235,7 +234,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     ConfigManager.Instance.ActiveConfigurationNum = 1;
                     // These are copies, so neither ConfigManager nor listeners share the default
                     // instances.
-                    ConfigManager.Instance.ActiveConfiguration = messages.Copy();
+                    ConfigManager.Instance.ConfigMessages = messages.Copy();
                     ConfigManager.Instance.MainConfiguration = messagesMain.Copy();
 
                     OnConfigurationChanged(messages.Copy(), messagesMain.Copy(), messages.Copy(), messagesMain.Copy());
@@ -327,9 +326,9 @@ namespace GH1x00Configurator.Configuration.Wizard
             finally
             {
                 OnConfigurationChanged(
-                   ConfigManager.Instance.ActiveConfiguration.Copy(),
+                   ConfigManager.Instance.ConfigMessages.Copy(),
                    ConfigManager.Instance.MainConfiguration.Copy(),
-                   ConfigManager.Instance.ActiveConfiguration.Copy(),
+                   ConfigManager.Instance.ConfigMessages.Copy(),
                    ConfigManager.Instance.MainConfiguration.Copy());
             }
         }

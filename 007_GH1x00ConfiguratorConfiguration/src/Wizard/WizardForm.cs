@@ -17,13 +17,9 @@ using GH1x00Configurator.Common;
 using GH1x00Configurator.Common.DB;
 using GH1x00Configurator.Common.Messages;
 using GH1x00Configurator.Common.Config;
-using GH1x00Configurator.Configuration.Wizard.StepPages;
 using GH1x00Configurator.Common.GUI;
 using GH1x00Configurator.Common.GUI.Conn;
-using GH1x00Configurator.Common.GUI.TableListView;
-using GH1x00Configurator.Common.InteropForms;
 using GH1x00Configurator.Common.DeviceUtils;
-using GH1x00Configurator.Common.InstalledCharts;
 using GH1x00Configurator.GSM;
 using GH1x00Configurator.GPS;
 
@@ -266,7 +262,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 				ConfigMessages combinedCurrentConfiguration = new ConfigMessages();
 				// SecurityPage sees OtherCodes from the main configuration plus the whole profile
 				// configuration.
-				combinedCurrentConfiguration.Add(_currentConfigurationMain.FindFirstByType(ConfigMessageType.OtherCodes));
+				combinedCurrentConfiguration.Add(_currentConfigurationMain.FindFirstByType(ConfigMessageType.DEVPSW));
 				combinedCurrentConfiguration.Add(_currentConfiguration);
 
 				wPage.SetConfigMessages(combinedCurrentConfiguration);
@@ -274,8 +270,8 @@ namespace GH1x00Configurator.Configuration.Wizard
 			else if (wPage is NotificationPage)
 			{
 				ConfigMessages combinedCurrentConfiguration = new ConfigMessages();
-				combinedCurrentConfiguration.Add(_currentConfiguration.FindFirstByType(ConfigMessageType.PowerSavingMode));
-				combinedCurrentConfiguration.Add(_currentConfigurationMain.FindFirstByType(ConfigMessageType.MainPageNotifications));
+				combinedCurrentConfiguration.Add(_currentConfiguration.FindFirstByType(ConfigMessageType.NTFY));
+				combinedCurrentConfiguration.Add(_currentConfigurationMain.FindFirstByType(ConfigMessageType.MainSnd));
 
 				wPage.SetConfigMessages(combinedCurrentConfiguration);
 			}
@@ -283,7 +279,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 			{
 				ConfigMessages combinedCurrentConfiguration = new ConfigMessages();
 				combinedCurrentConfiguration.Add(_currentConfiguration);
-				combinedCurrentConfiguration.Add(_currentConfigurationMain.FindByType(ConfigMessageType.PhoneNumbers));
+				combinedCurrentConfiguration.Add(_currentConfigurationMain.FindByType(ConfigMessageType.CT));
 
 				wPage.SetConfigMessages(combinedCurrentConfiguration);
 			}
@@ -398,7 +394,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                         UserRegistrationPage registrationPage = WizardPageFinder<UserRegistrationPage>.Find(_pageSequence);
                         if (registrationPage != null)
                         {						  
-                            Profile profileAssigned = ConfigManager.Instance.CurrentProfile;
+                            Contact profileAssigned = ConfigManager.Instance.CurrentProfile;
                             // A profile needs both a name and a phone. Returning here leaves
                             // DialogResult unset, so the wizard stays open.
                             if (registrationPage.ProfilePhone == null || registrationPage.ProfileName == null)
@@ -417,13 +413,13 @@ namespace GH1x00Configurator.Configuration.Wizard
                             {
                                 // No profile is assigned yet, so one is created from the
                                 // registration page's data.
-                                Profile currentProfile = ConfigManager.Instance.CreateProfile(registrationPage.ProfileImei, registrationPage.ProfileVersion, registrationPage.ProfileName, registrationPage.ProfilePhone, registrationPage.EmergencyBriefs);
+                                Contact currentProfile = Contacts.Instance.CreateContact(registrationPage.ProfileImei, registrationPage.DeviceName, registrationPage.ProfilePhone, registrationPage.EmergencyBriefs, registrationPage.ProfileName, string.Empty);
                             }
                             else
                             {
-                                // The existing profile keeps its IMEI and version, and only the
+                                // The existing profile keeps its IMEI and device name, and only the
                                 // name, phone and briefs are replaced.
-                                ConfigManager.Instance.ChangeProfile(profileAssigned, profileAssigned.Imei, profileAssigned.Version, registrationPage.ProfileName, registrationPage.ProfilePhone, registrationPage.EmergencyBriefs);
+                                Contacts.Instance.ChangeContact(profileAssigned, profileAssigned.Imei, profileAssigned.DeviceName, registrationPage.ProfilePhone, registrationPage.EmergencyBriefs, registrationPage.ProfileName, profileAssigned.LastName);
                             }
                         }
                     }
@@ -465,7 +461,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
 			// The manager takes the edited configurations before any output path runs, so it holds
 			// them even if a later step fails or is cancelled.
-			ConfigManager.Instance.ActiveConfiguration = _currentConfiguration;
+			ConfigManager.Instance.ConfigMessages = _currentConfiguration;
 			ConfigManager.Instance.MainConfiguration = _currentConfigurationMain;
 
 			// Only settings that differ from the baseline are sent to the device or by SMS. The
@@ -542,7 +538,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 				}
 				// The out parameter replaces result, so a cancelled save dialog makes
 				// FinalizeWizard return false here.
-				WriteToFile(new ConfigMessagesManipulator(configMessagesDictionary), out result);
+				WriteToFile(new ConfigMessagesManipulator(configMessagesDictionary, ConfigManager.Instance.GetSfConfiguration(), new ConfigMessages(), ConfigManager.Instance.GetRqstConfiguration()), out result);
 			}
 
 			if (lastPage.WriteConfigurationToDevice)
@@ -550,25 +546,25 @@ namespace GH1x00Configurator.Configuration.Wizard
                 if (GpsSerialPort.Instance.IsConnected)
                 {
                     ConfigMessages mainConfigurationToSend = new ConfigMessages();
-                    mainConfigurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.OtherCodes));
-                    mainConfigurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.MainPageNotifications));
+                    mainConfigurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.DEVPSW));
+                    mainConfigurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.MainSnd));
                     // From PhoneNumbers only entry number 4 is sent. The other numbers stay as
                     // they are on the device.
-                    mainConfigurationToSend.Add(diffMain.FindFirstByTypeAndNumber(ConfigMessageType.PhoneNumbers, 4)); //Emergency DTMF
+                    mainConfigurationToSend.Add(diffMain.FindFirstByTypeAndNumber(ConfigMessageType.CT, 4)); //Emergency DTMF
 
                     ConfigMessages configurationToSend = new ConfigMessages();
-                    configurationToSend.Add(diff.FindByType(ConfigMessageType.PredefinedSettings));
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 1)); //Fast
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 2)); //Medium
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 3)); //Default
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 4)); //Power Saving
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 5)); //User defined
+                    configurationToSend.Add(diff.FindByType(ConfigMessageType.AOC));
+                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 1)); //Fast
+                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 2)); //Medium
+                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 3)); //Default
+                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 4)); //Power Saving
+                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 5)); //User defined
                     configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.GPS));
-                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.PowerSavingMode));
+                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.NTFY));
                     configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.GSM));
-                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.Speed));
-                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.DateTime));
-                    configurationToSend.Add(diff.FindByType(ConfigMessageType.Macros));
+                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.Park));
+                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.TIME));
+                    configurationToSend.Add(diff.FindByType(ConfigMessageType.ST));
 
                     // Nothing is written to the device when none of the selected messages changed.
                     if (configurationToSend.Count > 0 || mainConfigurationToSend.Count > 0)
@@ -582,23 +578,23 @@ namespace GH1x00Configurator.Configuration.Wizard
 			    SMS.Default.IsValidGsmModem)
 			{
 				ConfigMessages configurationToSend = new ConfigMessages();
-				configurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.OtherCodes));
-				configurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.MainPageNotifications));
-				configurationToSend.Add(diffMain.FindFirstByTypeAndNumber(ConfigMessageType.PhoneNumbers, 4)); //Emergency DTMF
+				configurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.DEVPSW));
+				configurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.MainSnd));
+				configurationToSend.Add(diffMain.FindFirstByTypeAndNumber(ConfigMessageType.CT, 4)); //Emergency DTMF
 				
 				// This set matches the device write except that Macros are not included in the SMS
 				// set.
-				configurationToSend.Add(diff.FindByType(ConfigMessageType.PredefinedSettings));
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 1)); //Fast
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 2)); //Medium
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 3)); //Default
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 4)); //Power Saving
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.FastParameterQuery, 5)); //User defined
+				configurationToSend.Add(diff.FindByType(ConfigMessageType.AOC));
+				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 1)); //Fast
+				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 2)); //Medium
+				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 3)); //Default
+				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 4)); //Power Saving
+				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 5)); //User defined
 				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.GPS));
-				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.PowerSavingMode));
+				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.NTFY));
 				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.GSM));
-				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.Speed));
-				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.DateTime));
+				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.Park));
+				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.TIME));
 
 				// No SMS dialog appears and result stays unchanged when nothing differs from the
 				// baseline.
@@ -674,7 +670,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 								break;
 						}
 
-						WriteToFile(new ConfigMessagesManipulator(configMessagesDictionary), out result);
+						WriteToFile(new ConfigMessagesManipulator(configMessagesDictionary, ConfigManager.Instance.GetSfConfiguration(), new ConfigMessages(), ConfigManager.Instance.GetRqstConfiguration()), out result);
 					}
 				}
 			}

@@ -42,6 +42,13 @@ namespace GH1x00Configurator.Common.DB
         }
         #endregion Properties
         private readonly List<string> _geoZones = new List<string>();
+        /// <summary>
+        /// The numbered configurations other than the active one, keyed as ConfigMessagesManipulator
+        /// keys them: -1 the main sections, 0 to 3 the profiles. The active profile is ConfigMessages.
+        /// </summary>
+        private readonly IDictionary<int, ConfigMessages> _configurations = new Dictionary<int, ConfigMessages>();
+        private ConfigMessages _defaultMainConfiguration;
+        private string _deviceImei;
         private static readonly int[] _deletedSFs = new int[999];
 
         #region Constructors
@@ -116,17 +123,72 @@ namespace GH1x00Configurator.Common.DB
             {
                 return Configuration.ConfigMessages;
             }
-            private set
+            set
             {
                 Configuration.ConfigMessages = value;
             }
         }
+        /// <summary>
+        /// Making another profile active stores the messages of the one active so far under its
+        /// number and takes the new one's as ConfigMessages.
+        /// </summary>
         public int ActiveConfigurationNum
         {
             get
             {
                 return Configuration.ProfileNumber;
             }
+            set
+            {
+                if (value == Configuration.ProfileNumber) return;
+                var active = ConfigMessages;
+                ConfigMessages = GetConfiguration(value);
+                _configurations.Remove(value);
+                _configurations[Configuration.ProfileNumber] = active;
+                Configuration.ProfileNumber = value;
+            }
+        }
+        /// <summary>
+        /// The main sections (#GH+MAIN=0), numbered -1.
+        /// </summary>
+        public ConfigMessages MainConfiguration
+        {
+            get
+            {
+                return GetConfiguration(-1);
+            }
+            set
+            {
+                SetConfiguration(-1, value);
+            }
+        }
+        /// <summary>
+        /// The factory main sections (#GH+MAIN=1); the program's default until read from a device.
+        /// </summary>
+        public ConfigMessages DefaultMainConfiguration
+        {
+            get
+            {
+                return _defaultMainConfiguration ?? (_defaultMainConfiguration = DefaultConfiguration.DefaultMainConfigurationLocal);
+            }
+            set
+            {
+                _defaultMainConfiguration = value;
+            }
+        }
+        /// <summary>
+        /// The contact registered for the connected device (SetProfileByDevice), or null.
+        /// </summary>
+        public Contact CurrentProfile
+        {
+            get
+            {
+                return string.IsNullOrEmpty(_deviceImei) ? null : Contacts.Instance.FindByImei(_deviceImei);
+            }
+        }
+        public void SetProfileByDevice(string imei)
+        {
+            _deviceImei = imei;
         }
         public DataTable SmsTemplates
         {
@@ -158,6 +220,39 @@ namespace GH1x00Configurator.Common.DB
         public bool SetConfiguration(ConfigMessages configuration)
         {
             return Configuration.SetConfiguration(configuration);
+        }
+        /// <summary>
+        /// Configuration num (-1 the main sections); one not set yet starts from the defaults.
+        /// </summary>
+        public ConfigMessages GetConfiguration(int num)
+        {
+            if (num == ActiveConfigurationNum)
+            {
+                return ConfigMessages;
+            }
+            ConfigMessages configuration;
+            if (!_configurations.TryGetValue(num, out configuration))
+            {
+                configuration = num == -1 ? DefaultConfiguration.DefaultMainConfigurationLocal : DefaultConfiguration.DefaultConfigurationLocal;
+                _configurations[num] = configuration;
+            }
+            return configuration;
+        }
+        /// <summary>
+        /// Replaces configuration num; a null configuration is rejected.
+        /// </summary>
+        public bool SetConfiguration(int num, ConfigMessages configuration)
+        {
+            if (num == ActiveConfigurationNum)
+            {
+                return SetConfiguration(configuration);
+            }
+            if (configuration == null)
+            {
+                return false;
+            }
+            _configurations[num] = configuration;
+            return true;
         }
         public void FillMainTabels()
         {
@@ -244,7 +339,7 @@ namespace GH1x00Configurator.Common.DB
                         }
                         // All stops at the first SetConfiguration that returns false, so later
                         // keys are not applied. An empty collection yields true.
-                        return configCollection.Keys.All(configKey => SetConfiguration(configCollection[configKey]));
+                        return configCollection.Keys.All(configKey => SetConfiguration(configKey, configCollection[configKey]));
                     }
                 }
                 catch (Exception exc)
@@ -285,6 +380,10 @@ namespace GH1x00Configurator.Common.DB
             {
                 savingConfigs.Add(Configuration.ProfileNumber, (ConfigMessages)Configuration.ConfigMessages.Clone());
             }
+            foreach (var configuration in _configurations)
+            {
+                savingConfigs.Add(configuration.Key, (ConfigMessages)configuration.Value.Clone());
+            }
             var rqstCfg = Instance.GetRqstConfiguration();
             var sfCfg = Instance.GetSfConfiguration();
             try
@@ -316,6 +415,44 @@ namespace GH1x00Configurator.Common.DB
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Loads one configuration file (.tfg) into configuration num.
+        /// </summary>
+        public bool LoadConfigurationFromFile(int num, string fileName)
+        {
+            try
+            {
+                using (Stream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                {
+                    var xs = new System.Xml.Serialization.XmlSerializer(typeof(ConfigMessages));
+                    return SetConfiguration(num, (ConfigMessages)xs.Deserialize(fs));
+                }
+            }
+            catch (InvalidOperationException exc)
+            {
+                // The serializer wraps the message error of a file that is not a configuration.
+                var msgExc = exc.InnerException as ConfigMessageException;
+                if (msgExc != null)
+                {
+                    throw msgExc;
+                }
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Saves configuration num alone (.tfg). A copy is written, as writing encrypts the
+        /// passwords in the messages it writes.
+        /// </summary>
+        public void SaveConfigurationToFile(int num, string fileName)
+        {
+            using (Stream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+            {
+                var xs = new System.Xml.Serialization.XmlSerializer(typeof(ConfigMessages));
+                xs.Serialize(fs, GetConfiguration(num).Clone());
+            }
         }
 
         public static string GetJalterexAppDir()

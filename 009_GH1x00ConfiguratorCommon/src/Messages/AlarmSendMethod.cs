@@ -7,7 +7,9 @@ namespace GH1x00Configurator.Common.Messages
 	{
 		SMS = 1,
 		Call = 2,
-		SMSAndCall = 3
+		SMSAndCall = 3,
+		OnlyGprs = 4,
+		GprsSms = 5
 	}
 
 

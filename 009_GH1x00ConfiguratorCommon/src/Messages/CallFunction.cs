@@ -18,6 +18,8 @@ namespace GH1x00Configurator.Common.Messages
 		Reset = 81,
 		Off = 80,
 		ParkingOn = 90,
-		ParkingOff = 91
+		ParkingOff = 91,
+		SilentCall = 76,
+		GPSDataRequest = 77
 	}
 }

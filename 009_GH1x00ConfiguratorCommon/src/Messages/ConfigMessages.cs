@@ -601,6 +601,27 @@ namespace GH1x00Configurator.Common.Messages
             return new ConfigMessages { (ConfigMessages)messageList1.Clone(), (ConfigMessages)messageList2.Clone() };
         }
 
+        /// <summary>
+        /// The messages marked changed (the same objects, not copies).
+        /// </summary>
+        public ConfigMessages ChangedMessages
+        {
+            get
+            {
+                var changedMessages = new ConfigMessages();
+                foreach (ConfigMessage message in _list)
+                {
+                    if (message.Changed) changedMessages.Add(message);
+                }
+                return changedMessages;
+            }
+        }
+
+        public bool HasChanges
+        {
+            get { return ChangedMessages.Count > 0; }
+        }
+
         public void MarkChanged(ConfigMessages original)
         {
             ConfigMessage cMessageOriginal;

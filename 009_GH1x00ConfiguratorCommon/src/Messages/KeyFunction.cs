@@ -7,7 +7,13 @@ namespace GH1x00Configurator.Common.Messages
  	public enum KeyFunction
 	{
 		None = 0x00000000,
-		Undefined = 0x00000002,
+		Authorisation = 1,
+		Assistance = 0x00000002,
+		Ident = 3,
+		CallGprsContact = 4,
+		GoToCommandMode = 6,
+		GoToCallMode = 7,
+		ButtonLight = 8,
 		AlarmOn = 0x00000005,
 		AlarmOff = 0x00000014,
 		SmsTrackOn = 0x0000001E,

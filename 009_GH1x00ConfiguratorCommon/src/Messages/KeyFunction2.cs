@@ -14,5 +14,10 @@ namespace GH1x00Configurator.Common.Messages
 		HangUp = 64,
 		Answer = 66,
 		LoudSpeakerSwitch = 69,
+		GoToCallMode = 25,
+		GoToCommandMode = 26,
+		ResetMode = 27,
+		Beep = 28,
+		CallNumber = 29
 	}
 }

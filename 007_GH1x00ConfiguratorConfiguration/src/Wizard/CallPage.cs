@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+using GH1x00Configurator.Common.Messages;
+
+namespace GH1x00Configurator.Configuration.Wizard
+{
+    /// <summary>
+    /// The call settings (CALL) of the profile.
+    /// </summary>
+    public class CallPage : ParamsWizardPage
+    {
+        public CallPage()
+        {
+        }
+
+        public CallPage(Form owner)
+            : base(owner)
+        {
+        }
+
+        protected override void InitializePage()
+        {
+            base.InitializePage();
+            SetupPage("Call", ConfigMessageType.CallConfig, "CALL");
+        }
+    }
+}
