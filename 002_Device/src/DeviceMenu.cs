@@ -35,7 +35,10 @@ namespace Device
             // The map panel loads the geofence maps, which the configuration's geofence tabs look for.
             // MainForm.WorkScreen shows the Write button again for the panel of this name.
             _geoFence = new PanelGeoFenceMaps("PanelGeoFence", Resources.panelGeoFence, this) { Name = "PanelGeoFence" };
-            _configuration = new ConfigurationUserControl { Dock = DockStyle.Fill };
+            // The configuration screen is the shared instance, made before any of its pages: a page
+            // made first reaches ConfigurationUserControl.Default while that is still being built.
+            _configuration = ConfigurationUserControl.Default;
+            _configuration.Dock = DockStyle.Fill;
             var configurationPanel = new PluginsUserControl("Configuration", Resources.panelConfiguration, this);
             configurationPanel.Controls.Add(_configuration);
             _rfZone = new PanelRfZone("PanelRfZone", Resources.panelRfZones, this);

@@ -12,7 +12,7 @@ namespace GH1x00Configurator.Configuration
         private byte _number;
 
         public GeoFenceGroupUserControl()
-            : base(ConfigMessageType.GeoFence, "GEO", "GeoFence", "Enable", "Parameter 2", "Latitude", "Longitude",
+            : base(ConfigMessageType.GeoFenceConfig, "GEO", "GeoFence", "Enable", "Parameter 2", "Latitude", "Longitude",
                    "Radius", "Time limit", "Parameter 7", "Parameter 8", "Parameter 9")
         {
         }

@@ -407,7 +407,7 @@ namespace GH1x00Configurator.Configuration
                     {
                         // Messages are looked up by InternalNumber, which is 0–9, and not by the
                         // 1–10 Number shown to the user.
-                        ConfigMessage m = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, g.InternalNumber);
+                        ConfigMessage m = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, g.InternalNumber);
                         g.Initialize(m);
                     }
                 }

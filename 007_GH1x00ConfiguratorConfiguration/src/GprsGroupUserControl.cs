@@ -70,8 +70,8 @@ namespace GH1x00Configurator.Configuration
             // With null input, nothing is initialized and the controls keep their current state.
             if (configMessages != null)
             {
-                ConfigMessage gsmSettings = configMessages.FindFirstByType(ConfigMessageType.GSM);
-                // A missing GSM settings message is passed on as null.
+                ConfigMessage gsmSettings = configMessages.FindFirstByType(ConfigMessageType.GPRS);
+                // A missing GPRS settings message is passed on as null.
                 gprsUserControl.Initialize(gsmSettings);
 
                 // All DATA2 messages are passed, not only the first.

@@ -135,6 +135,14 @@ namespace GH1x00Configurator.Configuration
            }
        }
 
+       /// <summary>
+       /// True when the device answered the status read made when the form was created.
+       /// </summary>
+       public bool Identified
+       {
+           get { return _initialGHStatus != null && _initialGHStatus.GHPinStatus != GHPinStatus.Undefined; }
+       }
+
         #endregion
 
         #region event handlers

@@ -1,4 +1,5 @@
 using System;
+using GH1x00Configurator.Common.Messages;
 using GH1x00Configurator.GPS.Protocol.Messages;
 
 namespace GH1x00Configurator.GPS.Protocol
@@ -45,7 +46,8 @@ namespace GH1x00Configurator.GPS.Protocol
             if (parser4 == null) throw new NotSupportedException("ptsConfigMessage");
             result.Add(parser4);
 
-            var parser5 = (MessageParser<ConfigFilterParser>.ParseMessage(input) as IConfigResponseMessage);
+            // The Filter page's FLTR holds 15 parameters; ConfigFilterParser reads the 22-parameter form.
+            var parser5 = ((MessageParser<ConfigFilterParser>.ParseMessage(input) ?? new PageSectionParser(ConfigMessageType.Filter, "FLTR").ParseMessage(input)) as IConfigResponseMessage);
             if (parser5 == null) throw new NotSupportedException("filterConfigMessage");
             result.Add(parser5);
 
@@ -199,7 +201,47 @@ namespace GH1x00Configurator.GPS.Protocol
             var parser33 = (MessageParser<ConfigCrashdetectorParser>.ParseMessage(input) as IConfigResponseMessage);
             if (parser33 != null) result.Add(parser33);
 
+            // The sections the configuration pages edit are optional too; each is added when present.
+            // Of GEO and SRV only the numbered lines (GEO0, SRV0 ...): the unnumbered ones are read above.
+            foreach (IResponseMessage section in new[]
+            {
+                MessageParser<ConfigSysParser>.ParseMessage(input),
+                MessageParser<ConfigTrackParser>.ParseMessage(input),
+                MessageParser<ConfigDataParser>.ParseMessage(input),
+                MessageParser<ConfigOutParser>.ParseMessage(input),
+                MessageParser<ConfigAxlParser>.ParseMessage(input),
+                MessageParser<ConfigCallParser>.ParseMessage(input),
+                MessageParser<ConfigAgpsParser>.ParseMessage(input),
+                MessageParser<ConfigSecurityParser>.ParseMessage(input),
+                MessageParser<ConfigSillentCallParser>.ParseMessage(input),
+                MessageParser<ConfigBatteryAlarmParser>.ParseMessage(input),
+                MessageParser<ConfigMovemSensorParser>.ParseMessage(input),
+                new PageSectionParser(ConfigMessageType.EL, "EL").ParseMessage(input),
+                new PageNumberedSectionParser(ConfigMessageType.GeoFenceConfig, "GEO").ParseMessage(input),
+                new PageNumberedSectionParser(ConfigMessageType.Server, "SRV").ParseMessage(input)
+            })
+            {
+                if (section is IConfigResponseMessage) result.Add((IConfigResponseMessage)section);
+                var sections = section as IConfigResposeMessageCollection;
+                if (sections == null) continue;
+                foreach (ConfigMessage message in sections.ConfigurationMessages)
+                    if (message.Number != -1) result.ConfigurationMessages.Add(message);
+            }
+
             return result;
         }
+    }
+
+    /// <summary>
+    /// A section of the configuration pages that no parser of its own reads: its parameters as sent.
+    /// </summary>
+    internal class PageSectionParser : SingleSectionParser
+    {
+        public PageSectionParser(ConfigMessageType type, string code) : base(type, code) { }
+    }
+
+    internal class PageNumberedSectionParser : NumberedSectionParser
+    {
+        public PageNumberedSectionParser(ConfigMessageType type, string code) : base(type, code) { }
     }
 }

@@ -301,7 +301,7 @@ namespace GH1x00Configurator.Configuration.Panels
                 }
                 else if (subjectControl is GeoFenceTabsUserControl)
                 {
-                    ConfigMessages gpsConfigMessages = configuration.FindByType(ConfigMessageType.GeoFence);
+                    ConfigMessages gpsConfigMessages = configuration.FindByType(ConfigMessageType.GeoFenceConfig);
                     ((IConfigContainer)subjectControl).Initialize(gpsConfigMessages);
                 }
                 else if (subjectControl is GsmGroupUserControl)

@@ -31,14 +31,14 @@ namespace GH1x00Configurator.Configuration.Wizard
             // work from the same configuration.
             base.SetConfigMessages(configMessages);
 
-            ConfigMessages geofenceMessages = configMessages.FindByType(ConfigMessageType.GeoFence);
+            ConfigMessages geofenceMessages = configMessages.FindByType(ConfigMessageType.GeoFenceConfig);
             // Zones are bound only when exactly ten geofence messages exist. With any other count,
             // or none, the controls keep whatever bindings they had before.
             if (geofenceMessages != null && geofenceMessages.Count == 10)
             {
                 // Message numbers start at 0, so message 0 drives zone 1, and so on up to message
                 // 9 for zone 10.
-                ConfigMessage currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 0);
+                ConfigMessage currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 0);
                 // Each zone message must carry nine parameters. Parameter 0 is the enable flag and
                 // parameter 1 is the zone value. A message with a different count leaves that zone
                 // unbound without affecting the others.
@@ -65,7 +65,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone1TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 1);
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 1);
                 if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
@@ -79,7 +79,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone2TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 2);
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 2);
                 if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
@@ -93,7 +93,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone3TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 3);
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 3);
                 if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
@@ -107,7 +107,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone4TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 4);
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 4);
                 if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
@@ -121,7 +121,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone5TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 5);
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 5);
                 if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
@@ -135,7 +135,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone6TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 6);
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 6);
                 if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
@@ -149,7 +149,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone7TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 7);
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 7);
                 if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
@@ -163,7 +163,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone8TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 8);
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 8);
                 if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");
@@ -177,7 +177,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     zone9TextBox.DataBindings.Add("Text", currentMessage.Parameters[1], "Value");
                 }
                 
-                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFence, 9);
+                currentMessage = geofenceMessages.FindFirstByTypeAndNumber(ConfigMessageType.GeoFenceConfig, 9);
                 if (currentMessage != null && currentMessage.Parameters.Count == 9)
                 {
                     Binding checkBinding = new Binding("Checked", currentMessage.Parameters[0], "Value");

@@ -61,6 +61,7 @@ namespace GH1x00Configurator.Common.Messages
 		SilentCall = 51,
 		DataConfig = 52,
 		CallConfig = 53,
-		AccelerometerConfig = 54
+		AccelerometerConfig = 54,
+		GeoFenceConfig = 55
 	}
 }

@@ -111,7 +111,7 @@ namespace GH1x00Configurator.Tests.Gps
             Assert.Null(e.Error);
             Assert.Equal(GHPinStatus.Ready, e.GHStatus.GHPinStatus);
             Assert.NotNull(e.Main.FindFirstByType(ConfigMessageType.MainSnd));
-            Assert.Equal(2, e.DefaultMain.FindByType(ConfigMessageType.MainRqst).Count);
+            Assert.Equal(19, e.DefaultMain.FindByType(ConfigMessageType.MainRqst).Count);
             Assert.Equal(4, e.Profiles.Length);
             Assert.Equal(4, e.Config3.FindByType(ConfigMessageType.APN).Count);
             Assert.Equal(100, progress.Max());
