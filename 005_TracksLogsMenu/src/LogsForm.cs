@@ -328,8 +328,8 @@ namespace TracksLogsMenu
             private Dictionary<Pushpin, int> _lastPins;
             /// <summary>
             /// rowIndexArray holds grid row indexes, which equal positions in the filtered binding
-            /// source, not table rows. The first pin gets Closed_Selected. Pins that were selected
-            /// in the previous call are removed by id and re-added as Closed_Normal, so only the
+            /// source, not table rows. The first pin gets Name. Pins that were selected
+            /// in the previous call are removed by id and re-added as None, so only the
             /// newest first pin shows as selected.
             /// </summary>
             public void ShowOnMap(int[] rowIndexArray, bool localDate)
@@ -351,12 +351,12 @@ namespace TracksLogsMenu
                     {
                         Pushpin pushpin = TrackLogConverter.DataRowToPushpin(((DataRowView)_listBindingSource[index]).Row, localDate ? LOCALDATE_PROPERTY : DATE_PROPERTY);
 
-                        if (rowIndexArray.Length == 1) pushpin.BalloonState = BalloonState.Closed_Selected;
+                        if (rowIndexArray.Length == 1) pushpin.BalloonState = BalloonState.Name;
                         else
                             if (first == false)
                             {
                                 first = true;
-                                pushpin.BalloonState = BalloonState.Closed_Selected;
+                                pushpin.BalloonState = BalloonState.Name;
                             }
 
                         if (pushpin != null && pushpin.Location.Long.ToString() != "NaN")
@@ -375,10 +375,10 @@ namespace TracksLogsMenu
                     {
                         foreach (KeyValuePair<Pushpin, int> pair in _lastPins)
                         {
-                            if (pair.Key.BalloonState == BalloonState.Closed_Selected)
+                            if (pair.Key.BalloonState == BalloonState.Name)
                             {
                                 Pushpin pushpin = pair.Key;
-                                pushpin.BalloonState = BalloonState.Closed_Normal;
+                                pushpin.BalloonState = BalloonState.None;
                                 map.ClearPushpin(pair.Value);
                                 pushpinList.Add(pushpin);
                             }
@@ -420,8 +420,8 @@ namespace TracksLogsMenu
                 {
                     return;
                 }
-                MapsManager.Default.ClearPolylines(TypeMap.LogViewMap);
-                MapsManager.Default.ClearPushpins(TypeMap.LogViewMap);
+                MapsManager.Default.ClearPolylines(TypeMap.Log);
+                MapsManager.Default.ClearPushpins(TypeMap.Log);
             }
 
             private void OnListCreated()
@@ -757,7 +757,7 @@ namespace TracksLogsMenu
             // Dalrara1 and Dalrara2 share one options dictionary instance.
             Properties.Add("Dalrara1", Dalrara1);
             Properties.Add("Dalrara2", Dalrara1);
-            Dictionary<string, IInterMap> Maps = MapsManager.Default.GetAvailableMaps(TypeMap.LogViewMap,Properties);
+            Dictionary<string, IInterMap> Maps = MapsManager.Default.GetAvailableMaps(TypeMap.Log,Properties);
             ToolStripItem[] tsi = new ToolStripItem[Maps.Count];
             int i = 0;
             foreach (string key in MapsManager.Default.MapsLog.Keys)
@@ -1065,7 +1065,7 @@ namespace TracksLogsMenu
                     bool done = PasswordStatus();
                     if (done == true)
                     {
-                        OpCompletionStatus completionStatus = OpCompletionStatus.Succeeded;
+                        OpCompletionStatus completionStatus = OpCompletionStatus.OK;
                         SetLoadingState(true, false, null, false, true);
                         if (logType == LogType.AllPoints)
                         {
@@ -1078,7 +1078,7 @@ namespace TracksLogsMenu
                             System.Windows.Forms.Application.DoEvents();
                         }
                         SetLoadingState(false, false, null, false, false);
-                        if (completionStatus == OpCompletionStatus.Succeeded)
+                        if (completionStatus == OpCompletionStatus.OK)
                         {
                             RtlAwareMessageBox.Show(this, Properties.Resources.TrackLog_Done, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -1105,7 +1105,7 @@ namespace TracksLogsMenu
             System.Threading.Thread.Sleep(500);            
             switch (ghStatus.GHPinStatus)
             {
-                case GHPinStatus.PinLocked:
+                case GHPinStatus.WaitingForPin:
                     string answerValue = string.Empty;
                     using (EnterGHPinForm form = new EnterGHPinForm(ghStatus.LeftRetryCount))
                     {
@@ -1116,14 +1116,14 @@ namespace TracksLogsMenu
                     }
                     if (!string.IsNullOrEmpty(answerValue))
                     {
-                        bool Pass = GpsSerialPort.Instance.SetPSW(answerValue);
+                        bool Pass = GpsSerialPort.Instance.SetPin(answerValue);
                         // A successful PIN is recorded on the shared status so later checks see
                         // the device as unlocked without asking again.
-                        if (Pass == true) GpsSerialPort.Instance.ghStatus.GHPinStatus = GHPinStatus.PinUnlock;
+                        if (Pass == true) GpsSerialPort.Instance.ghStatus.GHPinStatus = GHPinStatus.Ready;
                         return Pass;
                     }
                     break;
-                case GHPinStatus.PUNlocked:
+                case GHPinStatus.WaitingForPuk:
                     string answerValue2 = string.Empty;
                     using (EnterGHPukForm form = new EnterGHPukForm())
                     {
@@ -1134,13 +1134,13 @@ namespace TracksLogsMenu
                     }
                     if (!string.IsNullOrEmpty(answerValue2))
                     {
-                        bool Pass = GpsSerialPort.Instance.SetGHUnlock(answerValue2);
+                        bool Pass = GpsSerialPort.Instance.SetPuk(answerValue2);
                         return Pass;
                     }
                     break;
-                case GHPinStatus.PinUnlock:
+                case GHPinStatus.Ready:
                     return true;
-                case GHPinStatus.NoPin:
+                case GHPinStatus.Undefined:
                     return false;
             }
             return false;
@@ -1522,9 +1522,9 @@ namespace TracksLogsMenu
                 DataRowView val = (DataRowView)_listControler.ListBindingSource[e.RowIndex];
                 int speed = Convert.ToInt32(val["Speed"], NumberFormatInfo.InvariantInfo);
                 Symbol symbol = TrackLogConverter.SpeedSymbol(speed);
-                if (symbol == Symbol.Green) e.CellStyle.BackColor = COLORIZE_GREEN;
-                else if (symbol == Symbol.Yellow) e.CellStyle.BackColor = COLORIZE_YELLOW;
-                else if (symbol == Symbol.Red) e.CellStyle.BackColor = COLORIZE_RED;
+                if (symbol == Symbol.GreenDot) e.CellStyle.BackColor = COLORIZE_GREEN;
+                else if (symbol == Symbol.BlueDot) e.CellStyle.BackColor = COLORIZE_YELLOW;
+                else if (symbol == Symbol.PurpleDot) e.CellStyle.BackColor = COLORIZE_RED;
             }
             string str = dataGridView.Columns[e.ColumnIndex].Name;
             if (str == "EntryHDOP" || str == "EntryVDOP" || str == "EntryPDOP")
@@ -1818,6 +1818,10 @@ namespace TracksLogsMenu
 
         private void displayToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (_internalLogBindingSource.Current != null)
+            {
+                _trackStorageReaderContext.ReadAsync(new ByLogIdTrackStorageReader(Convert.ToInt32(((DataRowView)_internalLogBindingSource.Current)["LogId"], NumberFormatInfo.InvariantInfo)));
+            }
         }
 
         private void renameToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2230,9 +2234,9 @@ namespace TracksLogsMenu
                     return dateTime;
                 }
 
-                double daylightOffset = TimeZone.CurrentTimeZone.GetDaylightChanges(DateTime.Now.Year).Delta.TotalHours;
+                double daylightOffset = System.TimeZone.CurrentTimeZone.GetDaylightChanges(DateTime.Now.Year).Delta.TotalHours;
 
-                DateTime localTime = dateTime.AddHours(CommonConfig.Instance.TimeOffset + (TimeZone.CurrentTimeZone.IsDaylightSavingTime(dateTime) ? daylightOffset : 0));
+                DateTime localTime = dateTime.AddHours(CommonConfig.Instance.TimeOffset + (System.TimeZone.CurrentTimeZone.IsDaylightSavingTime(dateTime) ? daylightOffset : 0));
 
                 return localTime;
             }
@@ -2248,9 +2252,9 @@ namespace TracksLogsMenu
                     return dateTime;
                 }
 
-                double daylightOffset = TimeZone.CurrentTimeZone.GetDaylightChanges(DateTime.Now.Year).Delta.TotalHours;
+                double daylightOffset = System.TimeZone.CurrentTimeZone.GetDaylightChanges(DateTime.Now.Year).Delta.TotalHours;
 
-                DateTime localTime = dateTime.AddHours(timeOffset + (TimeZone.CurrentTimeZone.IsDaylightSavingTime(dateTime) ? daylightOffset : 0));
+                DateTime localTime = dateTime.AddHours(timeOffset + (System.TimeZone.CurrentTimeZone.IsDaylightSavingTime(dateTime) ? daylightOffset : 0));
 
                 return localTime;
             }

@@ -6,20 +6,12 @@ using System.Threading;
 using GH1x00Configurator.Common;
 using GH1x00Configurator.Common.Mapping;
 using GH1x00Configurator.Common.GUI;
-using GH1x00Configurator.Common.GUI.Mapping;
-using GH1x00Configurator.Common.GUI.Forms;
-using GH1x00Configurator.Common.Configuration;
-using GH1x00Configurator.Common.Remote;
-using GH1x00Configurator.Common.Trips;
-using GH1x00Configurator.Common.IO_operations;
-using GH1x00Configurator.Common.GPS;
 using GH1x00Configurator.Common.Plugins;
 
 using Jalterex.Mapping;
 
 using WeifenLuo.WinFormsUI.Docking;
 
-using JalterexInterface = GH1x00Configurator.DataStorage.Kernel.Interface;
 using NJFLib.Controls;
 namespace TracksLogsMenu
 {
@@ -48,7 +40,7 @@ namespace TracksLogsMenu
         {
             InitializeComponent();
             mapPanel = new GH1x00Configurator.Mapping.GUI.MapPanel();
-            mapPanel.TypeMap = TypeMap.LOG;
+            mapPanel.TypeMap = TypeMap.Log;
             mapPanel.ActivateMe += mapPanel_ActivateMe;
             mapPanel.ActiveMapChanged += mapPanel_ActiveMapChanged;
             mapPanel.KeyDownPressedEvent += new KeyEventHandler(mapPanel_KeyDownPressedEvent);

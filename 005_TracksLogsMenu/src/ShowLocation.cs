@@ -7,7 +7,6 @@ using Jalterex.Gps;
 
 using GH1x00Configurator.Common.Mapping;
 using GH1x00Configurator.Common.TrackLog;
-using GH1x00Configurator.Common.TrackLog.DevType;
 using GH1x00Configurator.Common.Config;
 
 
@@ -100,7 +99,7 @@ namespace TracksLogsMenu
             {
                 GpsLocation location = new GpsLocation(Convert.ToDouble(this.latitudeTextBox.Text, NumberFormatInfo.InvariantInfo),
                     Convert.ToDouble(this.longitudeTextBox.Text, NumberFormatInfo.InvariantInfo));
-                Pushpin pushpin = new Pushpin(location, Properties.Resources.Title, Properties.Resources.UsersPushpin, Symbol.RedPin);
+                Pushpin pushpin = new Pushpin(location, Properties.Resources.Title, Properties.Resources.UsersPushpin, Symbol.RedDot);
 
                 double latitude = Convert.ToDouble(latitudeTextBox.Text.Trim(), NumberFormatInfo.InvariantInfo);
                 double longitude = Convert.ToDouble(longitudeTextBox.Text.Trim(), NumberFormatInfo.InvariantInfo);

@@ -80,7 +80,7 @@ namespace TracksLogsMenu
             }
 
             TrackLogHeader header = new TrackLogHeader(String.Empty, logCreateDate, minDate, maxDate, dataset.Tables["TrackLog"].Rows.Count);
-            header.Source = TrackLogSource.Storage;
+            header.Source = TrackLogSource.DataStorage;
 
             DataSet resultData = new DataSet();
             DataTable resultTable = dataset.Tables["TrackLog"];
@@ -119,7 +119,7 @@ namespace TracksLogsMenu
             DataSet resultDataSet = logStorage.ReadLogEntryList(_profileId, _fromDateTime, _toDateTime);
             resultDataSet.Tables.Remove("Log");
             TrackLogHeader header = new TrackLogHeader(null, DateTime.Now, DateTime.Now, DateTime.Now);
-            header.Source = TrackLogSource.Storage;
+            header.Source = TrackLogSource.DataStorage;
             TrackData td = new TrackData(null, resultDataSet, null);
             return td;
         }

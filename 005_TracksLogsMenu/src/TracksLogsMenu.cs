@@ -163,8 +163,8 @@ namespace TracksLogsMenu
             { 
                 mainForm = value;
                 mainForm.ChangeSelectedLog += new EventHandler(mainForm_ChangeSelectedLog);
-                GH1x00Configurator.Common.GUI.Connection.ConnHandler.TrackerConnHandler.ConnectionCompleted += new EventHandler<GH1x00Configurator.Common.GUI.Conn.ConnectionStateEventArgs>(TrackerConnHandler_ConnectionCompleted);
-                GH1x00Configurator.Common.GUI.Connection.ConnHandler.TrackerConnHandler.Disconnected += new EventHandler(TrackerConnHandler_Disconnected);
+                GH1x00Configurator.Common.GUI.Conn.ConnHandler.TrackerConnHandler.ConnectionCompleted += new EventHandler<GH1x00Configurator.Common.GUI.Conn.ConnectionStateEventArgs>(TrackerConnHandler_ConnectionCompleted);
+                GH1x00Configurator.Common.GUI.Conn.ConnHandler.TrackerConnHandler.Disconnected += new EventHandler(TrackerConnHandler_Disconnected);
                 LogsForm.Instance.LogsReloading += new EventHandler(Instance_LogsReloading);
                         
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Configuration;
-using GH1x00Configurator.SMS;
 using GH1x00Configurator.GUI;
 using Jalterex.Configuration;
 

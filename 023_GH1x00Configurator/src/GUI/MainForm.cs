@@ -31,7 +31,6 @@ using GH1x00Configurator.Common.GUI.Connection;
 using System.IO.Ports;
 using System.Threading;
 using System.Globalization;
-using GH1x00Configurator.GSM.ModemConfigTemplates;
 using GH1x00Configurator.DataStorage;
 
 namespace GH1x00Configurator.GUI
@@ -363,9 +362,9 @@ namespace GH1x00Configurator.GUI
             if (File.Exists(path + @"\LogsMenu.dll"))
                 pluginFiles.Add(Directory.GetFiles(path, @"LogsMenu.dll")[0]);
             if (File.Exists(path + @"\TracksLogsMenu.dll"))
-                pluginFiles.Add(Directory.GetFiles(path, @"TracksLogsMenu.dll ")[0]);
+                pluginFiles.Add(Directory.GetFiles(path, @"TracksLogsMenu.dll")[0]);
             if (File.Exists(path + @"\ReportsMenu.dll"))
-                pluginFiles.Add(Directory.GetFiles(path, @"ReportsMenu.dll ")[0]);
+                pluginFiles.Add(Directory.GetFiles(path, @"ReportsMenu.dll")[0]);
 
             foreach (string file in pluginFiles)
             {
@@ -487,7 +486,7 @@ namespace GH1x00Configurator.GUI
 
         private void SMS_MessageStateChanged(object sender, MessageStateChangedEventArgs e)
         {
-            if (e.MessageState == MessageState.Error && e.Exception != null)
+            if (e.MessageState == MessageState.Unsent && e.Exception != null)
             {
                 // Modem message errors that carry an exception are not rethrown by the sender.
                 e.ThrowException = false;
@@ -893,9 +892,11 @@ namespace GH1x00Configurator.GUI
                 // notified.
                 if (error == null && splashRecvForm.Identified && splashRecvForm.Result != null)
                 {
+                    if (splashRecvForm.Result.Main != null) ConfigManager.Instance.MainConfiguration = splashRecvForm.Result.Main;
+                    if (splashRecvForm.Result.DefaultMain != null) ConfigManager.Instance.DefaultMainConfiguration = splashRecvForm.Result.DefaultMain;
                     for (int i = 0; i < splashRecvForm.Result.Profiles.Length; i++)
                     {
-                        ConfigManager.Instance.SetConfiguration(splashRecvForm.Result.Profiles[i]);
+                        ConfigManager.Instance.SetConfiguration(i, splashRecvForm.Result.Profiles[i]);
                     }
                     OnConfigurationReceived(splashRecvForm);
                     _logger.Debug("Configuration read successful...");
@@ -1167,6 +1168,11 @@ namespace GH1x00Configurator.GUI
             {
                 Application.OpenForms["HelpForm"].BringToFront();
             }
+        }
+
+        private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            AssistantUpdater.AssistantUpdate();
         }
 
         private void aboutToolStripMenuItem_Click_1(object sender, EventArgs e)
