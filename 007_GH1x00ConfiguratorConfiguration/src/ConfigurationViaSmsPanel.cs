@@ -267,8 +267,9 @@ namespace GH1x00Configurator.Configuration
           Converter.SeptetsFromString(currentMessage.ToString() + formattedMessage, out charsCount);
 
           // When a part does not fit, the current message is closed and a new one starts with the
-          // next id; a single part longer than the limit still goes into the new message as it is.
-          if (charsCount > maxCharacters)
+          // next id; a single part longer than the limit still goes into the new message as it is,
+          // and a message holding no part yet is not closed.
+          if (charsCount > maxCharacters && currentMessage.Length > (getPasswordPrefix(password) + getIDPrefix(id) + MessagePrefix).Length)
           {
             result.Add(currentMessage.ToString());
 
@@ -368,7 +369,7 @@ namespace GH1x00Configurator.Configuration
                 if (!appn.Equals("~")) configMessage.Parameters[3].Value = new string(hidingChar, appn.Length);
                 if (!password_.Equals("~")) configMessage.Parameters[4].Value = new string(hidingChar, password_.Length);
                 break;
-              case ConfigMessageType.GPRS:
+              case ConfigMessageType.APN:
                 string appnGprs = configMessage.Parameters[3].Value;
 
                 if (!appnGprs.Equals("~")) configMessage.Parameters[3].Value = new string(hidingChar, appnGprs.Length);
@@ -620,13 +621,8 @@ namespace GH1x00Configurator.Configuration
         }
 
         buffer.Append(commaSeparatedParameters[i]);
-        // This expects a message code of at least four characters; "RQST" codes have the record
-        // number added on each pass.
-        if (configMessage.MessageCode.Substring(0, 4) == "RQST")
-        {
-          configMessage.MessageCode = "RQST" + configMessage.Number.ToString();
-        }
-        var candidateMessage = getFormattedConfigMessage(configMessage.MessageCode, buffer.ToString());
+        // The code carries the record number (APN0, RQST5), as in the whole message.
+        var candidateMessage = getFormattedConfigMessage(configMessage.FormatedCode, buffer.ToString());
 
         if (!isCorrectSMSMessageLength(candidateMessage, currentMessageID, password, messagePrefix))
         {
@@ -639,7 +635,7 @@ namespace GH1x00Configurator.Configuration
             continue;
           }
 
-          resultContainer.Add(getFormattedConfigMessage(configMessage.MessageCode, lastValidMessage));
+          resultContainer.Add(getFormattedConfigMessage(configMessage.FormatedCode, lastValidMessage));
 
           ++currentMessageID;
           // Stepping i back reprocesses the parameter that did not fit, at the start of an empty
@@ -652,7 +648,7 @@ namespace GH1x00Configurator.Configuration
 
       if (buffer.Length > 0)
       {
-        resultContainer.Add(getFormattedConfigMessage(configMessage.MessageCode, buffer.ToString()));
+        resultContainer.Add(getFormattedConfigMessage(configMessage.FormatedCode, buffer.ToString()));
       }
 
       return resultContainer.ToArray();

@@ -27,7 +27,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         {
             base.SetConfigMessages(configMessages);
 
-            ConfigMessage passwordMessage = configMessages.FindFirstByType(ConfigMessageType.PWD);
+            ConfigMessage passwordMessage = configMessages.FindFirstByType(ConfigMessageType.Main);
             // The PIN is bound only when the message has exactly 9 parameters, taken from
             // Params[4]. With any other count the box keeps whatever binding it had before.
             if (passwordMessage != null && passwordMessage.Parameters.Count == 9)

@@ -110,6 +110,15 @@ namespace GH1x00Configurator.Configuration.Wizard
 		}
 		#endregion //WizardPageFinder
 
+		/// <summary>
+		/// ConfigMessages.Add keeps a null; a message the configuration lacks is left out.
+		/// </summary>
+		private static void AddFound(ConfigMessages messages, ConfigMessage message)
+		{
+			if (message != null)
+				messages.Add(message);
+		}
+
 		public WizardForm()
 		{
 			InitializeComponent();
@@ -260,9 +269,9 @@ namespace GH1x00Configurator.Configuration.Wizard
 			else if (wPage is SecurityPage)
 			{
 				ConfigMessages combinedCurrentConfiguration = new ConfigMessages();
-				// SecurityPage sees OtherCodes from the main configuration plus the whole profile
+				// SecurityPage sees the MAIN message (password, PIN) from the main configuration plus the whole profile
 				// configuration.
-				combinedCurrentConfiguration.Add(_currentConfigurationMain.FindFirstByType(ConfigMessageType.DEVPSW));
+				AddFound(combinedCurrentConfiguration, _currentConfigurationMain.FindFirstByType(ConfigMessageType.Main));
 				combinedCurrentConfiguration.Add(_currentConfiguration);
 
 				wPage.SetConfigMessages(combinedCurrentConfiguration);
@@ -270,8 +279,8 @@ namespace GH1x00Configurator.Configuration.Wizard
 			else if (wPage is NotificationPage)
 			{
 				ConfigMessages combinedCurrentConfiguration = new ConfigMessages();
-				combinedCurrentConfiguration.Add(_currentConfiguration.FindFirstByType(ConfigMessageType.NTFY));
-				combinedCurrentConfiguration.Add(_currentConfigurationMain.FindFirstByType(ConfigMessageType.MainSnd));
+				AddFound(combinedCurrentConfiguration, _currentConfiguration.FindFirstByType(ConfigMessageType.NTFY));
+				AddFound(combinedCurrentConfiguration, _currentConfigurationMain.FindFirstByType(ConfigMessageType.MainSnd));
 
 				wPage.SetConfigMessages(combinedCurrentConfiguration);
 			}
@@ -546,24 +555,24 @@ namespace GH1x00Configurator.Configuration.Wizard
                 if (GpsSerialPort.Instance.IsConnected)
                 {
                     ConfigMessages mainConfigurationToSend = new ConfigMessages();
-                    mainConfigurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.DEVPSW));
-                    mainConfigurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.MainSnd));
+                    AddFound(mainConfigurationToSend, diffMain.FindFirstByType(ConfigMessageType.Main));
+                    AddFound(mainConfigurationToSend, diffMain.FindFirstByType(ConfigMessageType.MainSnd));
                     // From PhoneNumbers only entry number 4 is sent. The other numbers stay as
                     // they are on the device.
-                    mainConfigurationToSend.Add(diffMain.FindFirstByTypeAndNumber(ConfigMessageType.CT, 4)); //Emergency DTMF
+                    AddFound(mainConfigurationToSend, diffMain.FindFirstByTypeAndNumber(ConfigMessageType.CT, 4)); //Emergency DTMF
 
                     ConfigMessages configurationToSend = new ConfigMessages();
                     configurationToSend.Add(diff.FindByType(ConfigMessageType.AOC));
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 1)); //Fast
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 2)); //Medium
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 3)); //Default
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 4)); //Power Saving
-                    configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 5)); //User defined
-                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.GPS));
-                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.NTFY));
-                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.GSM));
-                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.Park));
-                    configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.TIME));
+                    AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 1)); //Fast
+                    AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 2)); //Medium
+                    AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 3)); //Default
+                    AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 4)); //Power Saving
+                    AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 5)); //User defined
+                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.GPS));
+                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.NTFY));
+                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.GSM));
+                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Park));
+                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.TIME));
                     configurationToSend.Add(diff.FindByType(ConfigMessageType.ST));
 
                     // Nothing is written to the device when none of the selected messages changed.
@@ -578,23 +587,23 @@ namespace GH1x00Configurator.Configuration.Wizard
 			    SMS.Default.IsValidGsmModem)
 			{
 				ConfigMessages configurationToSend = new ConfigMessages();
-				configurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.DEVPSW));
-				configurationToSend.Add(diffMain.FindFirstByType(ConfigMessageType.MainSnd));
-				configurationToSend.Add(diffMain.FindFirstByTypeAndNumber(ConfigMessageType.CT, 4)); //Emergency DTMF
+				AddFound(configurationToSend, diffMain.FindFirstByType(ConfigMessageType.Main));
+				AddFound(configurationToSend, diffMain.FindFirstByType(ConfigMessageType.MainSnd));
+				AddFound(configurationToSend, diffMain.FindFirstByTypeAndNumber(ConfigMessageType.CT, 4)); //Emergency DTMF
 				
 				// This set matches the device write except that Macros are not included in the SMS
 				// set.
 				configurationToSend.Add(diff.FindByType(ConfigMessageType.AOC));
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 1)); //Fast
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 2)); //Medium
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 3)); //Default
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 4)); //Power Saving
-				configurationToSend.Add(diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 5)); //User defined
-				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.GPS));
-				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.NTFY));
-				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.GSM));
-				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.Park));
-				configurationToSend.Add(diff.FindFirstByType(ConfigMessageType.TIME));
+				AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 1)); //Fast
+				AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 2)); //Medium
+				AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 3)); //Default
+				AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 4)); //Power Saving
+				AddFound(configurationToSend, diff.FindFirstByTypeAndNumber(ConfigMessageType.PD, 5)); //User defined
+				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.GPS));
+				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.NTFY));
+				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.GSM));
+				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Park));
+				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.TIME));
 
 				// No SMS dialog appears and result stays unchanged when nothing differs from the
 				// baseline.

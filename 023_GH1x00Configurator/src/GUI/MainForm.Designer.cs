@@ -166,6 +166,7 @@ namespace GH1x00Configurator.GUI
             this.startWizardToolStripMenuItem.CheckOnClick = true;
             this.startWizardToolStripMenuItem.Name = "startWizardToolStripMenuItem";
             resources.ApplyResources(this.startWizardToolStripMenuItem, "startWizardToolStripMenuItem");
+            this.startWizardToolStripMenuItem.Click += new System.EventHandler(this.startWizardToolStripMenuItem_Click);
             // 
             // addonsToolStripMenuItem
             // 

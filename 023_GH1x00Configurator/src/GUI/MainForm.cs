@@ -138,16 +138,10 @@ namespace GH1x00Configurator.GUI
             _logger.Debug($"Launching Track Assistant, Version {Assembly.GetExecutingAssembly().GetName().Version}");
 
             _logger.Debug("Starting splash screen...");
-            // The splash runs its own message loop on a pool thread. That thread does not take on
-            // this thread's UI culture, so the culture is passed in as state and applied first,
-            // keeping the splash in the same language.
-            WaitCallback waitCallback = state =>
-            {
-                Thread.CurrentThread.CurrentUICulture = (CultureInfo)state;
-                StartSplash();
-            };
-
-            ThreadPool.QueueUserWorkItem(waitCallback, CultureInfo.CurrentUICulture);
+            // The splash is shown on this thread, in its UI culture: under Mono a second thread
+            // pumping messages while this one creates its windows takes the X events this thread
+            // waits for, and the start hangs.
+            StartSplash();
             _logger.Debug("Splash screen started.");
 
             InitializeComponent();
@@ -243,7 +237,7 @@ namespace GH1x00Configurator.GUI
 
         private void CloseSplash()
         {
-            // The splash is created on another thread. If it has no handle yet, nothing is closed
+            // If the splash has no handle yet, nothing is closed
             // and a later activation tries again.
             if (_splash != null && _splash.IsHandleCreated && !_splash.IsDisposed)
             {
@@ -255,7 +249,8 @@ namespace GH1x00Configurator.GUI
         private static void StartSplash()
         {
             _splash = new NewSplash();
-            Application.Run(_splash);
+            _splash.Show();
+            _splash.Update();
         }
 
         private void panelLogInfo_LogsSelectChanged(object sender, EventArgs e)
@@ -1212,6 +1207,14 @@ namespace GH1x00Configurator.GUI
         private void toolStripMenuItem8_Click(object sender, EventArgs e)
         {
             Application.Exit();
+        }
+
+        private void startWizardToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (var wizardForm = new GH1x00Configurator.Configuration.Wizard.WizardForm())
+            {
+                wizardForm.ShowDialog(this);
+            }
         }
 
         private void panel1_SizeChanged(object sender, EventArgs e)

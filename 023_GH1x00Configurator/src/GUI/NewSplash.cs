@@ -6,7 +6,7 @@ using GH1x00Configurator.Properties;
 namespace GH1x00Configurator.GUI
 {
     /// <summary>
-    /// Start-up splash: the program caption and version, shown on its own thread until the main
+    /// Start-up splash: the program caption and version, shown until the main
     /// window is activated.
     /// </summary>
     public class NewSplash : Form
