@@ -87,6 +87,7 @@ namespace GH1x00Configurator.Configuration.Wizard
             this.Controls.Add(this.basePanel);
             this.Controls.Add(this.titleLabel);
             this.Name = "WizardPage";
+            this.Size = new System.Drawing.Size(490, 372);
             this.ResumeLayout(false);
         }
     }
