@@ -74,17 +74,17 @@ namespace GH1x00Configurator.Configuration.Wizard
                 updateIntervalNumericUpDown.DataBindings.Add("Value", logGpsInterval.Parameters[4], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
             }
 
-            // get fix parameters
+            // get fix parameters: GPS holds the fix timeout at [2] and the period at [4]
             ConfigMessage fixParamsInterval = configMessages.FindFirstByType(ConfigMessageType.GPS);
-            if (fixParamsInterval != null && fixParamsInterval.Parameters.Count >= 2)
+            if (fixParamsInterval != null && fixParamsInterval.Parameters.Count == 7)
             {
                 periodicUpdateNumericUpDown.DataBindings.Clear();
                 // Uses the default update mode, so this value is written back on validation, not
                 // on every change.
-                periodicUpdateNumericUpDown.DataBindings.Add("Value", fixParamsInterval.Parameters[0], "Value");
+                periodicUpdateNumericUpDown.DataBindings.Add("Value", fixParamsInterval.Parameters[4], "Value");
 
                 timeoutNumericUpDown.DataBindings.Clear();
-                timeoutNumericUpDown.DataBindings.Add("Value", fixParamsInterval.Parameters[1], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
+                timeoutNumericUpDown.DataBindings.Add("Value", fixParamsInterval.Parameters[2], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
 
                 // Syncs the "always" box explicitly, because binding an equal value raises no
                 // ValueChanged.
