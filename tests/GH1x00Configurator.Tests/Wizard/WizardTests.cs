@@ -109,6 +109,28 @@ namespace GH1x00Configurator.Tests.Wizard
             return timer;
         }
 
+        private static IEnumerable<Control> All(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(All(child)));
+        }
+
+        /// <summary>
+        /// Each shown control lies inside its container (unless that scrolls), covers no sibling and has no placeholder text.
+        /// </summary>
+        private static void AssertLaidOut(Control container)
+        {
+            List<Control> shown = container.Controls.Cast<Control>().Where(c => c.Visible && c.Dock == DockStyle.None).ToList();
+            foreach (Control c in shown)
+            {
+                Assert.True(((container as ScrollableControl)?.AutoScroll ?? false) || container.ClientRectangle.Contains(c.Bounds), c.Name + " lies outside " + container.Name);
+                Assert.DoesNotContain(shown, other => other != c && other.Bounds.IntersectsWith(c.Bounds));
+                Assert.DoesNotMatch(@"^(Label|Button|Group box|Tab page|Title)\s*\d*$|title msg", c.Text);
+            }
+            foreach (Control c in container.Controls)
+                if (c.Visible)
+                    AssertLaidOut(c);
+        }
+
         private static IWizardPage Current(WizardForm wizard)
         {
             return Field<LinkedListNode<IWizardPage>>(wizard, "_currentPageNode").Value;
@@ -145,8 +167,12 @@ namespace GH1x00Configurator.Tests.Wizard
                 Click(wizard, "backButton_Click");
                 Assert.IsType<WelcomePage>(Current(wizard));
 
+                AssertLaidOut(wizard);
                 while (!(Current(wizard) is LastPage))
+                {
                     Click(wizard, "nextButton_Click");
+                    AssertLaidOut(wizard);
+                }
                 Assert.Equal("Finish", next.Text);
                 Assert.False(next.Enabled);
                 Assert.False(Field<CheckBox>(Current(wizard), "writeToDeviceCheckBox").Enabled);
@@ -194,12 +220,25 @@ namespace GH1x00Configurator.Tests.Wizard
                 Assert.Equal("Invalid phone number", Field<ErrorProvider>(registration, "phoneErrorProvider").GetError(Field<TextBox>(registration, "phoneTextBox")));
                 Field<TextBox>(registration, "phoneTextBox").Text = "+37060000001";
 
+                Click(wizard, "nextButton_Click");
+                Field<MaskedTextBox>(Current(wizard), "pinMaskedTextBox").Text = "4321";
                 while (!(Current(wizard) is NotificationPage))
                     Click(wizard, "nextButton_Click");
                 Field<TrackBar>(Current(wizard), "ringLevelTrackBar").Value = 2;
+                Field<TrackBar>(Current(wizard), "speakerLevelTrackBar").Value = 7;
+                Field<ComboBox>(Current(wizard), "melodyComboBox").SelectedIndex = 3;
+                Field<CheckBox>(Current(wizard), "smsInNotificationCheckBox").Checked = false;
                 Click(Current(wizard), "playRingtoneButton_Click");
                 Assert.Equal("Stop melody", Field<Button>(Current(wizard), "playRingtoneButton").Text);
                 Click(Current(wizard), "playRingtoneButton_Click");
+
+                while (!(Current(wizard) is GpsPage))
+                    Click(wizard, "nextButton_Click");
+                Field<NumericUpDown>(Current(wizard), "periodicUpdateNumericUpDown").Value = 90;
+                Field<NumericUpDown>(Current(wizard), "timeoutNumericUpDown").Value = 200;
+                Click(wizard, "nextButton_Click");
+                Assert.IsType<CallPage>(Current(wizard));
+                All((Control)Current(wizard)).OfType<TextBox>().ElementAt(1).Text = "+37060000002";
 
                 while (!(Current(wizard) is LastPage))
                     Click(wizard, "nextButton_Click");
@@ -218,12 +257,13 @@ namespace GH1x00Configurator.Tests.Wizard
             string file = File.ReadAllText(SaveAs);
             Assert.Contains("code=\"SND\" changed=\"true\"", file);
             Assert.Contains("code=\"GEN\" changed=\"false\"", file);
+            Assert.Contains("<Value>+37060000002</Value>", file);
             GpsSerialPort.Instance.PortName = _sim.PortName;
             Assert.True(GpsSerialPort.Instance.Connect() && GpsSerialPort.Instance.SetPin(TrackerSimFixture.Password));
             string device = DeviceState();
-            Assert.Contains("MAIN:1,0,0,~,~,Tracker7,", device);
-            Assert.Contains("SND:2,5,5,", device);
-            Assert.Contains("GPS:0,1,120,0,60,300,0", device);
+            Assert.Contains("MAIN:1,0,0,~,4321,Tracker7,", device);
+            Assert.Contains("SND:2,7,5,3,0,1,", device);
+            Assert.Contains("GPS:1,1,200,0,90,300,0", device);
             Assert.Contains("PARK:55", device);
         }
 
