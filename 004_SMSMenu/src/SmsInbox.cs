@@ -9,7 +9,7 @@ namespace SMSMenu
 {
     /// <summary>
     /// Received messages: those stored on the computer, and those on the modem, which are moved to
-    /// the computer (and removed from the modem) when listed or when they arrive.
+    /// the computer (and removed from the modem) when listed or when they arrive after the list loaded.
     /// </summary>
     public class SmsInbox : SmsListBase
     {
@@ -68,7 +68,9 @@ namespace SMSMenu
 
         private void SMS_NewMessageReceived(object sender, MessageEventArgs e)
         {
-            if (e.Message != null)
+            // Before the handle exists the message stays on the modem, and the list takes it with
+            // the others when it loads.
+            if (e.Message != null && IsHandleCreated)
             {
                 SetPhoneMessages(new List<SmsMessage> { e.Message }, false);
             }

@@ -438,8 +438,8 @@ namespace SMSMenu
                 bool mem1Supported = false;
                 // The label is built for the phone memory first, then for the SIM.
                 // SetPreferredMessageStorage switches Mem1, and Mem1 is read after each switch so
-                // each part of the label shows the counts for that memory. Free space is Total
-                // minus Used; for example, Total 50 and Used 12 shows 12 used and 38 free.
+                // each part of the label shows the counts for that memory; for example, Total 50
+                // and Used 12 shows 12 used out of 50.
                 if (SMS.Default.SupportedMessageStorage[MemoryStorageType.mem3].Contains(MemoryStorageName.ME.ToString()))
                 {
                     mem1Supported = true;
@@ -450,7 +450,7 @@ namespace SMSMenu
                     this.memoryStorageCapacityLabel.Text = 
                         string.Format(CultureInfo.InvariantCulture,
                         Properties.Resources.PhoneMemoryUsageFormat, SMS.Default.Mem1.Used,
-                        SMS.Default.Mem1.Total - SMS.Default.Mem1.Used);
+                        SMS.Default.Mem1.Total);
                 }
 
                 if (SMS.Default.SupportedMessageStorage[MemoryStorageType.mem3].Contains(MemoryStorageName.SM.ToString()))
@@ -474,7 +474,7 @@ namespace SMSMenu
                         string.Format(CultureInfo.InvariantCulture,
                         Properties.Resources.SimMemoryUsageFormat, 
                         SMS.Default.Mem1.Used,
-                        SMS.Default.Mem1.Total - SMS.Default.Mem1.Used);
+                        SMS.Default.Mem1.Total);
                 }
             }
         }

@@ -32,6 +32,10 @@ namespace ModemSim
         private static int _reference;
         private static string _imei = "352000000000009", _pin;
         private static bool _pinEntered;
+        /// <summary>
+        /// Received signal strength (+CSQ rssi, 0-31) of the network the modem and the trackers are in.
+        /// </summary>
+        private const int SignalQuality = 21;
 
         private sealed class Stored
         {
@@ -142,6 +146,8 @@ namespace ModemSim
                 Reply(_imei, "OK");
             else if (command == "+CREG?")
                 Reply("+CREG: 0,1", "OK");
+            else if (command == "+CSQ")
+                Reply("+CSQ: " + SignalQuality + ",99", "OK");
             else if (command == "+GCAP")
                 Reply("+GCAP: +CGSM", "OK");
             else if (command == "+CSMS=?")
@@ -285,7 +291,7 @@ namespace ModemSim
                 case "FIX?": return "FIX!" + head + fix;
                 case "ALARM ON": return "ALARM!" + head + fix + " Cause:2";
                 case "ALARM OFF": return "ALARM OFF!" + head;
-                case "INF?": return "INF!" + head + " Version:1.0.0 Bat_Lvl:80 SigLvl:60 Prof:1 Op:24601" + fix;
+                case "INF?": return "INF!" + head + " Version:1.0.0 Bat_Lvl:80 SigLvl:" + SignalQuality + " Prof:1 Op:24601" + fix;
                 case "GEO?": return "GEO!" + head + " Geo:1" + fix;
                 default: return request + " OK" + head;
             }

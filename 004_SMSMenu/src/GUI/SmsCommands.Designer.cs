@@ -140,9 +140,9 @@ namespace SMSMenu.GUI
             // 
             // alarmGroupBox
             // 
-            this.alarmGroupBox.Controls.Add(this.alarmSmsResponsePanel);
             this.alarmGroupBox.Controls.Add(this.stopAlarmButton);
             this.alarmGroupBox.Controls.Add(this.startAlarmButton);
+            this.alarmGroupBox.Controls.Add(this.alarmSmsResponsePanel);
             resources.ApplyResources(this.alarmGroupBox, "alarmGroupBox");
             this.alarmGroupBox.Name = "alarmGroupBox";
             this.alarmGroupBox.TabStop = false;
@@ -171,9 +171,9 @@ namespace SMSMenu.GUI
             // 
             // infoGroupBox
             // 
-            this.infoGroupBox.Controls.Add(this.infoSmsResponsePanel);
             this.infoGroupBox.Controls.Add(this.restartDeviceButton);
             this.infoGroupBox.Controls.Add(this.getSystemInfoButton);
+            this.infoGroupBox.Controls.Add(this.infoSmsResponsePanel);
             resources.ApplyResources(this.infoGroupBox, "infoGroupBox");
             this.infoGroupBox.Name = "infoGroupBox";
             this.infoGroupBox.TabStop = false;
@@ -202,8 +202,8 @@ namespace SMSMenu.GUI
             // 
             // geofenceGroupBox
             // 
-            this.geofenceGroupBox.Controls.Add(this.geofenceSmsResponsePanel);
             this.geofenceGroupBox.Controls.Add(this.geofenceButton);
+            this.geofenceGroupBox.Controls.Add(this.geofenceSmsResponsePanel);
             resources.ApplyResources(this.geofenceGroupBox, "geofenceGroupBox");
             this.geofenceGroupBox.Name = "geofenceGroupBox";
             this.geofenceGroupBox.TabStop = false;
