@@ -105,12 +105,21 @@ namespace GH1x00Configurator.Tests.Contacts
         [Fact]
         public void SearchSelectsTheMatchingRowsAndCustomizeHidesAndShowsAColumn()
         {
-            string imei = NewImei();
+            string imei = NewImei(), other = NewImei();
             DbContacts.Instance.CreateContact(imei, "", "", "", "Zyxwuniq", "Search");
-            Field<ToolStripTextBox>("toolStripTextBoxSearch").Text = "ZYXWUNIQ";
+            DbContacts.Instance.CreateContact(other, "", "", "", "Other", "Qwvutuniq");
+            var box = Field<ToolStripTextBox>("toolStripTextBoxSearch");
+            // The box is shown as wide as it is set, clear of the Search button.
+            Assert.Equal(box.Size, box.Bounds.Size);
+            Assert.False(box.Bounds.IntersectsWith(Field<ToolStripItem>("toolStripButtonSearch").Bounds));
+            box.Text = "ZYXWUNIQ";
             Click("toolStripButtonSearch");
             Assert.Equal(new[] { imei }, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells["ColumnIMEI"].Value));
             Assert.Equal("Zyxwuniq", Field<TextBox>("textBoxName").Text);
+            // Another part of a name, with Enter in the box.
+            box.Text = "vutun";
+            typeof(Control).GetMethod("OnKeyPress", Private).Invoke(box.Control, new object[] { new KeyPressEventArgs('\r') });
+            Assert.Equal(new[] { other }, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells["ColumnIMEI"].Value));
 
             Click("iMEIToolStripMenuItem");
             Assert.False(grid.Columns["ColumnIMEI"].Visible);
