@@ -16,11 +16,20 @@ namespace GH1x00Configurator.Common
 
         /// <summary>
         /// Returns driver details of the present device whose registry PortName equals portName,
-        /// ignoring case, or null when none matches or a device list cannot be opened.
+        /// ignoring case, or null when none matches, a device list cannot be opened or there is no
+        /// SetupAPI.
         /// </summary>
         public static DriverProperties GetDriverProperties(string portName)
         {
-            return Setupapi.GetDriverProperties(portName);
+            try
+            {
+                return Setupapi.GetDriverProperties(portName);
+            }
+            catch (DllNotFoundException)
+            {
+                // No SetupAPI: the driver record cannot be read.
+                return null;
+            }
         }
 
         /// <summary>
@@ -46,15 +55,7 @@ namespace GH1x00Configurator.Common
         {
             foreach (string portName in EnumerateCOMPortNames())
             {
-                DriverProperties props = null;
-                try
-                {
-                    props = GetDriverProperties(portName);
-                }
-                catch (DllNotFoundException)
-                {
-                    // No SetupAPI: the driver record cannot be read.
-                }
+                DriverProperties props = GetDriverProperties(portName);
 
                 InterfaceType type = InterfaceType.Unknown;
                 if (props != null && props.DeviceName != null)
