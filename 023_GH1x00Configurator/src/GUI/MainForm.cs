@@ -202,7 +202,16 @@ namespace GH1x00Configurator.GUI
             {
                 // redirect the mouse wheel event to the control under the cursor...
                 Point cursorPosition = new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16);
-                IntPtr hnd = WindowFromPoint(cursorPosition);
+                IntPtr hnd;
+                try
+                {
+                    hnd = WindowFromPoint(cursorPosition);
+                }
+                catch (Exception err) when (err is EntryPointNotFoundException || err is DllNotFoundException)
+                {
+                    // No WindowFromPoint here: the message goes on to the window it was sent to.
+                    return false;
+                }
                 // Forwarded only to a different window that belongs to a control of this
                 // application. Returning true consumes the original message so it is not handled
                 // twice.
@@ -413,7 +422,7 @@ namespace GH1x00Configurator.GUI
 
         private void plugin_CurrentProfileChanged(object sender, CurrentProfileChangedEventArgs e)
         {
-            toolStripLabel5.Text = String.Format("{0} {1}", Resources.StatusStripProfileSelected, e.Name);
+            toolStripLabel5.Text = String.Format(Resources.StatusStripProfileSelected, e.Name);
         }
 
         private void plugin_RecivedCurrConfig(object sender, Common.Messages.ConfigMessages configMessages)
@@ -636,8 +645,8 @@ namespace GH1x00Configurator.GUI
                         // The profile label is set here only when profile 1 is active.
                         if (ConfigManager.Instance.ActiveConfigurationNum == 1)
                         {
-                            toolStripLabel5.Text = String.Format("{0} {1} {2}",
-                                Resources.StatusStripProfileSelected, Resources.Profile, 1);
+                            toolStripLabel5.Text = String.Format(Resources.StatusStripProfileSelected,
+                                String.Format("{0} {1}", Resources.Profile, 1));
                         }
                     }
                 }
@@ -790,8 +799,8 @@ namespace GH1x00Configurator.GUI
                             _defaultConfigLoaded = true;
                             if (ConfigManager.Instance.ActiveConfigurationNum == 1)
                             {
-                                toolStripLabel5.Text = String.Format("{0} {1} {2}",
-                                    Resources.StatusStripProfileSelected, Resources.Profile, 1);
+                                toolStripLabel5.Text = String.Format(Resources.StatusStripProfileSelected,
+                                    String.Format("{0} {1}", Resources.Profile, 1));
                             }
                         }
                     }
@@ -806,8 +815,8 @@ namespace GH1x00Configurator.GUI
                     {
                         OnLoadDefaultConfiguration();
                         _defaultConfigLoaded = true;
-                        toolStripLabel5.Text = String.Format("{0} {1} {2}",
-                            Resources.StatusStripProfileSelected, Resources.Profile, 1);
+                        toolStripLabel5.Text = String.Format(Resources.StatusStripProfileSelected,
+                            String.Format("{0} {1}", Resources.Profile, 1));
                     }
                 }
 
@@ -817,8 +826,8 @@ namespace GH1x00Configurator.GUI
                     {
                         OnLoadDefaultConfiguration();
                         _defaultConfigLoaded = true;
-                        toolStripLabel5.Text = String.Format("{0} {1} {2}",
-                            Resources.StatusStripProfileSelected, Resources.Profile, 1);
+                        toolStripLabel5.Text = String.Format(Resources.StatusStripProfileSelected,
+                            String.Format("{0} {1}", Resources.Profile, 1));
                     }
                 }
             }
