@@ -179,8 +179,7 @@ namespace GH1x00Configurator.GUI
                             string[] date = CDate.Date.GetDateTimeFormats('d');
                             // This drops the folder part and the last four characters.
                             // "...\TrackLogs\trip1.xml" becomes "trip1".
-                            int nameStartPos = par.LastIndexOf('\\');
-                            string name = par.Substring(nameStartPos + 1);
+                            string name = Path.GetFileName(par);
                             name = name.Substring(0, name.Length - 4);
                             row["Name"] = name;
                             row["Date"] = date[0];
@@ -590,7 +589,7 @@ namespace GH1x00Configurator.GUI
                         else
                         {
                             File.Move(oldPath, newPath);
-                            Drow.Cells[1].Value = frm.NameFile;
+                            Drow.Cells["NameLog"].Value = frm.NameFile;
                             Drow.Cells["Path"].Value = newPath;
                         }
                     }
