@@ -1,6 +1,7 @@
 extern alias exe;
 
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,6 +12,7 @@ using GH1x00Configurator.Common;
 using GH1x00Configurator.Common.Config;
 using GH1x00Configurator.Common.Plugins;
 using GH1x00Configurator.DataStorage;
+using GH1x00Configurator.Tests.Gps;
 using exe::GH1x00Configurator.GUI;
 using Microsoft.Win32;
 using Xunit;
@@ -45,18 +47,33 @@ namespace GH1x00Configurator.Tests.ProgramStart
                 int.Parse(Constant("PasswordIterations")), Constant("InitVector"), int.Parse(Constant("KeySize")));
         }
 
-        [Fact]
-        public void StartTakesTheInstallerLanguageReadsPluginsXmlAndLoadsThePluginFromAddons()
+        /// <summary>Waits, asking the window's thread, until the condition holds.</summary>
+        static bool Wait(Control form, Func<bool> done)
         {
+            DateTime until = DateTime.Now.AddSeconds(60);
+            while (!(bool)form.Invoke(done) && DateTime.Now < until)
+                Thread.Sleep(100);
+            return (bool)form.Invoke(done);
+        }
+
+        [Fact]
+        public void StartTakesTheInstallerLanguageReadsPluginsXmlAndLoadsThePluginsFromAddons_ThenConnectsTheTracker()
+        {
+            // The tracker stand-in on the port the Options dialog saved (a serial device name, as the port list holds).
+            var sim = new TrackerSimFixture();
+            Process.Start(new ProcessStartInfo("ln", "-sf " + sim.PortName + " /dev/ttyUSB6") { UseShellExecute = false }).WaitForExit();
+            new GpsSerialPortConfig { PortName = "/dev/ttyUSB6" }.Save();
             // What the installer leaves: its language as a culture id; no Language saved yet.
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Track Assistant 2.5"))
                 key.SetValue("InstallerLanguage", "1033");
             AppConfig.Default.Language = "";
+            AppConfig.Default.NavigateMenuTabIndex = 0;
             // Where FindPlugins looks: the base directory and "Addons" joined as MainForm joins them (the test
             // runner's base directory has no trailing separator).
             string addons = BaseDirectory + "Addons";
             Directory.CreateDirectory(addons);
             File.Copy(Path.Combine(BaseDirectory, "ContactsMenu.dll"), Path.Combine(addons, "ContactsMenu.dll"), true);
+            File.Copy(Path.Combine(BaseDirectory, "DeviceMenu.dll"), Path.Combine(addons, "DeviceMenu.dll"), true);
 
             CultureInfoHolder uiCulture = new CultureInfoHolder();
             Exception error = null;
@@ -79,21 +96,58 @@ namespace GH1x00Configurator.Tests.ProgramStart
             DateTime until = DateTime.Now.AddSeconds(60);
             while ((MainForm.Instance == null || uiCulture.Name == null) && ui.IsAlive && DateTime.Now < until)
                 Thread.Sleep(100);
+            Application.Idle -= idle;
             Assert.Null(error);
             MainForm form = MainForm.Instance;
+
+            // Connect as the menu item does; the question to register the unknown IMEI is answered No. A wheel turn
+            // goes through the program's message filter; then Disconnect.
+            ToolStripItem connect = Field<ToolStripItem>(form, "connectToolStripMenuItem"), status = Field<ToolStripItem>(form, "toolStripLabel2");
+            form.BeginInvoke(new MethodInvoker(() =>
+            {
+                // Mono sends every WindowsFormsSynchronizationContext post to the first thread that made a control
+                // (maybe another test's): the connection's completion must come back to the program's thread.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+                connect.PerformClick();
+            }));
+            Func<Form> box = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            Assert.True(Wait(form, () => box() != null));
+            string asked = (string)form.Invoke((Func<string>)(() => Field<string>(box(), "msgbox_text")));
+            form.Invoke(new MethodInvoker(() => box().DialogResult = DialogResult.No));
+            Assert.True(Wait(form, () => status.Text.StartsWith("Device connected")));
+            string[] connected = { status.Text, connect.Text };
+            Message wheel = Message.Create(form.Handle, 0x020A, new IntPtr(-120 << 16), IntPtr.Zero);
+            Assert.False((bool)form.Invoke((Func<bool>)(() => Application.FilterMessage(ref wheel))));
+            form.Invoke(new MethodInvoker(connect.PerformClick));
+            string[] disconnected = { status.Text, connect.Text };
+            // Not connected, the device configuration screen takes the default profile.
+            string profile = (string)form.Invoke((Func<string>)(() =>
+            {
+                Silver.UI.ToolBox menu = Field<Silver.UI.ToolBox>(form, "NavigateMenu");
+                menu.SelectedTabIndex = menu.IndexOfTab(menu["Device configuration"]);
+                return Field<ToolStripItem>(form, "toolStripLabel5").Text;
+            }));
+            sim.Dispose();
+            File.Delete("/dev/ttyUSB6");
+
             form.BeginInvoke(new MethodInvoker(form.Close));
             Assert.True(ui.Join(30000));
-            Application.Idle -= idle;
+            WindowsFormsSynchronizationContext.AutoInstall = true;
             Assert.Null(error);
 
             // 1033 is en-US; the exe's resources are "en", so the installer's culture stays and "en" is stored.
             Assert.Equal("en-US", uiCulture.Name);
             Assert.Equal("en", AppConfig.Default.UICulture);
-            Plugin contacts = Assert.Single(form.Plugins);
-            Assert.Equal("Contacts", contacts.ID);
+            Assert.Equal(new[] { "Contacts", "Device" }, form.Plugins.Select(p => p.ID));
+            Plugin contacts = form.Plugins[0];
             Assert.True(contacts.Enabled);
             Assert.Equal(Path.Combine(addons, "ContactsMenu.dll"), contacts.CurrPlugin.GetType().Assembly.Location);
             Assert.True(File.Exists(Path.Combine(TestEnvironment.CommonDocuments, "Track Assistant 2.5", "log-file.log")));
+            Assert.Equal("Do you really want to register your device?", asked);
+            Assert.Equal(new[] { "Device connected /dev/ttyUSB6, Imei: " + TrackerSimFixture.Imei + ", V: 1.0.", "Disconnect" }, connected);
+            Assert.Equal(new[] { "Device not connected", "Connect" }, disconnected);
+            Assert.Equal("Profile: Profile 1", profile);
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Track Assistant 2.5", false);
 
             // The program's plugin keeps listening to the contacts for the life of the program: drop it here.
@@ -158,6 +212,26 @@ namespace GH1x00Configurator.Tests.ProgramStart
                 Assert.Equal(port, options.GsmModemPortConfig.PortName);
                 Assert.Equal(port, Field<ComboBox>(Field<object>(options, "gsmModemSerialPortOptionsUserControl"), "portNameComboBox").Text);
                 Assert.True(Field<CheckBox>(options, "autoConnectModemCheckBox").Checked);
+            }
+        }
+
+        sealed class FormContext : SynchronizationContext
+        {
+            readonly Control _form;
+
+            public FormContext(Control form)
+            {
+                _form = form;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _form.BeginInvoke(d, state);
+            }
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                _form.Invoke(d, state);
             }
         }
 

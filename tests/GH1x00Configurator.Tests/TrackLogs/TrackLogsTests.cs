@@ -1,3 +1,5 @@
+extern alias exe;
+
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,6 +19,7 @@ using GH1x00Configurator.Tests.Gps;
 using Jalterex.Mapping;
 using TracksLogsMenu;
 using Xunit;
+using PanelLogInfo = exe::GH1x00Configurator.GUI.PanelLogInfo;
 
 namespace GH1x00Configurator.Tests.TrackLogs
 {
@@ -168,10 +171,10 @@ namespace GH1x00Configurator.Tests.TrackLogs
                     NextName = null;
                     form.BeginInvoke((Action)((Button)form.Controls["okButton"]).PerformClick);
                 }
-                else if (type == "EnterGHPinForm")
+                else if (type == "EnterGHPinForm" || type == "RenameForm")
                 {
                     form.Tag = true;
-                    All(form).OfType<TextBox>().First().Text = NextPin;
+                    All(form).OfType<TextBox>().First().Text = type == "RenameForm" ? NextName : NextPin;
                     form.DialogResult = DialogResult.OK;
                 }
             }
@@ -187,9 +190,10 @@ namespace GH1x00Configurator.Tests.TrackLogs
 
         public int LogsPanelReloads;
 
-        public void SelectLog(string path, bool showOnMap)
+        /// <summary>What MainForm does when its list of saved logs picks one: the sender is "path;showPoints".</summary>
+        public void OnLogsSelectChanged(object sender, EventArgs e)
         {
-            ChangeSelectedLog(path + ";" + showOnMap, EventArgs.Empty);
+            ChangeSelectedLog(sender, e);
         }
 
         public void InMapMode(bool show) { }
@@ -278,11 +282,13 @@ namespace GH1x00Configurator.Tests.TrackLogs
         }
 
         [Fact]
-        public void SaveToTrackLogs_ThenPickedInTheLogList_IsOpened()
+        public void SaveToTrackLogs_ThenRenamedAndPickedInTheLogList_IsOpened()
         {
             ReadFromDevice("periodicalPointsToolStripMenuItem1_Click");
             string saved = Path.Combine(GpsSerialPort.GetAppMyDocumentsRoot(), "TrackLogs", "trip1.xml");
+            string renamed = Path.Combine(GpsSerialPort.GetAppMyDocumentsRoot(), "TrackLogs", "trip2.xml");
             File.Delete(saved);
+            File.Delete(renamed);
             int reloads = Ui.Main.LogsPanelReloads;
 
             Ui.NextName = "trip1";
@@ -296,13 +302,29 @@ namespace GH1x00Configurator.Tests.TrackLogs
             Ui.Run(() => Ui.Call(Ui.Logs, "saveToStorageToolStripMenuItem_Click"));
             Assert.Equal(new[] { "Done.", "A log with this name exists. Enter a different name.", "The name is empty. Enter a name." }, Ui.Messages);
 
+            // The main window's list of saved logs: the log by its file name, renamed there, then picked.
+            string[] shown = null;
             int rows = Ui.Run(() =>
             {
+                var logs = new PanelLogInfo();
+                new Form { Controls = { logs } }.Show();
+                logs.LogsSelectChanged += Ui.Main.OnLogsSelectChanged;
+                DataGridView list = Ui.Field<DataGridView>(logs, "logsDataGridView");
+                DataGridViewRow row = list.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Path"].Value == saved);
+                string before = row.Cells["NameLog"].Value + " " + row.Cells["Date"].Value;
+                list.ClearSelection();
+                row.Selected = true;
+                Ui.NextName = "trip2";
+                Ui.Call(logs, "renameToolStripMenuItem_Click");
+                shown = new[] { before, row.Cells["NameLog"].Value + " " + row.Cells["Date"].Value };
                 Ui.Grid.DataSource = null;
-                Ui.Main.SelectLog(saved, false);
+                Ui.Call(logs, "toolStripMenuItemShowTrackPoints_Click");
                 Ui.Pump(() => Ui.Grid.Rows.Count > 0);
                 return Ui.Grid.Rows.Count;
             });
+            string date = File.GetCreationTime(renamed).Date.GetDateTimeFormats('d')[0];
+            Assert.Equal(new[] { "trip1 " + date, "trip2 " + date }, shown);
+            Assert.False(File.Exists(saved));
             Assert.Equal(Points, rows);
         }
 
