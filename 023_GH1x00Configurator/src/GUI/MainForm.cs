@@ -623,6 +623,7 @@ namespace GH1x00Configurator.GUI
         private void UpdateGuiOnConnected()
         {
             var imei = _comport.GetImei();
+            ConfigManager.Instance.SetProfileByDevice(imei);
             SetGpsConnectionStatus(imei, _comport.GetVersion());
             connectToolStripMenuItem.Text = Resources.DisconnectLabel;
             connectToolStripMenuItem.Image = Resources.disconnected_32x32;
@@ -699,6 +700,7 @@ namespace GH1x00Configurator.GUI
 
         private void UpdateGuiOnDisconnected()
         {
+            ConfigManager.Instance.SetProfileByDevice(null);
             SetGpsConnectionStatus(string.Empty, null);
             connectToolStripMenuItem.Text = Resources.ConnectLabel;
             connectToolStripMenuItem.Image = Resources.con_track24x24;
