@@ -54,7 +54,7 @@ namespace GH1x00Configurator.Common
 
         /// <summary>
         /// Flashes both caption and taskbar button flashCount times at the default cursor blink
-        /// rate (timeout 0).
+        /// rate (timeout 0). False where the window could not be flashed (no FlashWindowEx here).
         /// </summary>
         public static bool FlashWindow(IntPtr handle, uint flashCount)
         {
@@ -67,7 +67,14 @@ namespace GH1x00Configurator.Common
             fInfo.uCount = flashCount;
             fInfo.dwTimeout = 0;
 
-            return FlashWindowEx(ref fInfo);
+            try
+            {
+                return FlashWindowEx(ref fInfo);
+            }
+            catch (Exception err) when (err is EntryPointNotFoundException || err is DllNotFoundException)
+            {
+                return false;
+            }
         }
     }
 }

@@ -789,14 +789,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 				case HIST_EVENT:
 					{
 						this.BringToFront();
-						try
-						{
-							WindowAnimator.FlashWindow(Handle, 2);
-						}
-						catch (Exception err) when (err is EntryPointNotFoundException || err is DllNotFoundException)
-						{
-							// No FlashWindowEx here: the window is raised without flashing.
-						}
+						WindowAnimator.FlashWindow(Handle, 2);
 						break;
 					}
 			}
