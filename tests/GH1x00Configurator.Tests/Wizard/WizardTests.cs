@@ -264,11 +264,11 @@ namespace GH1x00Configurator.Tests.Wizard
             ListBox sections;
             ConfigurationViaSmsPanel sms = SmsPanel(out sections);
 
-            Show(sections, "Config system");
+            Show(sections, "System");
             Assert.Equal(new[] { "N00;CFG1;SYS:0,0,1;RST;" }, Shown(sms, "replaceButton_Click"));
-            Show(sections, "Config gps");
+            Show(sections, "GPS");
             Assert.Equal(new[] { "N00;CFG1;SYS:0,0,1;GPS:1,1,120,0,60,300,0;RST;" }, Shown(sms, "appendButton_Click"));
-            Show(sections, "Config track");
+            Show(sections, "Track");
             Assert.Equal(new[] { "N00;CFG1;TRACK:20,0;RST;" }, Shown(sms, "replaceButton_Click"));
 
             string[] all = Shown(sms, "allButton_Click");
@@ -293,7 +293,7 @@ namespace GH1x00Configurator.Tests.Wizard
         {
             ListBox sections;
             ConfigurationViaSmsPanel sms = SmsPanel(out sections);
-            Show(sections, "Config apn");
+            Show(sections, "APN");
             var apn = (ParamsGroupUserControl)sms.ConfigControl;
             List<TextBox> boxes = apn.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>())).OfType<TextBox>().ToList();
             string a = new string('a', 60), b = new string('b', 60), c = new string('c', 60), d = new string('d', 60);
@@ -335,7 +335,7 @@ namespace GH1x00Configurator.Tests.Wizard
                 ConfigManager.Instance.SetProfileByDevice(TrackerSimFixture.Imei);
                 ListBox sections;
                 ConfigurationViaSmsPanel sms = SmsPanel(out sections);
-                Show(sections, "Config system");
+                Show(sections, "System");
                 Click(sms, "replaceButton_Click");
 
                 typeof(SendSmsPanel).GetMethod("sendButton_Click", Any).Invoke(sms, new object[] { null, EventArgs.Empty });
