@@ -289,12 +289,12 @@ namespace SMSMenu.GUI
                     geofenceGroupBox.Height = getGroupBoxHeight(geofenceSmsResponsePanel.PreferredHeight);
                     if (response.Message.Status == MessageStatus.REC_UNREAD)
                     {
-                        errorProvider.SetError(infoGroupBox, Resources.SystemInformationReceived);
-                        errorProvider.SetIconAlignment(infoGroupBox, ErrorIconAlignment.TopRight);
+                        errorProvider.SetError(geofenceGroupBox, Resources.GeofenceInformationReceived);
+                        errorProvider.SetIconAlignment(geofenceGroupBox, ErrorIconAlignment.TopRight);
                     }
                     else
                     {
-                        errorProvider.SetError(infoGroupBox, "");
+                        errorProvider.SetError(geofenceGroupBox, "");
                     }
                 }
             }
