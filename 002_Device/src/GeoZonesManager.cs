@@ -253,8 +253,9 @@ namespace Device
                         {
                             float xx = Convert.ToSingle(dr["X"]);
                             float yy = Convert.ToSingle(dr["Y"]);
-                            // X is the longitude and Y the latitude, as Distance takes them.
-                            float rad = (float)Jalterex.Gps.GpsUtil.Distance(xx, yy, avgX, avgY);
+                            // X is the longitude and Y the latitude: DistHaversine takes the
+                            // latitude first.
+                            float rad = DistHaversine(yy, xx, avgY, avgX);
                             if (rad > maxRadius)
                                 maxRadius = rad;
                         }
@@ -358,6 +359,33 @@ namespace Device
                     bw.Write('\0');
                 }
             }
+        }
+
+        /// <summary>
+        /// Takes each point as latitude then longitude, in degrees, and converts them to radians.
+        /// The result is the great-circle angle times d, so it is in the same unit as d.
+        /// </summary>
+        private static float DistHaversine(double lat1, double lon1, double lat2, double lon2)
+        {
+            lat1 = lat1 * Math.PI / 180.0;
+            lat2 = lat2 * Math.PI / 180.0;
+            lon1 = lon1 * Math.PI / 180.0;
+            lon2 = lon2 * Math.PI / 180.0;
+
+            double dLat = lat2 - lat1;
+            double dLon = lon2 - lon1;
+
+            double a = Math.Sin(dLat / 2) * Math.Sin(dLat / 2) + Math.Cos(lat1) * Math.Cos(lat2) *
+                       Math.Sin(dLon / 2) * Math.Sin(dLon / 2);
+            double c = 2 * Math.Atan2(Math.Sqrt(a), Math.Sqrt(1 - a));
+
+            // This sphere radius sets the unit of the returned distance, and so the unit of the
+            // radius that is scaled by 1000 on save.
+            double d = 6366.707;
+
+            double dist = d * c;
+
+            return Convert.ToSingle(dist);
         }
 
     }
