@@ -5,11 +5,13 @@ using System.Linq;
 using System.Windows.Forms;
 using Device.Properties;
 using GH1x00Configurator.Common.DB;
+using GH1x00Configurator.Common.Mapping;
 using GH1x00Configurator.Common.Messages;
 using GH1x00Configurator.Common.Plugins;
 using GH1x00Configurator.Configuration;
 using GH1x00Configurator.GPS;
 using GH1x00Configurator.GPS.Protocol.YModem;
+using Jalterex.Mapping;
 
 namespace Device
 {
@@ -134,11 +136,17 @@ namespace Device
                     if ((string)sender == "Save") _configuration.SaveConfiguration();
                     else _configuration.SaveAllConfigurations();
                 };
-                value.LoadAllConfigurationsEvent += (sender, e) => _configuration.LoadAllConfigurations();
+                // A loaded .afg brings its zones in the GEO message: they are drawn as after a read.
+                value.LoadAllConfigurationsEvent += (sender, e) =>
+                {
+                    _configuration.LoadAllConfigurations();
+                    DrawGeoZones();
+                };
                 value.LoadAllConfigurationsFromCmdLineEvent += (sender, e) =>
                 {
                     ConfigManager.Instance.LoadConfigurationsFromFile(_mainForm.GetCommandLineArgs()[0]);
                     _configuration.InitializeGroups();
+                    DrawGeoZones();
                 };
                 // Zones another program left in the documents folder (geo.001) join the GEO message.
                 value.GetGeoZones += (sender, e) =>
@@ -178,8 +186,16 @@ namespace Device
                        : GeoZonesManager.ParseGeoZones(geo.Parameters[1].Value.Split(new[] { "\r\n" }, StringSplitOptions.None));
         }
 
+        /// <summary>
+        /// The map shows the zones of the active profile alone: those drawn before are cleared.
+        /// </summary>
         private void DrawGeoZones()
         {
+            foreach (IInterMap map in MapsManager.Default.MapsGeoFence.Values)
+            {
+                map.ClearAllCircles();
+                map.ClearAllPolygons();
+            }
             _geoFence.DrawGeoFence(GeoZones());
         }
 
@@ -199,27 +215,45 @@ namespace Device
         }
 
         /// <summary>
-        /// Writes the profiles, then the zones as the files geo.00N and home.00N; the GEO section
-        /// then names the geo file it holds.
+        /// Writes the zones as the files geo.00N and home.00N, the GEO section then naming the geo
+        /// file it holds, and then the profiles: their write ends with the tracker's restart, after
+        /// which it takes no file before it is unlocked again.
         /// </summary>
         private void OnSendConfiguration(object sender, EventArgs e)
         {
             List<GeoZone> zones = GeoZones();
             int num = CurrentConfigurationNum;
-            _configuration.SendConfigurations();
             _rfZone.SendZonesFile(num);
-            if (zones.Count == 0 || !GpsSerialPort.Instance.IsConnected) return;
-            string name = string.Format("geo.{0:D3}", num);
-            string path = Path.Combine(GpsSerialPort.GetAppMyDocumentsRoot(), name);
-            GeoZonesManager.SaveToFile(zones, path);
-            if (FileSender.SendFileInternal(path))
+            if (zones.Count > 0 && GpsSerialPort.Instance.IsConnected)
             {
-                int ok, errors;
-                Dictionary<string, List<int>> refused;
-                GpsSerialPort.Instance.SendConfiguration(num, new ConfigMessages { ConfigMessageBuilder.Create(ConfigMessageType.GeoFence, "GEO", new object[] { 1, name }) },
-                                                         out ok, out errors, out refused);
+                string name = string.Format("geo.{0:D3}", num);
+                string path = Path.Combine(GpsSerialPort.GetAppMyDocumentsRoot(), name);
+                GeoZonesManager.SaveToFile(zones, path);
+                if (FileSender.SendFileInternal(path))
+                {
+                    int ok, errors;
+                    Dictionary<string, List<int>> refused;
+                    GpsSerialPort.Instance.SendConfiguration(num, new ConfigMessages { ConfigMessageBuilder.Create(ConfigMessageType.GeoFence, "GEO", new object[] { 1, name }) },
+                                                             out ok, out errors, out refused);
+                }
+                File.Delete(path);
             }
-            File.Delete(path);
+
+            // The zone text of the GEO message and the RFZONE message are the program's own record
+            // of the zones, no sections of the tracker: the zones reach it only as the files above.
+            // They stay out of the profile write (their lines would reach the tracker as commands).
+            ConfigMessages profile = ConfigManager.Instance.ConfigMessages;
+            ConfigMessage[] records = { GeoMessage, profile.FindFirstByType(ConfigMessageType.RfZone) };
+            foreach (ConfigMessage record in records) profile.Remove(record);
+            try
+            {
+                _configuration.SendConfigurations();
+            }
+            finally
+            {
+                foreach (ConfigMessage record in records.Where(record => record != null))
+                    ConfigManager.Instance.ConfigMessages.Add(record);
+            }
         }
     }
 }

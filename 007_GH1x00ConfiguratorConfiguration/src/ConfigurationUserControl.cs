@@ -971,7 +971,13 @@ namespace GH1x00Configurator.Configuration
 					try
 					{
 						GetConfigurationFromGroups();
-						ConfigManager.Instance.SaveConfigurationsToFile(dialog.FileName, new ConfigMessages());
+						// The zones drawn on the map are the text of the active GEO message (first parameter
+						// 0); the file keeps them as its GEOZONES, from which loading rebuilds that message.
+						ConfigMessages geoZones = new ConfigMessages();
+						ConfigMessage geo = ConfigManager.Instance.ConfigMessages.FindFirstByType(ConfigMessageType.GeoFence);
+						if (geo != null && geo.Parameters.Count > 1 && !geo.Parameters[0].ToBool && geo.Parameters[1].Value.Length > 0)
+							geoZones.Add(ConfigMessageBuilder.Create(ConfigMessageType.GEOZONE, "GEOZONE", geo.Parameters[1].Value));
+						ConfigManager.Instance.SaveConfigurationsToFile(dialog.FileName, geoZones);
 					}
 					catch (Exception ex)
 					{
