@@ -9,6 +9,8 @@ using Device;
 using GH1x00Configurator.Common.DB;
 using GH1x00Configurator.Common.Mapping;
 using GH1x00Configurator.Common.Messages;
+using GH1x00Configurator.Common.Plugins;
+using GH1x00Configurator.Configuration;
 using GH1x00Configurator.GPS;
 using GH1x00Configurator.GPS.Protocol.YModem;
 using GH1x00Configurator.Tests.Gps;
@@ -132,6 +134,14 @@ namespace GH1x00Configurator.Tests.Zones
             AssertSameZone(zones[0], back[0]);
             Assert.Equal(150.5, Convert.ToDouble(back[0].ZoneTable.Rows[0]["Radius"]), 3);
             AssertSameZone(zones[1], back[1]);
+            // A polygon's header radius is its farthest point from the centre, the great-circle
+            // distance on the sphere of radius 6366.707, in thousandths: after the zone count and
+            // the circle's 84 bytes, the polygon's fields before its radius take 72.
+            using (var reader = new BinaryReader(File.OpenRead(path)))
+            {
+                reader.BaseStream.Seek(4 + 84 + 72, SeekOrigin.Begin);
+                Assert.Equal(7408.31, reader.ReadSingle(), 1);
+            }
             Assert.Empty(GeoZonesManager.ReadFromFile(path + ".missing"));
         }
 
@@ -157,18 +167,58 @@ namespace GH1x00Configurator.Tests.Zones
         }
 
         [Fact]
-        public void GeoZones_FileOnTheTrackerReadBackIntoTheGeoMessage()
+        public void GeoZones_WrittenTwiceByThePluginThenReadBackFromTheTracker()
         {
-            ConnectAndUnlock();
             var zones = new List<GeoZone> { Zone("Home", Points(150.5, 25.2797, 54.6872)), Zone("Field", Points(0, 25.1, 54.6, 25.2, 54.6, 25.15, 54.7)) };
-            string path = Path.Combine(TestEnvironment.CommonDocuments, "geo.001");
-            GeoZonesManager.SaveToFile(zones, path);
-            Assert.True(FileSender.SendFileInternal(path));
-            File.Delete(path);
-            ConfigMessages messages = ConfigManager.Instance.ConfigMessages;
-            messages.Remove(messages.FindFirstByType(ConfigMessageType.GeoFence));
-            messages.Add(ConfigMessageBuilder.Create(ConfigMessageType.GeoFence, "GEO", new object[] { 1, "geo.001" }));
+            PluginsUserControl panel = Plugin.MenuItems["Configuration"];
+            if (panel.FindForm() == null)
+                new Form { Controls = { panel } }.Show();
+            var configuration = (ConfigurationUserControl)panel.Controls[0];
+            MethodInfo write = typeof(DeviceMenu).GetMethod("OnSendConfiguration", BindingFlags.Instance | BindingFlags.NonPublic);
+            ConnectAndUnlock();
+            Assert.True(configuration.ReadConfiguration());
+            // The screen as the program shows it after connecting: its first (main) page.
+            Field<TabControl>(configuration, "tabControl1").SelectedIndex = 0;
+            // A warning or error box of a write is recorded and closed.
+            var boxes = new List<string>();
+            var closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form is Jalterex.Windows.Forms.DetailedMessageBox || form.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes.Add(box.Text);
+                    box.Close();
+                }
+            };
+            closer.Start();
 
+            for (int time = 0; time < 2; time++)
+            {
+                // The second time the field has moved north.
+                if (time == 1)
+                {
+                    foreach (DataRow row in zones[1].ZoneTable.Rows)
+                        row["Y"] = (double)row["Y"] + 0.1;
+                }
+
+                // The zones drawn on the map and the RF zones read before, as the profile keeps them.
+                ConnectAndUnlock();
+                ConfigMessages messages = ConfigManager.Instance.ConfigMessages;
+                messages.Remove(messages.FindFirstByType(ConfigMessageType.GeoFence));
+                messages.Remove(messages.FindFirstByType(ConfigMessageType.RfZone));
+                messages.Add(ConfigMessageBuilder.Create(ConfigMessageType.GeoFence, "GEO", new object[] { 0, string.Concat(zones.Select(zone => zone + "\r\n")) }));
+                messages.Add(ConfigMessageBuilder.Create(ConfigMessageType.RfZone, "RFZONE", new object[] { string.Empty }));
+                write.Invoke(Plugin, new object[] { null, EventArgs.Empty });
+            }
+
+            closer.Stop();
+            Assert.Empty(boxes);
+
+            ConnectAndUnlock();
+            Assert.True(configuration.ReadConfiguration());
+            ConfigMessages profile = ConfigManager.Instance.ConfigMessages;
+            Assert.Equal("GEO:1,geo.001\r", profile.FindFirstByType(ConfigMessageType.GeoFence).ToString());
+            Assert.Null(profile.FindFirstByType(ConfigMessageType.RfZone));
             new SplashReadGeoZones().ShowDialog();
 
             string text = ConfigManager.Instance.ConfigMessages.FindFirstByType(ConfigMessageType.GeoFence).Parameters[1].Value;
