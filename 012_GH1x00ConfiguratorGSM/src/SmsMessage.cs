@@ -119,20 +119,6 @@ namespace GH1x00Configurator.GSM
             get { return pduString; }
         }
 
-        /// <summary>
-        /// Messages with the same PDU are the same message.
-        /// </summary>
-        public override bool Equals(object obj)
-        {
-            SmsMessage other = obj as SmsMessage;
-            return other != null && string.Equals(pduString, other.pduString, StringComparison.OrdinalIgnoreCase);
-        }
-
-        public override int GetHashCode()
-        {
-            return StringComparer.OrdinalIgnoreCase.GetHashCode(pduString);
-        }
-
         private void decode()
         {
             byte[] octets = new byte[pduString.Length / 2];

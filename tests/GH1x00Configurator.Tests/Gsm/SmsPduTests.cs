@@ -32,9 +32,6 @@ namespace GH1x00Configurator.Tests.Gsm
             Assert.Equal(3, message.Index);
             Assert.Equal(MessageStatus.REC_UNREAD, message.Status);
             Assert.Equal(SmsMessageClass.None, message.SmsMessageClass);
-            // Stored and reloaded messages are one dictionary key.
-            var keys = new Dictionary<SmsMessage, int> { [message] = 1, [new SmsMessage(message.PduString)] = 2 };
-            Assert.Single(keys);
         }
 
         [Fact]

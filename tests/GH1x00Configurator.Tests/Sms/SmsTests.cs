@@ -97,10 +97,12 @@ namespace GH1x00Configurator.Tests.Sms
                 sent.CreateControl();
                 int octets;
                 string text = "Sent test " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                // The same request sent twice: a sent PDU holds no time, and each send is a row of its own.
+                string pdu = SMS.FormatSmsInPdu("+37060000001", text, out octets);
                 SmsMessageStorage.Default.AddSentSmsMessages(new List<SmsMessageRowData> {
-                    new SmsMessageRowData(SMS.FormatSmsInPdu("+37060000001", text, out octets), DateTime.Now) });
+                    new SmsMessageRowData(pdu, DateTime.Now.AddMinutes(-1)), new SmsMessageRowData(pdu, DateTime.Now) });
 
-                Assert.Contains(sent.GetMessages(DateTime.MinValue, DateTime.MaxValue), m => m.MessageText == text && m.Address == "+37060000001");
+                Assert.Equal(2, sent.GetMessages(DateTime.MinValue, DateTime.MaxValue).Count(m => m.MessageText == text && m.Address == "+37060000001"));
             }
         }
 
