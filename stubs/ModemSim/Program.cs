@@ -146,8 +146,6 @@ namespace ModemSim
                 Reply(_imei, "OK");
             else if (command == "+CREG?")
                 Reply("+CREG: 0,1", "OK");
-            else if (command == "+CSQ")
-                Reply("+CSQ: " + SignalQuality + ",99", "OK");
             else if (command == "+GCAP")
                 Reply("+GCAP: +CGSM", "OK");
             else if (command == "+CSMS=?")
