@@ -296,9 +296,10 @@ namespace GH1x00Configurator.Common.DB
                             SetRqstParameter(rqstTemp);
                         }
                         // The profile number comes from the first parameter of the profile message
-                        // under key 1 of the loaded collection.
+                        // under key 1 of the loaded collection; a profile stored from its pages has
+                        // no profile message, and then it is the active number.
                         var configKeys = configCollection[1].FindFirstByType(ConfigMessageType.Pofile);
-                        var configKeys1 = configKeys.Parameters[0].ToInt32;
+                        var configKeys1 = configKeys != null ? configKeys.Parameters[0].ToInt32 : Configuration.ProfileNumber;
 
                         // This check runs before the active messages are removed, but the SMS
                         // templates from the file have already been applied by this point.
