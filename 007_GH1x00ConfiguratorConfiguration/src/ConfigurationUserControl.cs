@@ -1224,6 +1224,14 @@ namespace GH1x00Configurator.Configuration
 			{
 				ConfigMessages messages =
 					_CurrentConfigPanel.GetConfigurationFromGroups();
+				// No page shows the zones (the text of GEO, RFZONE): they stay with the profile.
+				ConfigMessages held = ConfigManager.Instance.GetConfiguration(_CurrentConfigurationNum);
+				foreach (ConfigMessageType type in new[] { ConfigMessageType.GeoFence, ConfigMessageType.RfZone })
+				{
+					ConfigMessage zones = held.FindFirstByType(type);
+					if (zones != null && messages.FindFirstByType(type) == null)
+						messages.Add(zones);
+				}
 				ConfigManager.Instance.SetConfiguration(
 					_CurrentConfigurationNum, messages);
 			}

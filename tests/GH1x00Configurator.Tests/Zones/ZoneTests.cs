@@ -208,6 +208,9 @@ namespace GH1x00Configurator.Tests.Zones
                 messages.Remove(messages.FindFirstByType(ConfigMessageType.RfZone));
                 messages.Add(ConfigMessageBuilder.Create(ConfigMessageType.GeoFence, "GEO", new object[] { 0, string.Concat(zones.Select(zone => zone + "\r\n")) }));
                 messages.Add(ConfigMessageBuilder.Create(ConfigMessageType.RfZone, "RFZONE", new object[] { string.Empty }));
+                // The active profile's tab is visited: leaving it stores its pages, and the zones stay.
+                Field<TabControl>(configuration, "tabControl1").SelectedIndex = ConfigManager.Instance.ActiveConfigurationNum + 1;
+                Field<TabControl>(configuration, "tabControl1").SelectedIndex = 0;
                 write.Invoke(Plugin, new object[] { null, EventArgs.Empty });
             }
 
