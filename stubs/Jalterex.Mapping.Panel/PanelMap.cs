@@ -12,7 +12,7 @@ namespace Jalterex.Mapping.Panel
     public class PanelMap : InterMapBase
     {
         /// <summary>
-        /// A drawn zone: a ring of points, or a circle around Center of Radius metres.
+        /// A drawn zone: a ring of points, or a circle around Center of Radius kilometres.
         /// </summary>
         private sealed class Zone
         {
@@ -163,7 +163,7 @@ namespace Jalterex.Mapping.Panel
         }
 
         /// <summary>
-        /// radius is in metres, as the zones of the program keep it.
+        /// radius is in kilometres, as the zones of the program keep it.
         /// </summary>
         public override int DrawCircle(double longitude, double latitude, double radius, bool zoom, Color borderLineColor, Color fillColor, int borderLineWidth, string circleName)
         {
@@ -370,7 +370,7 @@ namespace Jalterex.Mapping.Panel
         {
             IGpsLocation a = _captureAnchor;
             if (_captureType == GeoFenceZoneType.Circle)
-                return new Zone { Center = a, Radius = GpsUtil.Distance(a, at) * 1000, Border = _captureColor, Width = _captureWidth };
+                return new Zone { Center = a, Radius = GpsUtil.Distance(a, at), Border = _captureColor, Width = _captureWidth };
             return new Zone
             {
                 Points = new List<IGpsLocation> { a, new GpsLocation(a.Lat, at.Long), at, new GpsLocation(at.Lat, a.Long) },
@@ -609,7 +609,7 @@ namespace Jalterex.Mapping.Panel
         {
             if (zone.Center == null)
                 return zone.Points;
-            return GpsUtil.CircleToPolygon(zone.Center, zone.Radius / 1000, 2 * Math.PI * zone.Radius / 1000 / 36);
+            return GpsUtil.CircleToPolygon(zone.Center, zone.Radius, 2 * Math.PI * zone.Radius / 36);
         }
 
         private void PaintPushpin(Graphics g, Pushpin pushpin)

@@ -86,7 +86,7 @@ namespace GH1x00Configurator.Tests.Maps
                 Assert.Equal(GeoFenceZoneType.Circle, zones[0].GeoFenceZoneType);
                 Assert.Equal(0, zones[0].CircleCenter.Lat, 6);
                 // 10 pixels at zoom 10 are 10 * 360 / 2^10 / 256 degrees of longitude.
-                Assert.Equal(GpsUtil.Distance(0, 0, 10 * 360.0 / 1024 / 256, 0) * 1000, zones[0].CircleRadius, 3);
+                Assert.Equal(GpsUtil.Distance(0, 0, 10 * 360.0 / 1024 / 256, 0), zones[0].CircleRadius, 6);
 
                 Maps.EnterGeoFencingCaptureMode(GeoFenceZoneType.Polygon);
                 Mouse(control, "OnMouseDown", 300, 200);
