@@ -221,10 +221,12 @@ namespace Device
         /// </summary>
         private void OnSendConfiguration(object sender, EventArgs e)
         {
+            // As the configuration screen's own send paths: nothing is sent with no tracker connected.
+            if (!GpsSerialPort.Instance.IsConnected) return;
             List<GeoZone> zones = GeoZones();
             int num = CurrentConfigurationNum;
             _rfZone.SendZonesFile(num);
-            if (zones.Count > 0 && GpsSerialPort.Instance.IsConnected)
+            if (zones.Count > 0)
             {
                 string name = string.Format("geo.{0:D3}", num);
                 string path = Path.Combine(GpsSerialPort.GetAppMyDocumentsRoot(), name);

@@ -391,7 +391,16 @@ namespace GH1x00Configurator.Configuration
         {
             // The function list is shared between controls, so bindings are refreshed on show so
             // that CurrentChanged runs again and the labels and warnings match this control.
+            object function = funcComboBox.SelectedValue;
+            bool changed = _changed;
             if (Visible) _callFuncBindingSource.ResetBindings(false);
+            // Mono's combo box also drops its selection on the reset: the function shown is chosen
+            // again, and showing the page changes nothing.
+            if (Visible && function != null && funcComboBox.SelectedValue == null)
+            {
+                funcComboBox.SelectedValue = function;
+                _changed = changed;
+            }
             base.OnVisibleChanged(e);
         }
 
