@@ -4,7 +4,7 @@ using GH1x00Configurator.Common.Messages;
 namespace GH1x00Configurator.Configuration
 {
     /// <summary>
-    /// One geofence (GEOn): enable flag, latitude, longitude, radius, time limit and the rest of
+    /// One geofence (GEOn): enable flag, zone, latitude, longitude, radius, time limit and the rest of
     /// its parameters. Changing the enable flag raises GeofenceGroupEnableChanged.
     /// </summary>
     public class GeoFenceGroupUserControl : ParamsGroupUserControl
@@ -12,7 +12,7 @@ namespace GH1x00Configurator.Configuration
         private byte _number;
 
         public GeoFenceGroupUserControl()
-            : base(ConfigMessageType.GeoFenceConfig, "GEO", "GeoFence", "Enable", "Parameter 2", "Latitude", "Longitude",
+            : base(ConfigMessageType.GeoFenceConfig, "GEO", "GeoFence", "Enable", "Zone", "Latitude", "Longitude",
                    "Radius", "Time limit", "Parameter 7", "Parameter 8", "Parameter 9")
         {
         }

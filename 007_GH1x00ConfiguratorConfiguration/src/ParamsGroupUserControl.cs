@@ -27,8 +27,8 @@ namespace GH1x00Configurator.Configuration
             _helpKeyword = helpKeyword;
             _table.ColumnCount = 2;
             _table.AutoSize = true;
-            _table.Dock = DockStyle.Fill;
-            _table.AutoScroll = true;
+            _table.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+            AutoScroll = true;
             Controls.Add(_table);
             foreach (string name in parameterNames)
             {

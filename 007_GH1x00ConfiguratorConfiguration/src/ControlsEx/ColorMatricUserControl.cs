@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace GH1x00Configurator.Configuration.ControlsEx
 {
     /// <summary>
-    /// A row of cells, one per geofence group, green while the group is enabled.
+    /// A row of cells, one per geofence group, numbered as the zone tabs, green while the group is enabled.
     /// </summary>
     public class ColorMatricUserControl : UserControl
     {
@@ -37,6 +37,7 @@ namespace GH1x00Configurator.Configuration.ControlsEx
                     e.Graphics.FillRectangle(brush, cell);
                 }
                 e.Graphics.DrawRectangle(Pens.Gray, cell);
+                TextRenderer.DrawText(e.Graphics, (i + 1).ToString(), Font, cell, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             }
         }
     }
