@@ -25,9 +25,10 @@ namespace SMSMenu
             contactsDataGridView.RowHeadersVisible = false;
             contactsDataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             contactsDataGridView.AutoGenerateColumns = false;
+            string[] headers = { "Name", "Last name", "Number", "Device name" };
             foreach (string column in new string[] { "Name", "LastName", "Phone", "DeviceName" })
             {
-                contactsDataGridView.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = column, HeaderText = column, Name = column });
+                contactsDataGridView.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = column, HeaderText = headers[contactsDataGridView.Columns.Count], Name = column });
             }
             contactsDataGridView.DataSource = new ContactsBindingSource();
             contactsDataGridView.CellDoubleClick += delegate { okButton_Click(this, EventArgs.Empty); };
