@@ -10,7 +10,7 @@ using GH1x00Configurator.Common.Messages;
 namespace GH1x00Configurator.Configuration.Wizard
 {
     /// <summary>
-    /// Wizard page that binds alarm settings to parameters of the AlarmSend message and keypad lock
+    /// Wizard page that binds alarm settings to parameters of the ALM message and keypad lock
     /// to the GPS message. Every binding uses OnPropertyChanged, so edits reach the message
     /// parameters at once, not when the page is left.
     /// </summary>
@@ -87,15 +87,12 @@ namespace GH1x00Configurator.Configuration.Wizard
             base.SetConfigMessages(configMessages);
             this._configMessages = configMessages;
             ConfigMessage alarmSendMassage = configMessages.FindFirstByType(ConfigMessageType.Alarm);
-            // An AlarmSend message with fewer than 23 parameters binds nothing here, and those
-            // controls keep their designer defaults. When it binds, parameter 7 is always
-            // overwritten with "1".
-            if (alarmSendMassage != null && alarmSendMassage.Parameters.Count >= 23)
+            // ALM holds duration, delay, saving period and method. Any other count binds nothing
+            // here, and those controls keep their designer defaults. The SMS repeat period, the
+            // vibration and sound flags and the recipients have no place in ALM and stay unbound.
+            if (alarmSendMassage != null && alarmSendMassage.Parameters.Count == 4)
             {                
-                // in/out port function
-                alarmSendMassage.Parameters[7].Value = "1";
-
-                Binding maxAlarmTimeBinding = new Binding("Value", alarmSendMassage.Parameters[8], "Value");
+                Binding maxAlarmTimeBinding = new Binding("Value", alarmSendMassage.Parameters[0], "Value");
                 maxAlarmTimeBinding.Format += new ConvertEventHandler(maxAlarmTimeBinding_Format);
                 maxAlarmTimeBinding.Parse += new ConvertEventHandler(maxAlarmTimeBinding_Parse);
                 maxAlarmTimeBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
@@ -105,13 +102,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                 this.maxAlarmTimeNumericUpDown.DataBindings.Add(maxAlarmTimeBinding);
                 this.maxAlarmTimeNumericUpDown.TextChanged += new EventHandler(maxAlarmTimeNumericUpDown_TextChanged);
 
-                this.smsPeriodNumericUpDown.DataBindings.Clear();
-                // No Format or Parse handlers here, so the default Binding conversion turns the
-                // string parameter into the decimal Value. The designer caps this control at
-                // 65535.
-                this.smsPeriodNumericUpDown.DataBindings.Add("Value", alarmSendMassage.Parameters[10], "Value");
-
-                Binding delayBinding = new Binding("Value", alarmSendMassage.Parameters[12], "Value");
+                Binding delayBinding = new Binding("Value", alarmSendMassage.Parameters[1], "Value");
                 delayBinding.Format += delegate(object sender, ConvertEventArgs e)
                                         {
                                             // NumericUpDown throws if Value is set outside
@@ -143,65 +134,10 @@ namespace GH1x00Configurator.Configuration.Wizard
                 delayBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
                 this.delayNumericUpDown.DataBindings.Clear();
                 this.delayNumericUpDown.DataBindings.Add(delayBinding);
-
-                this.vibrationCheckBox.DataBindings.Clear();
-                // OnOffBinding_Format treats any non-zero integer as checked, for example "2" is
-                // true. A non-numeric value throws.
-                Binding onOffBinding = new Binding("Checked", alarmSendMassage.Parameters[13], "Value");
-                onOffBinding.Format += new ConvertEventHandler(OnOffBinding_Format);
-                onOffBinding.Parse += new ConvertEventHandler(OnOffBinding_Parse);
-                onOffBinding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
-                this.vibrationCheckBox.DataBindings.Add(onOffBinding);
-
-                ConfigMessage warningMessage1 = configMessages.FindFirstByType(ConfigMessageType.Alarm);
-                // Vibration stays editable only when Warning1 has exactly two parameters and bit
-                // 0x40 of the first is set. For example, 0x41 enables it and 0x3F disables it. A
-                // missing or differently sized Warning1 leaves Enabled unchanged. The value stays
-                // bound either way.
-                if (warningMessage1 != null && warningMessage1.Parameters.Count == 2)
-                {
-                    byte warningFlag = warningMessage1.Parameters[0].ToByte;
-                    bool warningVibration = (warningFlag & 0x40) == 0x40;
-                    vibrationCheckBox.Enabled = warningVibration;
-                }
-
-                Binding onOff2Binding = new Binding("Checked", alarmSendMassage.Parameters[14], "Value");
-                onOff2Binding.Format += delegate(object sender, ConvertEventArgs e)
-                {
-                    if (e.DesiredType == typeof(bool) && e.Value.GetType() == typeof(string))
-                    {
-                        // Unlike OnOffBinding_Format, only the exact string "1" counts as on, so
-                        // "2" shows unchecked.
-                        e.Value = e.Value.ToString().Equals("1");
-                    }
-                };
-                onOff2Binding.Parse += delegate(object sender, ConvertEventArgs e)
-                {
-                    if (e.DesiredType == typeof(string) && e.Value.GetType() == typeof(bool))
-                    {
-                        e.Value = ((bool)e.Value) ? "1" : "0";
-                    }
-                };
-                onOff2Binding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
-                this.soundCheckBox.DataBindings.Clear();
-                this.soundCheckBox.DataBindings.Add(onOff2Binding);   
-
-                this.sms1TextBox.DataBindings.Clear();
-                this.sms1TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[16], "Value");
-                this.sms2TextBox.DataBindings.Clear();
-                this.sms2TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[17], "Value");
-                this.sms3TextBox.DataBindings.Clear();
-                this.sms3TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[18], "Value");
-                this.sms4TextBox.DataBindings.Clear();
-                this.sms4TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[19], "Value");
-                this.sms5TextBox.DataBindings.Clear();
-                this.sms5TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[20], "Value");
-                this.call1TextBox.DataBindings.Clear();
-                this.call1TextBox.DataBindings.Add("Text", alarmSendMassage.Parameters[21], "Value");
             }
 
             ConfigMessage gpsMessage = configMessages.FindFirstByType(ConfigMessageType.GPS);
-            // This check does not depend on the AlarmSend check. Keypad lock binds only when GPS
+            // This check does not depend on the ALM check. Keypad lock binds only when GPS
             // has exactly 23 parameters.
             if (gpsMessage != null && gpsMessage.Parameters.Count == 23)
             {
@@ -334,8 +270,8 @@ namespace GH1x00Configurator.Configuration.Wizard
         {
             if (this.alarmTimeAlwaysCheckBox.Checked)
             {
-                // Through the OnPropertyChanged binding, this also writes "0" into AlarmSend
-                // parameter 8. Unchecking the box keeps the value at 0 and only unlocks the
+                // Through the OnPropertyChanged binding, this also writes "0" into the ALM
+                // duration. Unchecking the box keeps the value at 0 and only unlocks the
                 // spinner.
                 this.maxAlarmTimeNumericUpDown.Value = 0;
                 this.maxAlarmTimeNumericUpDown.ReadOnly = true;

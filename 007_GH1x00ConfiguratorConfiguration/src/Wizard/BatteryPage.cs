@@ -20,7 +20,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         protected override void InitializePage()
         {
             base.InitializePage();
-            SetupPage("Battery", ConfigMessageType.BatteryAlarm, "ABAT");
+            SetupPage("Battery", ConfigMessageType.BatteryAlarm, "ABAT", "Battery critical level (%)", "Battery alarm repeat interval (min)");
         }
     }
 }

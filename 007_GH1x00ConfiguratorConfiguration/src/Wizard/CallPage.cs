@@ -20,7 +20,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         protected override void InitializePage()
         {
             base.InitializePage();
-            SetupPage("Call", ConfigMessageType.CallConfig, "CALL");
+            SetupPage("Call", ConfigMessageType.CallConfig, "CALL", "Function", "Caller phone", "Data");
         }
     }
 }

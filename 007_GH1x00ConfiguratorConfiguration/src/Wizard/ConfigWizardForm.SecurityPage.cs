@@ -41,17 +41,17 @@ namespace GH1x00Configurator.Configuration.Wizard
                 pinMaskedTextBox.Focus();
             }
 
-            ConfigMessage configMessage = configMessages.FindFirstByType(ConfigMessageType.PWD);
-            // The message must have exactly 6 parameters: Params[0] is the on/off flag and
-            // Params[1] to Params[5] are the five numbers. With any other count nothing here is
-            // rebound.
-            if (configMessage != null && configMessage.Parameters.Count == 6)
+            ConfigMessage configMessage = configMessages.FindFirstByType(ConfigMessageType.GSM);
+            // The GSM message must have exactly 16 parameters: Params[1] is the call authorization
+            // flag and Params[6] to Params[10] are call-in numbers 1 to 5. With any other count
+            // nothing here is rebound.
+            if (configMessage != null && configMessage.Parameters.Count == 16)
             {
                 enableSecurityCheckBox.DataBindings.Clear();
                 // The parameter holds the flag as a string, so Format and Parse convert between it
                 // and Checked. For example, "0" shows unchecked, "1" or "2" shows checked, and a
                 // checked box writes back "1".
-                Binding binding = new Binding("Checked", configMessage.Parameters[0], "Value");
+                Binding binding = new Binding("Checked", configMessage.Parameters[1], "Value");
                 binding.Format += new ConvertEventHandler(Boolean_Format);
                 binding.Parse += new ConvertEventHandler(Boolean_Parse);
                 binding.DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
@@ -60,19 +60,19 @@ namespace GH1x00Configurator.Configuration.Wizard
                 num1TextBox.DataBindings.Clear();
                 // The numbers use the default update mode, so the parameter changes when the box
                 // validates. The PIN and the flag update on every change.
-                num1TextBox.DataBindings.Add("Text", configMessage.Parameters[1], "Value");
+                num1TextBox.DataBindings.Add("Text", configMessage.Parameters[6], "Value");
 
                 num2TextBox.DataBindings.Clear();
-                num2TextBox.DataBindings.Add("Text", configMessage.Parameters[2], "Value");
+                num2TextBox.DataBindings.Add("Text", configMessage.Parameters[7], "Value");
 
                 num3TextBox.DataBindings.Clear();
-                num3TextBox.DataBindings.Add("Text", configMessage.Parameters[3], "Value");
+                num3TextBox.DataBindings.Add("Text", configMessage.Parameters[8], "Value");
 
                 num4TextBox.DataBindings.Clear();
-                num4TextBox.DataBindings.Add("Text", configMessage.Parameters[4], "Value");
+                num4TextBox.DataBindings.Add("Text", configMessage.Parameters[9], "Value");
 
                 num5TextBox.DataBindings.Clear();
-                num5TextBox.DataBindings.Add("Text", configMessage.Parameters[5], "Value");
+                num5TextBox.DataBindings.Add("Text", configMessage.Parameters[10], "Value");
 
                 // Setting Checked to the value it already has raises no CheckedChanged, so the
                 // read-only state is refreshed explicitly.

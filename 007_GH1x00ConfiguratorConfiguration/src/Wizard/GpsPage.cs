@@ -66,12 +66,13 @@ namespace GH1x00Configurator.Configuration.Wizard
 
             // get log interval
             ConfigMessage logGpsInterval = configMessages.FindFirstByType(ConfigMessageType.PTS);
-            // Binds only when the message has exactly seven params. Any other count leaves the
-            // earlier binding in place.
-            if (logGpsInterval != null && logGpsInterval.Parameters.Count == 7)
+            // PTS is one unnumbered section holding the log interval at [1] and the log-while-GPS-off
+            // flag at [3]. Binds only when the message has exactly four params. Any other count
+            // leaves the earlier binding in place.
+            if (logGpsInterval != null && logGpsInterval.Parameters.Count == 4)
             {
                 updateIntervalNumericUpDown.DataBindings.Clear();
-                updateIntervalNumericUpDown.DataBindings.Add("Value", logGpsInterval.Parameters[4], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
+                updateIntervalNumericUpDown.DataBindings.Add("Value", logGpsInterval.Parameters[1], "Value", false, DataSourceUpdateMode.OnPropertyChanged);
             }
 
             // get fix parameters: GPS holds the fix timeout at [2] and the period at [4]
@@ -92,11 +93,9 @@ namespace GH1x00Configurator.Configuration.Wizard
             }
 
             // get log gps off param
-            ConfigMessage logTrackingParam = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.PTS, 4);
-            if (logTrackingParam != null)
+            ConfigMessage logTrackingParam = configMessages.FindFirstByType(ConfigMessageType.PTS);
+            if (logTrackingParam != null && logTrackingParam.Parameters.Count == 4)
             {
-                // Reads Params[3] without a count check, so message number 4 must carry at least
-                // four params.
                 Binding b = new Binding("Checked", logTrackingParam.Parameters[3], "Value");
                 b.Format += new ConvertEventHandler(delegate(Object sender, ConvertEventArgs e) {
                     int val = Convert.ToInt32(e.Value);

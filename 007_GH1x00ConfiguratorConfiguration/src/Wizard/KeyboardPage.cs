@@ -839,16 +839,17 @@ namespace GH1x00Configurator.Configuration.Wizard
       ResetBindings();
 
       // ALARM
-      var alarmMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 5);
-      // Only messages with exactly 23 params are bound; any other count leaves the controls
-      // without bindings rather than indexing out of range. Param 5 holds the function id and
-      // param 7 its data.
-      if (alarmMessage != null && alarmMessage.Parameters.Count == 23)
+      var alarmMessage = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 0);
+      // The alarm key is KEY0 and keys 1 to 4 are KEY1 to KEY4, as the Device configuration's
+      // keyboard page holds them. Only messages with exactly 2 params are bound; any other count
+      // leaves the controls without bindings rather than indexing out of range. Param 0 holds the
+      // function id and param 1 its data.
+      if (alarmMessage != null && alarmMessage.Parameters.Count == 2)
       {
         alarmComboBox.DataBindings.Clear();
         alarmComboBox.DataBindings.Add(
           "SelectedValue",
-          alarmMessage.Parameters[5],
+          alarmMessage.Parameters[0],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -856,7 +857,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         alarmTextBox.DataBindings.Clear();
         alarmTextBox.DataBindings.Add(
           "Text",
-          alarmMessage.Parameters[7],
+          alarmMessage.Parameters[1],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -865,11 +866,11 @@ namespace GH1x00Configurator.Configuration.Wizard
 
       // KEY 1
       key1Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 1);
-      if (key1Message != null && key1Message.Parameters.Count == 23)
+      if (key1Message != null && key1Message.Parameters.Count == 2)
       {
         var key1Function1Binding = new Binding(
           "SelectedValue",
-          key1Message.Parameters[5],
+          key1Message.Parameters[0],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -895,7 +896,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         var key1DataBinding = new Binding(
           "Text",
-          key1Message.Parameters[7],
+          key1Message.Parameters[1],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -912,20 +913,20 @@ namespace GH1x00Configurator.Configuration.Wizard
         sms1ComboBox.SelectedValueChanged += sms1ComboBox_SelectedValueChanged;
         // A message loaded with ButtonLight gets its data set to "1" at once, matching what the
         // Parse handler does when the user chooses it.
-        if (Convert.ToInt16(key1Message.Parameters[5].Value) == (int)KeyFunction.ButtonLight)
+        if (Convert.ToInt16(key1Message.Parameters[0].Value) == (int)KeyFunction.ButtonLight)
         {
-          key1Message.Parameters[7].Value = "1";
+          key1Message.Parameters[1].Value = "1";
           func1TextBox.ReadOnly = true;
         }
       }
 
       // KEY 2
       key2Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 2);
-      if (key2Message != null && key2Message.Parameters.Count == 23)
+      if (key2Message != null && key2Message.Parameters.Count == 2)
       {
         var key2Function2Binding = new Binding(
           "SelectedValue",
-          key2Message.Parameters[5],
+          key2Message.Parameters[0],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -947,7 +948,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         var key2DataBinding = new Binding(
           "Text",
-          key2Message.Parameters[7],
+          key2Message.Parameters[1],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -959,20 +960,20 @@ namespace GH1x00Configurator.Configuration.Wizard
         func2TextBox.DataBindings.Add(key2DataBinding);
         sms2ComboBox.SelectedValueChanged += sms2ComboBox_SelectedValueChanged;
 
-        if (Convert.ToInt16(key2Message.Parameters[5].Value) == (int)KeyFunction.ButtonLight)
+        if (Convert.ToInt16(key2Message.Parameters[0].Value) == (int)KeyFunction.ButtonLight)
         {
-          key2Message.Parameters[7].Value = "1";
+          key2Message.Parameters[1].Value = "1";
           func2TextBox.ReadOnly = true;
         }
       }
 
       // KEY 3
       key3Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 3);
-      if (key3Message != null && key3Message.Parameters.Count == 23)
+      if (key3Message != null && key3Message.Parameters.Count == 2)
       {
         var key3Function3Binding = new Binding(
           "SelectedValue",
-          key3Message.Parameters[5],
+          key3Message.Parameters[0],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -994,7 +995,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         var key3DataBinding = new Binding(
           "Text",
-          key3Message.Parameters[7],
+          key3Message.Parameters[1],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -1006,20 +1007,20 @@ namespace GH1x00Configurator.Configuration.Wizard
         func3TextBox.DataBindings.Add("Visible", _func3KeyFunctions, "NeedData");
         func3TextBox.DataBindings.Add(key3DataBinding);
         sms3ComboBox.SelectedValueChanged += sms3ComboBox_SelectedValueChanged;
-        if (Convert.ToInt16(key3Message.Parameters[5].Value) == (int)KeyFunction.ButtonLight)
+        if (Convert.ToInt16(key3Message.Parameters[0].Value) == (int)KeyFunction.ButtonLight)
         {
-          key3Message.Parameters[7].Value = "1";
+          key3Message.Parameters[1].Value = "1";
           func3TextBox.ReadOnly = true;
         }
       }
 
       // KEY 4
       key4Message = configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 4);
-      if (key4Message != null && key4Message.Parameters.Count == 23)
+      if (key4Message != null && key4Message.Parameters.Count == 2)
       {
         var key4Function4Binding = new Binding(
           "SelectedValue",
-          key4Message.Parameters[5],
+          key4Message.Parameters[0],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -1041,7 +1042,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         var key4DataBinding = new Binding(
           "Text",
-          key4Message.Parameters[7],
+          key4Message.Parameters[1],
           "Value",
           true,
           DataSourceUpdateMode.OnPropertyChanged
@@ -1054,9 +1055,9 @@ namespace GH1x00Configurator.Configuration.Wizard
         func4TextBox.DataBindings.Add(key4DataBinding);
         sms4ComboBox.SelectedValueChanged += sms4ComboBox_SelectedValueChanged;
 
-        if (Convert.ToInt16(key4Message.Parameters[5].Value) == (int)KeyFunction.ButtonLight)
+        if (Convert.ToInt16(key4Message.Parameters[0].Value) == (int)KeyFunction.ButtonLight)
         {
-          key4Message.Parameters[7].Value = "1";
+          key4Message.Parameters[1].Value = "1";
           func4TextBox.ReadOnly = true;
         }
       }
@@ -1084,11 +1085,11 @@ namespace GH1x00Configurator.Configuration.Wizard
     /// </summary>
     private void func1DataBinding_Format(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key1Message.Parameters[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key1Message.Parameters[0].ToInt32;
 
       if (kf == KeyFunction.Sms)
       {
-        Match match = _smsFuncRegex.Match(key1Message.Parameters[7].Value);
+        Match match = _smsFuncRegex.Match(key1Message.Parameters[1].Value);
 
         if (match.Success)
         {
@@ -1103,7 +1104,7 @@ namespace GH1x00Configurator.Configuration.Wizard
       }
       else
       {
-        e.Value = key1Message.Parameters[7].Value;
+        e.Value = key1Message.Parameters[1].Value;
       }
     }
 
@@ -1114,7 +1115,7 @@ namespace GH1x00Configurator.Configuration.Wizard
     /// </summary>
     private void func1DataBinding_Parse(object sender, ConvertEventArgs e)
     {
-      var kf = (KeyFunction)key1Message.Parameters[5].ToInt32;
+      var kf = (KeyFunction)key1Message.Parameters[0].ToInt32;
 
       if (kf == KeyFunction.Sms)
       {
@@ -1136,7 +1137,7 @@ namespace GH1x00Configurator.Configuration.Wizard
     /// </summary>
     private void sms1ComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-      key1Message.Parameters[7].Value = string.Format(
+      key1Message.Parameters[1].Value = string.Format(
         CultureInfo.InvariantCulture, 
         "{0} {1}", 
         sms1ComboBox.SelectedValue, 
@@ -1145,12 +1146,12 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void func2DataBinding_Format(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key2Message.Parameters[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key2Message.Parameters[0].ToInt32;
 
       if (kf == KeyFunction.Sms)
       {
         if(sms2ComboBox.SelectedValue == null) sms2ComboBox.SelectedIndex = 0;
-        Match match = _smsFuncRegex.Match(key2Message.Parameters[7].Value);
+        Match match = _smsFuncRegex.Match(key2Message.Parameters[1].Value);
 
         if (match.Success)
         {
@@ -1165,13 +1166,13 @@ namespace GH1x00Configurator.Configuration.Wizard
       }
       else
       {
-        e.Value = key2Message.Parameters[7].Value;
+        e.Value = key2Message.Parameters[1].Value;
       }
     }
 
     private void func2DataBinding_Parse(object sender, ConvertEventArgs e)
     {
-      var kf = (KeyFunction)key2Message.Parameters[5].ToInt32;
+      var kf = (KeyFunction)key2Message.Parameters[0].ToInt32;
 
       if (kf == KeyFunction.Sms)
       {
@@ -1187,7 +1188,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void sms2ComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-      key2Message.Parameters[7].Value = string.Format(
+      key2Message.Parameters[1].Value = string.Format(
         CultureInfo.InvariantCulture, 
         "{0} {1}", 
         sms2ComboBox.SelectedValue, 
@@ -1196,12 +1197,12 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void func3DataBinding_Format(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key3Message.Parameters[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key3Message.Parameters[0].ToInt32;
 
       if (kf == KeyFunction.Sms)
       {
         if(sms3ComboBox.SelectedValue == null) sms3ComboBox.SelectedIndex = 0;
-        Match match = _smsFuncRegex.Match(key3Message.Parameters[7].Value);
+        Match match = _smsFuncRegex.Match(key3Message.Parameters[1].Value);
 
         if (match.Success)
         {
@@ -1216,14 +1217,14 @@ namespace GH1x00Configurator.Configuration.Wizard
       }
       else
       {
-        e.Value = key3Message.Parameters[7].Value;
+        e.Value = key3Message.Parameters[1].Value;
       }
       log.DebugFormat("func3DataBinding.Format e.Value={0}<", e.Value);
     }
 
     private void func3DataBinding_Parse(object sender, ConvertEventArgs e)
     {
-      var kf = (KeyFunction)key3Message.Parameters[5].ToInt32;
+      var kf = (KeyFunction)key3Message.Parameters[0].ToInt32;
 
       if (kf == KeyFunction.Sms)
       {
@@ -1241,7 +1242,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void sms3ComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-      key3Message.Parameters[7].Value = string.Format(
+      key3Message.Parameters[1].Value = string.Format(
         CultureInfo.InvariantCulture,
         "{0} {1}", 
         sms3ComboBox.SelectedValue, 
@@ -1250,12 +1251,12 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void func4DataBinding_Format(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key4Message.Parameters[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key4Message.Parameters[0].ToInt32;
 
       if (kf == KeyFunction.Sms)
       {
         if(sms4ComboBox.SelectedValue == null) sms4ComboBox.SelectedIndex = 0;
-        Match match = _smsFuncRegex.Match(key4Message.Parameters[7].Value);
+        Match match = _smsFuncRegex.Match(key4Message.Parameters[1].Value);
 
         if (match.Success)
         {
@@ -1270,13 +1271,13 @@ namespace GH1x00Configurator.Configuration.Wizard
       }
       else
       {
-        e.Value = key4Message.Parameters[7].Value;
+        e.Value = key4Message.Parameters[1].Value;
       }
     }
 
     private void func4DataBinding_Parse(object sender, ConvertEventArgs e)
     {
-      KeyFunction kf = (KeyFunction)key4Message.Parameters[5].ToInt32;
+      KeyFunction kf = (KeyFunction)key4Message.Parameters[0].ToInt32;
 
       if (kf == KeyFunction.Sms)
       {
@@ -1293,7 +1294,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 
     private void sms4ComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-      key4Message.Parameters[7].Value = string.Format(
+      key4Message.Parameters[1].Value = string.Format(
         CultureInfo.InvariantCulture,
         "{0} {1}", 
         sms4ComboBox.SelectedValue, 
@@ -1421,9 +1422,9 @@ namespace GH1x00Configurator.Configuration.Wizard
         // Leaving the page is where stale data is dropped; before SetConfigMessages has run there
         // is nothing to fix.
         if (_configMessages == null) return;
-        // Alarm (number 5) and keys 1 to 4 share the same parameter layout, so one routine cleans
+        // Alarm (KEY0) and keys 1 to 4 share the same parameter layout, so one routine cleans
         // all five.
-        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 5));
+        FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 0));
         FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 1));
         FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 2));
         FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 3));
@@ -1432,29 +1433,15 @@ namespace GH1x00Configurator.Configuration.Wizard
     }
 
     /// <summary>
-    /// Clears the data parameter of every function slot whose function takes no data, so stale
-    /// phone numbers are not written back. Slots pair as function index to data index: 5→7, 6→8,
-    /// 12→14, 13→15. Indexing assumes the message has at least 16 params; a null message is
-    /// skipped.
+    /// Clears the data parameter (1) when the function (0) takes no data, so a stale phone
+    /// number is not written back. A null message is skipped.
     /// </summary>
     private void FixKeyMessageData(ConfigMessage configMessage)
     {
       if (configMessage == null) return;
-      if (Util.IsKeyFunctionParameterless(configMessage.Parameters[5].ToInt32))
+      if (Util.IsKeyFunctionParameterless(configMessage.Parameters[0].ToInt32))
       {
-        configMessage.Parameters[7].Value = string.Empty;
-      }
-      if (Util.IsKeyFunctionParameterless(configMessage.Parameters[6].ToInt32))
-      {
-        configMessage.Parameters[8].Value = string.Empty;
-      }
-      if (Util.IsKeyFunctionParameterless(configMessage.Parameters[12].ToInt32))
-      {
-        configMessage.Parameters[14].Value = string.Empty;
-      }
-      if (Util.IsKeyFunctionParameterless(configMessage.Parameters[13].ToInt32))
-      {
-        configMessage.Parameters[15].Value = string.Empty;
+        configMessage.Parameters[1].Value = string.Empty;
       }
     }
 

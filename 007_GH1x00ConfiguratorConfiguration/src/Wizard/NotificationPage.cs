@@ -70,12 +70,12 @@ namespace GH1x00Configurator.Configuration.Wizard
                     {
                         if ((bool)e.Value)
                         {
-                            e.Value = _outMask | 64;
+                            e.Value = _outMask |= 64;
                         }
                         else
                         {
                             // 191 clears only bit 64.
-                            e.Value = _outMask & 191;
+                            e.Value = _outMask &= 191;
                         }
                     };
                     // Clear comes before Add because this method may run again. Binding the same
@@ -96,12 +96,12 @@ namespace GH1x00Configurator.Configuration.Wizard
                     {
                         if ((bool)e.Value)
                         {
-                            e.Value = _outMask | 1;
+                            e.Value = _outMask |= 1;
                         }
                         else
                         {
                             // 254 clears only bit 1.
-                            e.Value = _outMask & 254;
+                            e.Value = _outMask &= 254;
                         }
                     };
                     lowBattCheckBox.DataBindings.Clear();

@@ -23,13 +23,14 @@ namespace GH1x00Configurator.Configuration.Wizard
         }
 
         /// <summary>
-        /// Sets the title and the message the page edits; called from the subclass's InitializePage.
+        /// Sets the title, the message the page edits and the names of its parameters; called from
+        /// the subclass's InitializePage.
         /// </summary>
-        protected void SetupPage(string title, ConfigMessageType type, string code)
+        protected void SetupPage(string title, ConfigMessageType type, string code, params string[] parameterNames)
         {
             _type = type;
             titleLabel.Text = title;
-            _group = new ParamsGroupUserControl(type, code, title);
+            _group = new ParamsGroupUserControl(type, code, title, parameterNames);
             _group.Dock = DockStyle.Fill;
             basePanel.Controls.Add(_group);
         }

@@ -574,6 +574,11 @@ namespace GH1x00Configurator.Configuration.Wizard
                     AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Park));
                     AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.TIME));
                     configurationToSend.Add(diff.FindByType(ConfigMessageType.ST));
+                    configurationToSend.Add(diff.FindByType(ConfigMessageType.Keyboard));
+                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Alarm));
+                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.PTS));
+                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.BatteryAlarm));
+                    configurationToSend.Add(diff.FindByType(ConfigMessageType.CallConfig));
 
                     // Nothing is written to the device when none of the selected messages changed.
                     if (configurationToSend.Count > 0 || mainConfigurationToSend.Count > 0)
@@ -604,6 +609,11 @@ namespace GH1x00Configurator.Configuration.Wizard
 				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.GSM));
 				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Park));
 				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.TIME));
+				configurationToSend.Add(diff.FindByType(ConfigMessageType.Keyboard));
+				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Alarm));
+				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.PTS));
+				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.BatteryAlarm));
+				configurationToSend.Add(diff.FindByType(ConfigMessageType.CallConfig));
 
 				// No SMS dialog appears and result stays unchanged when nothing differs from the
 				// baseline.

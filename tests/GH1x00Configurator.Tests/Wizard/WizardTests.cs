@@ -222,8 +222,17 @@ namespace GH1x00Configurator.Tests.Wizard
 
                 Click(wizard, "nextButton_Click");
                 Field<MaskedTextBox>(Current(wizard), "pinMaskedTextBox").Text = "4321";
-                while (!(Current(wizard) is NotificationPage))
-                    Click(wizard, "nextButton_Click");
+                Field<CheckBox>(Current(wizard), "enableSecurityCheckBox").Checked = true;
+                Field<TextBox>(Current(wizard), "num1TextBox").Text = "+37060000011";
+                Field<TextBox>(Current(wizard), "num2TextBox").Text = "+37060000012";
+                Click(wizard, "nextButton_Click");
+                Field<ComboBox>(Current(wizard), "alarmComboBox").SelectedValue = (int)KeyFunction.GoToCommandMode;
+                Field<ComboBox>(Current(wizard), "func1ComboBox").SelectedValue = (int)KeyFunction.ParkingOn;
+                Field<ComboBox>(Current(wizard), "func2ComboBox").SelectedValue = (int)KeyFunction.Assistance;
+                Field<TextBox>(Current(wizard), "func2TextBox").Text = "+37060000022";
+                Click(wizard, "nextButton_Click");
+                Field<CheckBox>(Current(wizard), "vibrationCheckBox").Checked = true;
+                Field<CheckBox>(Current(wizard), "lowBattCheckBox").Checked = true;
                 Field<TrackBar>(Current(wizard), "ringLevelTrackBar").Value = 2;
                 Field<TrackBar>(Current(wizard), "speakerLevelTrackBar").Value = 7;
                 Field<ComboBox>(Current(wizard), "melodyComboBox").SelectedIndex = 3;
@@ -232,16 +241,21 @@ namespace GH1x00Configurator.Tests.Wizard
                 Assert.Equal("Stop melody", Field<Button>(Current(wizard), "playRingtoneButton").Text);
                 Click(Current(wizard), "playRingtoneButton_Click");
 
-                while (!(Current(wizard) is GpsPage))
-                    Click(wizard, "nextButton_Click");
+                Click(wizard, "nextButton_Click");
+                Field<NumericUpDown>(Current(wizard), "maxAlarmTimeNumericUpDown").Value = 120;
+                Field<NumericUpDown>(Current(wizard), "delayNumericUpDown").Value = 5;
+                Click(wizard, "nextButton_Click");
+                Field<NumericUpDown>(Current(wizard), "updateIntervalNumericUpDown").Value = 30;
                 Field<NumericUpDown>(Current(wizard), "periodicUpdateNumericUpDown").Value = 90;
                 Field<NumericUpDown>(Current(wizard), "timeoutNumericUpDown").Value = 200;
                 Click(wizard, "nextButton_Click");
                 Assert.IsType<CallPage>(Current(wizard));
+                All((Control)Current(wizard)).OfType<TextBox>().ElementAt(0).Text = "100";
                 All((Control)Current(wizard)).OfType<TextBox>().ElementAt(1).Text = "+37060000002";
-
-                while (!(Current(wizard) is LastPage))
-                    Click(wizard, "nextButton_Click");
+                Click(wizard, "nextButton_Click");
+                All((Control)Current(wizard)).OfType<TextBox>().ElementAt(0).Text = "15";
+                All((Control)Current(wizard)).OfType<TextBox>().ElementAt(1).Text = "5";
+                Click(wizard, "nextButton_Click");
                 Field<CheckBox>(Current(wizard), "writeToDeviceCheckBox").Checked = true;
                 Field<CheckBox>(Current(wizard), "saveToFileCheckBox").Checked = true;
                 Click(wizard, "nextButton_Click");
@@ -265,6 +279,8 @@ namespace GH1x00Configurator.Tests.Wizard
             Assert.Contains("SND:2,7,5,3,0,1,", device);
             Assert.Contains("GPS:1,1,200,0,90,300,0", device);
             Assert.Contains("PARK:55", device);
+            foreach (string section in new[] { "GSM:1,1,0,0,30,1,+37060000011,+37060000012,", "KEY0:6,", "KEY1:90,", "KEY2:2,+37060000022", "NTFY:65,0", "ALM:120,5,10,1", "PTS:1,30,100,0", "CALL0:100,+37060000002,", "ABAT:15,5" })
+                Assert.Contains(section, device);
         }
 
         /// <summary>
