@@ -243,7 +243,7 @@ namespace GH1x00Configurator.Tests.Wizard
 
                 Click(wizard, "nextButton_Click");
                 Field<NumericUpDown>(Current(wizard), "maxAlarmTimeNumericUpDown").Value = 120;
-                Field<NumericUpDown>(Current(wizard), "delayNumericUpDown").Value = 5;
+                Field<NumericUpDown>(Current(wizard), "delayNumericUpDown").Controls.OfType<TextBox>().Single().Text = "5";
                 Click(wizard, "nextButton_Click");
                 Field<NumericUpDown>(Current(wizard), "updateIntervalNumericUpDown").Value = 30;
                 Field<NumericUpDown>(Current(wizard), "periodicUpdateNumericUpDown").Value = 90;
