@@ -854,6 +854,8 @@ namespace GH1x00Configurator.Configuration.Wizard
           true,
           DataSourceUpdateMode.OnPropertyChanged
         );
+        alarmComboBox.DataBindings[0].Format += FunctionId_Format;
+        alarmComboBox.DataBindings[0].ReadValue();
         alarmTextBox.DataBindings.Clear();
         alarmTextBox.DataBindings.Add(
           "Text",
@@ -877,6 +879,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         );
         // Parse runs when the user picks a function. ButtonLight forces the data to "1" and locks
         // the box; any other function unlocks it.
+        key1Function1Binding.Format += FunctionId_Format;
         key1Function1Binding.Parse += (sender, e) =>
         {
           if (Convert.ToInt16(e.Value) == (int)KeyFunction.ButtonLight)
@@ -931,6 +934,7 @@ namespace GH1x00Configurator.Configuration.Wizard
           true,
           DataSourceUpdateMode.OnPropertyChanged
         );
+        key2Function2Binding.Format += FunctionId_Format;
         key2Function2Binding.Parse += (sender, e) =>
         {
           if (Convert.ToInt16(e.Value) == (int)KeyFunction.ButtonLight)
@@ -978,6 +982,7 @@ namespace GH1x00Configurator.Configuration.Wizard
           true,
           DataSourceUpdateMode.OnPropertyChanged
         );
+        key3Function3Binding.Format += FunctionId_Format;
         key3Function3Binding.Parse += (sender, e) =>
         {
           if (Convert.ToInt16(e.Value) == (int)KeyFunction.ButtonLight)
@@ -1025,6 +1030,7 @@ namespace GH1x00Configurator.Configuration.Wizard
           true,
           DataSourceUpdateMode.OnPropertyChanged
         );
+        key4Function4Binding.Format += FunctionId_Format;
         key4Function4Binding.Parse += (sender, e) =>
         {
           if (Convert.ToInt16(e.Value) == (int)KeyFunction.ButtonLight)
@@ -1083,6 +1089,17 @@ namespace GH1x00Configurator.Configuration.Wizard
     /// text. For example "2 +391234" selects type 2 and shows "+391234". Data that does not match,
     /// including an empty string, selects None and shows nothing.
     /// </summary>
+    /// <summary>
+    /// Mono's combo box finds only a value of its list's own type: the function id, kept as text,
+    /// is given as a number.
+    /// </summary>
+    private static void FunctionId_Format(object sender, ConvertEventArgs e)
+    {
+      int id;
+      if (e.Value is string && int.TryParse((string)e.Value, out id))
+        e.Value = id;
+    }
+
     private void func1DataBinding_Format(object sender, ConvertEventArgs e)
     {
       KeyFunction kf = (KeyFunction)key1Message.Parameters[0].ToInt32;

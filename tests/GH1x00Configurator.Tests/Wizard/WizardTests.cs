@@ -226,6 +226,7 @@ namespace GH1x00Configurator.Tests.Wizard
                 Field<TextBox>(Current(wizard), "num1TextBox").Text = "+37060000011";
                 Field<TextBox>(Current(wizard), "num2TextBox").Text = "+37060000012";
                 Click(wizard, "nextButton_Click");
+                Assert.Equal((int)KeyFunction.None, Field<ComboBox>(Current(wizard), "func3ComboBox").SelectedValue);
                 Field<ComboBox>(Current(wizard), "alarmComboBox").SelectedValue = (int)KeyFunction.GoToCommandMode;
                 Field<ComboBox>(Current(wizard), "func1ComboBox").SelectedValue = (int)KeyFunction.ParkingOn;
                 Field<ComboBox>(Current(wizard), "func2ComboBox").SelectedValue = (int)KeyFunction.Assistance;
