@@ -18,6 +18,7 @@ using Microsoft.Win32;
 using Xunit;
 using AppConfig = exe::GH1x00Configurator.AppConfig;
 using DbContacts = GH1x00Configurator.Common.DB.Contacts;
+using static GH1x00Configurator.Tests.TestEnvironment;
 
 namespace GH1x00Configurator.Tests.ProgramStart
 {
@@ -30,11 +31,6 @@ namespace GH1x00Configurator.Tests.ProgramStart
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         static readonly string BaseDirectory = AppDomain.CurrentDomain.BaseDirectory;
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
-        }
 
         static string Constant(string name)
         {

@@ -20,6 +20,7 @@ using Jalterex.Mapping;
 using TracksLogsMenu;
 using Xunit;
 using PanelLogInfo = exe::GH1x00Configurator.GUI.PanelLogInfo;
+using static GH1x00Configurator.Tests.TestEnvironment;
 
 namespace GH1x00Configurator.Tests.TrackLogs
 {
@@ -121,11 +122,6 @@ namespace GH1x00Configurator.Tests.TrackLogs
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
                 .Invoke(target, args.Length == 0 ? new object[] { target, EventArgs.Empty } : args);
-        }
-
-        public static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
         public static DataGridView Grid
@@ -245,7 +241,7 @@ namespace GH1x00Configurator.Tests.TrackLogs
 
         private static int Count(string field)
         {
-            return Ui.Field<IDictionary>(LogMap, field).Count;
+            return Field<IDictionary>(LogMap, field).Count;
         }
 
         [Fact]
@@ -309,7 +305,7 @@ namespace GH1x00Configurator.Tests.TrackLogs
                 var logs = new PanelLogInfo();
                 new Form { Controls = { logs } }.Show();
                 logs.LogsSelectChanged += Ui.Main.OnLogsSelectChanged;
-                DataGridView list = Ui.Field<DataGridView>(logs, "logsDataGridView");
+                DataGridView list = Field<DataGridView>(logs, "logsDataGridView");
                 DataGridViewRow row = list.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Path"].Value == saved);
                 string before = row.Cells["NameLog"].Value + " " + row.Cells["Date"].Value;
                 list.ClearSelection();
@@ -373,28 +369,28 @@ namespace GH1x00Configurator.Tests.TrackLogs
             Func<DateTime, DateTime, int, string> filter = (from, to, metres) => Ui.Run(() =>
             {
                 foreach (string picker in new[] { "fromDateToolStripPicker", "fromTimeToolStripPicker" })
-                    Ui.Field<Jalterex.Windows.Forms.ToolStripDateTimePicker>(Ui.Logs, picker).Value = from;
+                    Field<Jalterex.Windows.Forms.ToolStripDateTimePicker>(Ui.Logs, picker).Value = from;
                 foreach (string picker in new[] { "toDateToolStripPicker", "toTimeToolStripPicker" })
-                    Ui.Field<Jalterex.Windows.Forms.ToolStripDateTimePicker>(Ui.Logs, picker).Value = to;
-                Ui.Field<Jalterex.Windows.Forms.ToolStripNumericUpDown>(Ui.Logs, "minDistNumericUpDown").Value = metres;
+                    Field<Jalterex.Windows.Forms.ToolStripDateTimePicker>(Ui.Logs, picker).Value = to;
+                Field<Jalterex.Windows.Forms.ToolStripNumericUpDown>(Ui.Logs, "minDistNumericUpDown").Value = metres;
                 Ui.Call(Ui.Logs, "ApplyFilterToolStripButton_Click");
-                return Ui.Grid.Rows.Count + " " + Ui.Field<ToolStripStatusLabel>(Ui.Logs, "infoStatusLabel").Text;
+                return Ui.Grid.Rows.Count + " " + Field<ToolStripStatusLabel>(Ui.Logs, "infoStatusLabel").Text;
             });
             DateTime now = DateTime.UtcNow;
 
-            Ui.Run(() => Ui.Field<Jalterex.Windows.Forms.ToolStripCheckBox>(Ui.Logs, "localTimeToolStripCheckBox").Checked = false);
+            Ui.Run(() => Field<Jalterex.Windows.Forms.ToolStripCheckBox>(Ui.Logs, "localTimeToolStripCheckBox").Checked = false);
             Assert.Equal("Date", Ui.Run(() => Ui.Grid.Columns["EntryDate"].DataPropertyName));
             Assert.Equal("5 Track points: 5 of 5", filter(now.AddHours(-1), now.AddHours(1), 0));
             Assert.Equal("3 Track points: 3 of 5", filter(now.AddHours(-1), now.AddHours(1), 100));
             Assert.Equal("3 Track points: 3 of 5", filter(now.AddMinutes(-Points - 1), now.AddMinutes(-3), 0));
             Assert.Equal("0 Track points: 0 of 5", filter(now.AddDays(-2), now.AddDays(-1), 0));
 
-            Ui.Run(() => Ui.Field<Jalterex.Windows.Forms.ToolStripCheckBox>(Ui.Logs, "localTimeToolStripCheckBox").Checked = true);
+            Ui.Run(() => Field<Jalterex.Windows.Forms.ToolStripCheckBox>(Ui.Logs, "localTimeToolStripCheckBox").Checked = true);
             Assert.Equal("LocalDate", Ui.Run(() => Ui.Grid.Columns["EntryDate"].DataPropertyName));
             Assert.Equal("Track points: 5", Ui.Run(() =>
             {
                 Ui.Call(Ui.Logs, "ResetFilterToolStripButton_Click");
-                return Ui.Field<ToolStripStatusLabel>(Ui.Logs, "infoStatusLabel").Text;
+                return Field<ToolStripStatusLabel>(Ui.Logs, "infoStatusLabel").Text;
             }));
         }
 
@@ -424,8 +420,8 @@ namespace GH1x00Configurator.Tests.TrackLogs
             {
                 Ui.Call(Ui.Logs, "ShowLocationStripButton_Click");
                 ShowLocation form = ShowLocation.Default;
-                TextBox lon = Ui.Field<TextBox>(form, "longitudeTextBox"), lat = Ui.Field<TextBox>(form, "latitudeTextBox");
-                ErrorProvider provider = Ui.Field<ErrorProvider>(form, "errorProvider");
+                TextBox lon = Field<TextBox>(form, "longitudeTextBox"), lat = Field<TextBox>(form, "latitudeTextBox");
+                ErrorProvider provider = Field<ErrorProvider>(form, "errorProvider");
                 lon.Text = "25,3";
                 lat.Text = "54.7";
                 foreach (TextBox box in new[] { lon, lat })

@@ -20,6 +20,7 @@ using GH1x00Configurator.GSM;
 using GH1x00Configurator.Tests.Gps;
 using Xunit;
 using DbContacts = GH1x00Configurator.Common.DB.Contacts;
+using static GH1x00Configurator.Tests.TestEnvironment;
 
 namespace GH1x00Configurator.Tests.Wizard
 {
@@ -55,11 +56,6 @@ namespace GH1x00Configurator.Tests.Wizard
         {
             for (int i = 0; i < Handlers.Length; i++)
                 Handlers[i].SetValue(null, _handlersBefore[i]);
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
         }
 
         private static void Click(object o, string handler)

@@ -16,6 +16,7 @@ using GH1x00Configurator.GPS.Protocol.YModem;
 using GH1x00Configurator.Tests.Gps;
 using Jalterex.Mapping;
 using Xunit;
+using static GH1x00Configurator.Tests.TestEnvironment;
 
 namespace GH1x00Configurator.Tests.Zones
 {
@@ -52,11 +53,6 @@ namespace GH1x00Configurator.Tests.Zones
             }
 
             Assert.True(GpsSerialPort.Instance.SetPin(TrackerSimFixture.Password));
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         private static DataTable Points(double radius, params double[] xy)
