@@ -617,6 +617,8 @@ namespace TracksLogsMenu
                     minDistNumericUpDown = new ToolStripNumericUpDown();
                     // The minimum distance ranges from 0 to 10000 metres.
                     minDistNumericUpDown.NumericUpDownControl.Maximum = 10000;
+                    // The strip sizes the box by its preferred width: under Mono, the arrows only.
+                    minDistNumericUpDown.NumericUpDownControl.MinimumSize = new Size(60, 0);
                     gridFilterToolStrip.Items.Add(minDistNumericUpDown);
                     {
                         ToolStripLabel toolStripLabel2 = new ToolStripLabel(_SPACE);

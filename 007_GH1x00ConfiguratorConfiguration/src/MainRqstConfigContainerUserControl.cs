@@ -431,6 +431,7 @@ namespace GH1x00Configurator.Configuration
                     currentControl.SmsParametersBindingSource.ResetBindings(true);
                 }
             }
+            InvalidateSmsBindings();
         }
 
         private void removeButton_Click(object sender, EventArgs e)
@@ -439,21 +440,24 @@ namespace GH1x00Configurator.Configuration
             if (currentControl.RemoveSmsParameter())
             {
             currentControl.SmsParametersBindingSource.ResetBindings(true);
+            InvalidateSmsBindings();
             }
         }
 
         private void moveUpButton_Click(object sender, EventArgs e)
         {
             var currentControl = _CurrentControl;
+            // The row is taken before the redraw, which leaves no row selected under Mono; minus one
+            // follows the moved value.
+            int index = smsResultListBox.SelectedIndex;
             if (currentControl.MoveParameterUp())
             {
                 currentControl.SmsParametersBindingSource.ResetBindings(true);
+                InvalidateSmsBindings();
                 // The selection mode is switched to One so that setting SelectedIndex leaves
                 // exactly one row selected. It then goes back to multi-select.
                 smsResultListBox.SelectionMode = SelectionMode.One;
-                // SelectedIndex here still points to the row before the move, so minus one follows
-                // the moved value.
-                smsResultListBox.SelectedIndex = smsResultListBox.SelectedIndex - 1;
+                smsResultListBox.SelectedIndex = index - 1;
                 smsResultListBox.SelectionMode = SelectionMode.MultiExtended;
             }
         }
@@ -461,11 +465,13 @@ namespace GH1x00Configurator.Configuration
         private void moveDownButton_Click(object sender, EventArgs e)
         {
             var currentControl = _CurrentControl;
+            int index = smsResultListBox.SelectedIndex;
             if (currentControl.MoveParameterDown())
             {
                 currentControl.SmsParametersBindingSource.ResetBindings(true);
+                InvalidateSmsBindings();
                 smsResultListBox.SelectionMode = SelectionMode.One;
-                smsResultListBox.SelectedIndex = smsResultListBox.SelectedIndex + 1;
+                smsResultListBox.SelectedIndex = index + 1;
                 smsResultListBox.SelectionMode = SelectionMode.MultiExtended;
             }
         }
@@ -607,13 +613,15 @@ namespace GH1x00Configurator.Configuration
         #region Class methods
 
         /// <summary>
-        /// Forces both lists to redraw and both text boxes to reload from their sources.
+        /// Forces both lists to redraw and both text boxes and the characters left to reload from
+        /// their sources.
         /// </summary>
         private void InvalidateSmsBindings()
         {
             _smsParametersBindingSource.ResetBindings(false);
             _CurrentControl.SmsParametersBindingSource.ResetBindings(false);
             resultTextBox.DataBindings[0].ReadValue();
+            charsLeftLabel.DataBindings[0].ReadValue();
             smsParameterTextBox.DataBindings[0].ReadValue();
         }
 
