@@ -164,6 +164,7 @@ namespace GH1x00Configurator.Configuration.Panels
             foreach (KeyValuePair<string, Control> supportedControl in SupportedControls)
             {
                 Control uc = supportedControl.Value;
+                Util.TakeTypedNumbers(uc);
 
                 IConfigControl configControl = uc as IConfigControl;
                 if (configControl != null)

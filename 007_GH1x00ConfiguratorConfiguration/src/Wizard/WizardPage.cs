@@ -67,22 +67,8 @@ namespace GH1x00Configurator.Configuration.Wizard
         /// </summary>
         public virtual bool ValidatePage()
         {
-            TakeTypedNumbers(this);
+            Util.TakeTypedNumbers(this);
             return ValidateChildren();
-        }
-
-        /// <summary>
-        /// Mono's up-down box leaves the first edit after a value set in code unparsed, so a single
-        /// typed digit never reached the box's value: the number shown is taken.
-        /// </summary>
-        private static void TakeTypedNumbers(Control control)
-        {
-            NumericUpDown box = control as NumericUpDown;
-            decimal typed;
-            if (box != null && decimal.TryParse(box.Text, out typed) && typed >= box.Minimum && typed <= box.Maximum)
-                box.Value = typed;
-            foreach (Control child in control.Controls)
-                TakeTypedNumbers(child);
         }
 
         protected Panel basePanel;
