@@ -4,7 +4,7 @@ using GH1x00Configurator.Common.Messages;
 namespace GH1x00Configurator.Configuration.Wizard
 {
     /// <summary>
-    /// The call settings (CALL) of the profile.
+    /// The call settings (CALL) of the profile, in the editor of the configuration screens.
     /// </summary>
     public class CallPage : ParamsWizardPage
     {
@@ -20,7 +20,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         protected override void InitializePage()
         {
             base.InitializePage();
-            SetupPage("Call", ConfigMessageType.CallConfig, "CALL", "Function", "Caller phone", "Data");
+            SetupPage("Call", ConfigMessageType.CallConfig, new CallGroupUserControl());
         }
     }
 }

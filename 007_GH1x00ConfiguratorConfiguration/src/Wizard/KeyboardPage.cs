@@ -664,12 +664,12 @@ namespace GH1x00Configurator.Configuration.Wizard
         // Current is assumed to be a DataRowView with an "Id" column holding a KeyFunction; an
         // empty binding source would make Current null and throw here.
         DataRowView current = (DataRowView)((BindingSource)sender).Current;
-        alarmTextBox.Visible = (KeyFunction)current["Id"] == KeyFunction.AlarmOn;
+        alarmTextBox.Visible = (bool)current["NeedData"];
         // The second alarm page is shown only when the alarm key is not set to the Alarm function.
         _alarmPage2.IsVisible = !((KeyFunction)current["Id"] == KeyFunction.AlarmOn);
       };
-      // This binding also drives visibility from "NeedData"; the CurrentChanged handler above and
-      // SetConfigMessages both set it from "Id" as well, and the last writer wins.
+      // The number box shows while the alarm key's function needs data; the CurrentChanged
+      // handler above and SetConfigMessages set it the same way.
       alarmTextBox.DataBindings.Add("Visible", _alarmKeyFunctions, "NeedData");
       alarmComboBox.DisplayMember = "Name";
       alarmComboBox.ValueMember = "Id";
@@ -1071,7 +1071,7 @@ namespace GH1x00Configurator.Configuration.Wizard
       // Runs even when no alarm message was found, so it relies on the alarm binding source having
       // a current row.
       DataRowView r = (DataRowView)_alarmKeyFunctions.Current;
-      alarmTextBox.Visible = (KeyFunction)r["Id"] == KeyFunction.AlarmOn;
+      alarmTextBox.Visible = (bool)r["NeedData"];
     }
 
     #endregion
@@ -1085,11 +1085,6 @@ namespace GH1x00Configurator.Configuration.Wizard
     #region Private methods
 
     /// <summary>
-    /// Splits the stored SMS data "&lt;type&gt; &lt;phone&gt;" into the type combo and the phone
-    /// text. For example "2 +391234" selects type 2 and shows "+391234". Data that does not match,
-    /// including an empty string, selects None and shows nothing.
-    /// </summary>
-    /// <summary>
     /// Mono's combo box finds only a value of its list's own type: the function id, kept as text,
     /// is given as a number.
     /// </summary>
@@ -1100,6 +1095,11 @@ namespace GH1x00Configurator.Configuration.Wizard
         e.Value = id;
     }
 
+    /// <summary>
+    /// Splits the stored SMS data "&lt;type&gt; &lt;phone&gt;" into the type combo and the phone
+    /// text. For example "2 +391234" selects type 2 and shows "+391234". Data that does not match,
+    /// including an empty string, selects None and shows nothing.
+    /// </summary>
     private void func1DataBinding_Format(object sender, ConvertEventArgs e)
     {
       KeyFunction kf = (KeyFunction)key1Message.Parameters[0].ToInt32;

@@ -9,7 +9,7 @@ namespace GH1x00Configurator.Configuration.Wizard
     /// </summary>
     public class ParamsWizardPage : WizardPage
     {
-        private ParamsGroupUserControl _group;
+        private IConfigControl _group;
         private ConfigMessage _message;
         private ConfigMessageType _type;
 
@@ -28,11 +28,19 @@ namespace GH1x00Configurator.Configuration.Wizard
         /// </summary>
         protected void SetupPage(string title, ConfigMessageType type, string code, params string[] parameterNames)
         {
+            SetupPage(title, type, new ParamsGroupUserControl(type, code, title, parameterNames));
+        }
+
+        /// <summary>
+        /// Sets the title, the message the page edits and the editor that shows it.
+        /// </summary>
+        protected void SetupPage(string title, ConfigMessageType type, UserControl editor)
+        {
             _type = type;
             titleLabel.Text = title;
-            _group = new ParamsGroupUserControl(type, code, title, parameterNames);
-            _group.Dock = DockStyle.Fill;
-            basePanel.Controls.Add(_group);
+            _group = (IConfigControl)editor;
+            editor.Dock = DockStyle.Fill;
+            basePanel.Controls.Add(editor);
         }
 
         public override void SetConfigMessages(ConfigMessages configMessages)

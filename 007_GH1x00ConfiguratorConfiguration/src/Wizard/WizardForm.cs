@@ -180,13 +180,9 @@ namespace GH1x00Configurator.Configuration.Wizard
 			// toggled, not only when the wizard finishes.
 			onStartupCheckBox.DataBindings.Add("Checked", CommonConfig.Instance, "ShowWizardWhenDeviceConnected", false, DataSourceUpdateMode.OnPropertyChanged);
 
-			_currentPageNode = _pageSequence.First;
-			ShowPage(_currentPageNode.Value);
-
-			CheckButtonsEnabled();
-
 			// Both baseline and current start as separate clones of the defaults, so edits to
-			// current never reach the baseline used for diffs.
+			// current never reach the baseline used for diffs. They are set before the welcome page
+			// shows, which replaces them with the configuration the program holds.
 			ConfigMessages fullCurrentConfiguration = DefaultConfiguration.DefaultConfigurationLocal;
 			_prevConfiguration = fullCurrentConfiguration.Clone() as ConfigMessages;
 			_currentConfiguration = fullCurrentConfiguration.Clone() as ConfigMessages;
@@ -194,6 +190,11 @@ namespace GH1x00Configurator.Configuration.Wizard
 			ConfigMessages fullCurrentConfigurationMain = DefaultConfiguration.DefaultMainConfigurationLocal;
 			_prevConfigurationMain = fullCurrentConfigurationMain.Clone() as ConfigMessages;
 			_currentConfigurationMain = fullCurrentConfigurationMain.Clone() as ConfigMessages;
+
+			_currentPageNode = _pageSequence.First;
+			ShowPage(_currentPageNode.Value);
+
+			CheckButtonsEnabled();
 		}
 
 		/// <summary>

@@ -149,6 +149,10 @@ namespace GH1x00Configurator.Tests.Wizard
         [Fact]
         public void PagesComeInOrder_HiddenRegistrationIsSkipped_FinishWaitsForAnOutput()
         {
+            // The configuration the program holds, which the first pass shows.
+            ConfigMessages held = DefaultConfiguration.DefaultConfigurationLocal;
+            held.FindFirstByType(ConfigMessageType.GSM).Parameters[6].Value = "+37060000031";
+            ConfigManager.Instance.ConfigMessages = held;
             using (var wizard = new WizardForm())
             {
                 wizard.Show();
@@ -160,6 +164,7 @@ namespace GH1x00Configurator.Tests.Wizard
                 Assert.False(Field<Button>(wizard, "backButton").Visible);
                 Click(wizard, "nextButton_Click");
                 Assert.IsType<SecurityPage>(Current(wizard));
+                Assert.Equal("+37060000031", Field<TextBox>(Current(wizard), "num1TextBox").Text);
                 Click(wizard, "backButton_Click");
                 Assert.IsType<WelcomePage>(Current(wizard));
 
@@ -219,11 +224,16 @@ namespace GH1x00Configurator.Tests.Wizard
                 Click(wizard, "nextButton_Click");
                 Field<MaskedTextBox>(Current(wizard), "pinMaskedTextBox").Text = "4321";
                 Field<CheckBox>(Current(wizard), "enableSecurityCheckBox").Checked = true;
+                Field<TextBox>(Current(wizard), "num1TextBox").Text = "12ab";
+                Click(wizard, "nextButton_Click");
+                Assert.IsType<SecurityPage>(Current(wizard));
                 Field<TextBox>(Current(wizard), "num1TextBox").Text = "+37060000011";
                 Field<TextBox>(Current(wizard), "num2TextBox").Text = "+37060000012";
                 Click(wizard, "nextButton_Click");
-                Assert.Equal((int)KeyFunction.None, Field<ComboBox>(Current(wizard), "func3ComboBox").SelectedValue);
-                Field<ComboBox>(Current(wizard), "alarmComboBox").SelectedValue = (int)KeyFunction.GoToCommandMode;
+                Assert.Equal((int)KeyFunction.Assistance, Field<ComboBox>(Current(wizard), "alarmComboBox").SelectedValue);
+                Assert.Equal((int)KeyFunction.None, Field<ComboBox>(Current(wizard), "func1ComboBox").SelectedValue);
+                Assert.True(Field<TextBox>(Current(wizard), "alarmTextBox").Visible);
+                Field<TextBox>(Current(wizard), "alarmTextBox").Text = "+37060000021";
                 Field<ComboBox>(Current(wizard), "func1ComboBox").SelectedValue = (int)KeyFunction.ParkingOn;
                 Field<ComboBox>(Current(wizard), "func2ComboBox").SelectedValue = (int)KeyFunction.Assistance;
                 Field<TextBox>(Current(wizard), "func2TextBox").Text = "+37060000022";
@@ -247,8 +257,9 @@ namespace GH1x00Configurator.Tests.Wizard
                 Field<NumericUpDown>(Current(wizard), "timeoutNumericUpDown").Value = 200;
                 Click(wizard, "nextButton_Click");
                 Assert.IsType<CallPage>(Current(wizard));
-                All((Control)Current(wizard)).OfType<TextBox>().ElementAt(0).Text = "100";
-                All((Control)Current(wizard)).OfType<TextBox>().ElementAt(1).Text = "+37060000002";
+                CallGroupUserControl call = All((Control)Current(wizard)).OfType<CallGroupUserControl>().Single();
+                Field<TextBox>(call, "phoneTextBox").Text = "+37060000002";
+                Field<ComboBox>(call, "funcComboBox").SelectedValue = (int)CallFunction.Call;
                 Click(wizard, "nextButton_Click");
                 All((Control)Current(wizard)).OfType<TextBox>().ElementAt(0).Text = "15";
                 All((Control)Current(wizard)).OfType<TextBox>().ElementAt(1).Text = "5";
@@ -276,7 +287,7 @@ namespace GH1x00Configurator.Tests.Wizard
             Assert.Contains("SND:2,7,5,3,0,1,", device);
             Assert.Contains("GPS:1,1,200,0,90,300,0", device);
             Assert.Contains("PARK:55", device);
-            foreach (string section in new[] { "GSM:1,1,0,0,30,1,+37060000011,+37060000012,", "KEY0:6,", "KEY1:90,", "KEY2:2,+37060000022", "NTFY:65,0", "ALM:120,5,10,1", "PTS:1,30,100,0", "CALL0:100,+37060000002,", "ABAT:15,5" })
+            foreach (string section in new[] { "GSM:1,1,0,0,30,1,+37060000011,+37060000012,", "KEY0:2,+37060000021", "KEY1:90,", "KEY2:2,+37060000022", "NTFY:65,0", "ALM:120,5,10,1", "PTS:1,30,100,0", "CALL0:100,+37060000002,", "ABAT:15,5" })
                 Assert.Contains(section, device);
         }
 
