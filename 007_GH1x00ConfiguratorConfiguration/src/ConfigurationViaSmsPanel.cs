@@ -252,6 +252,9 @@ namespace GH1x00Configurator.Configuration
         List<string> formattedMessages = new List<string>();
         for (int i = 0; i < configControls.Count; i++)
         {
+          Control shown = configControls[i] as Control;
+          if (shown != null)
+            Util.TakeTypedNumbers(shown);
           // Numbering continues across controls, so a control that splits into three parts moves
           // the next control's number on by three.
           var tmpMessagesArray = getFormattedMessage(configControls[i], configurationNumber, password, formatKind);
