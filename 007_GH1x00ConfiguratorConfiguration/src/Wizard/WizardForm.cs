@@ -119,6 +119,19 @@ namespace GH1x00Configurator.Configuration.Wizard
 				messages.Add(message);
 		}
 
+		/// <summary>
+		/// The sections of the keyboard, alarm, GPS log, battery and call pages, which both the device
+		/// write and the SMS send take from the changes.
+		/// </summary>
+		private static void AddKeyboardAlarmLogBatteryAndCall(ConfigMessages configurationToSend, ConfigMessages diff)
+		{
+			configurationToSend.Add(diff.FindByType(ConfigMessageType.Keyboard));
+			AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Alarm));
+			AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.PTS));
+			AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.BatteryAlarm));
+			configurationToSend.Add(diff.FindByType(ConfigMessageType.CallConfig));
+		}
+
 		public WizardForm()
 		{
 			InitializeComponent();
@@ -575,11 +588,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Park));
                     AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.TIME));
                     configurationToSend.Add(diff.FindByType(ConfigMessageType.ST));
-                    configurationToSend.Add(diff.FindByType(ConfigMessageType.Keyboard));
-                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Alarm));
-                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.PTS));
-                    AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.BatteryAlarm));
-                    configurationToSend.Add(diff.FindByType(ConfigMessageType.CallConfig));
+                    AddKeyboardAlarmLogBatteryAndCall(configurationToSend, diff);
 
                     // Nothing is written to the device when none of the selected messages changed.
                     if (configurationToSend.Count > 0 || mainConfigurationToSend.Count > 0)
@@ -610,11 +619,7 @@ namespace GH1x00Configurator.Configuration.Wizard
 				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.GSM));
 				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Park));
 				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.TIME));
-				configurationToSend.Add(diff.FindByType(ConfigMessageType.Keyboard));
-				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.Alarm));
-				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.PTS));
-				AddFound(configurationToSend, diff.FindFirstByType(ConfigMessageType.BatteryAlarm));
-				configurationToSend.Add(diff.FindByType(ConfigMessageType.CallConfig));
+				AddKeyboardAlarmLogBatteryAndCall(configurationToSend, diff);
 
 				// No SMS dialog appears and result stays unchanged when nothing differs from the
 				// baseline.
