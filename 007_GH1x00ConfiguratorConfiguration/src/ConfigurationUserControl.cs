@@ -1222,16 +1222,8 @@ namespace GH1x00Configurator.Configuration
 		{
 			if (_CurrentConfigurationNum != -1)
 			{
-				ConfigMessages messages =
-					_CurrentConfigPanel.GetConfigurationFromGroups();
-				// No page shows the zones (the text of GEO, RFZONE): they stay with the profile.
-				ConfigMessages held = ConfigManager.Instance.GetConfiguration(_CurrentConfigurationNum);
-				foreach (ConfigMessageType type in new[] { ConfigMessageType.GeoFence, ConfigMessageType.RfZone })
-				{
-					ConfigMessage zones = held.FindFirstByType(type);
-					if (zones != null && messages.FindFirstByType(type) == null)
-						messages.Add(zones);
-				}
+				ConfigMessages messages = WithUnshownSections(
+					_CurrentConfigPanel.GetConfigurationFromGroups(), _CurrentConfigurationNum);
 				ConfigManager.Instance.SetConfiguration(
 					_CurrentConfigurationNum, messages);
 			}
@@ -1248,9 +1240,9 @@ namespace GH1x00Configurator.Configuration
 		/// </summary>
 		public void GetAllConfigurationFromGroups()
 		{
-			ConfigMessages messages1 = _config1Panel.GetConfigurationFromGroups();
-			ConfigMessages messages2 = _config2Panel.GetConfigurationFromGroups();
-			ConfigMessages messages3 = _config3Panel.GetConfigurationFromGroups();
+			ConfigMessages messages1 = WithUnshownSections(_config1Panel.GetConfigurationFromGroups(), 1);
+			ConfigMessages messages2 = WithUnshownSections(_config2Panel.GetConfigurationFromGroups(), 2);
+			ConfigMessages messages3 = WithUnshownSections(_config3Panel.GetConfigurationFromGroups(), 3);
 
 			ConfigManager.Instance.SetConfiguration(1, messages1);
 			ConfigManager.Instance.SetConfiguration(2, messages2);
@@ -1258,6 +1250,20 @@ namespace GH1x00Configurator.Configuration
 
 			ConfigManager.Instance.MainConfiguration =
 				_mainConfigPanel.GetConfigurationFromGroups();
+		}
+
+		/// <summary>
+		/// No page shows some sections (the zones: the text of GEO, RFZONE; NTFY, PTS, ABAT): the
+		/// sections of configuration num of a type the pages do not return stay with the profile.
+		/// </summary>
+		private static ConfigMessages WithUnshownSections(ConfigMessages messages, int num)
+		{
+			var kept = new ConfigMessages();
+			foreach (ConfigMessage held in ConfigManager.Instance.GetConfiguration(num))
+				if (messages.FindFirstByType(held.Type) == null)
+					kept.Add(held);
+			messages.Add(kept);
+			return messages;
 		}
 
 		/// <summary>

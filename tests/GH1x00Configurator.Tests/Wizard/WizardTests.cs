@@ -171,6 +171,9 @@ namespace GH1x00Configurator.Tests.Wizard
                 AssertLaidOut(wizard);
                 while (!(Current(wizard) is LastPage))
                 {
+                    // The alarm key's factory function, Assistance, needs a number.
+                    if (Current(wizard) is KeyboardPage)
+                        Field<TextBox>(Current(wizard), "alarmTextBox").Text = "+37060000021";
                     Click(wizard, "nextButton_Click");
                     AssertLaidOut(wizard);
                 }
@@ -233,6 +236,10 @@ namespace GH1x00Configurator.Tests.Wizard
                 Assert.Equal((int)KeyFunction.Assistance, Field<ComboBox>(Current(wizard), "alarmComboBox").SelectedValue);
                 Assert.Equal((int)KeyFunction.None, Field<ComboBox>(Current(wizard), "func1ComboBox").SelectedValue);
                 Assert.True(Field<TextBox>(Current(wizard), "alarmTextBox").Visible);
+                Field<TextBox>(Current(wizard), "alarmTextBox").Text = "12ab";
+                Click(wizard, "nextButton_Click");
+                Assert.IsType<KeyboardPage>(Current(wizard));
+                Assert.NotEmpty(Field<ErrorProvider>(Current(wizard), "errorProvider").GetError(Field<TextBox>(Current(wizard), "alarmTextBox")));
                 Field<TextBox>(Current(wizard), "alarmTextBox").Text = "+37060000021";
                 Field<ComboBox>(Current(wizard), "func1ComboBox").SelectedValue = (int)KeyFunction.ParkingOn;
                 Field<ComboBox>(Current(wizard), "func2ComboBox").SelectedValue = (int)KeyFunction.Assistance;
