@@ -645,7 +645,7 @@ namespace TracksLogsMenu
                                 DateTime now = DateTime.Now;
                                 // Subtracting TimeOfDay gives today's midnight, so the range
                                 // starts at 00:00:00.
-                                fromTimeToolStripPicker.Value = now.Subtract(DateTime.Now.TimeOfDay);
+                                fromTimeToolStripPicker.Value = now.Subtract(now.TimeOfDay);
                                 gridFilterToolStrip.Items.Add(fromTimeToolStripPicker);
                                 
                                 ToolStripLabel toLabel = new ToolStripLabel(Properties.Resources.TrackLog_To);
@@ -668,7 +668,7 @@ namespace TracksLogsMenu
                                 now = DateTime.Now;
                                 // Midnight plus one day minus one tick is the last instant of
                                 // today, so the default range covers the whole day.
-                                toTimeToolStripPicker.Value = now.Subtract(DateTime.Now.TimeOfDay).AddDays(1).AddTicks(-1);
+                                toTimeToolStripPicker.Value = now.Subtract(now.TimeOfDay).AddDays(1).AddTicks(-1);
                                 gridFilterToolStrip.Items.Add(toTimeToolStripPicker);
 
                                 applyFilterToolStripButton = new ToolStripButton(Properties.Resources.TrackLog_Apply);
@@ -1478,6 +1478,7 @@ namespace TracksLogsMenu
             DateTime toTime = toTimeToolStripPicker.Value;
             DateTime toDateTime = toDate.Subtract(toDate.TimeOfDay).Add(toTime.TimeOfDay);
 
+            TypedNumbers.Take(minDistNumericUpDown.NumericUpDownControl);
             _listControler.ApplyFilter(fromDateTime, toDateTime, (int)minDistNumericUpDown.Value, localTimeToolStripCheckBox.Checked);
             SetInfoLabel();
 

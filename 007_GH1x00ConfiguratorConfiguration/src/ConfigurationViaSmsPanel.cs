@@ -254,7 +254,7 @@ namespace GH1x00Configurator.Configuration
         {
           Control shown = configControls[i] as Control;
           if (shown != null)
-            Util.TakeTypedNumbers(shown);
+            TypedNumbers.Take(shown);
           // Numbering continues across controls, so a control that splits into three parts moves
           // the next control's number on by three.
           var tmpMessagesArray = getFormattedMessage(configControls[i], configurationNumber, password, formatKind);

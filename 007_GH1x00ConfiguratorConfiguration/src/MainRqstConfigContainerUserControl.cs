@@ -209,7 +209,6 @@ namespace GH1x00Configurator.Configuration
                 _iConfigControls.Add(control);
             }
 
-            _controlsBindingSource.ResetBindings(false);
             smsCommandComboBox.MaxDropDownItems = _controlsBindingSource.Count;
           
             // load default request messages (to support rqst reset)
@@ -272,6 +271,11 @@ namespace GH1x00Configurator.Configuration
                     dummyControl.HasChanges = message.Changed;
                 }
             }
+
+            // Reset once the requests are loaded (under Mono the binding does not follow the
+            // loading); the page shows the first request with its values.
+            _controlsBindingSource.ResetBindings(false);
+            if (_controlsBindingSource.Count > 0) smsCommandComboBox.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -447,9 +451,9 @@ namespace GH1x00Configurator.Configuration
         private void moveUpButton_Click(object sender, EventArgs e)
         {
             var currentControl = _CurrentControl;
-            // The row is taken before the redraw, which leaves no row selected under Mono; minus one
-            // follows the moved value.
-            int index = smsResultListBox.SelectedIndex;
+            // The row moved is the request's current value, taken before the move (the list may show
+            // no row selected, as after Remove); minus one follows the moved value.
+            int index = currentControl.SmsParametersBindingSource.Position;
             if (currentControl.MoveParameterUp())
             {
                 currentControl.SmsParametersBindingSource.ResetBindings(true);
@@ -465,7 +469,7 @@ namespace GH1x00Configurator.Configuration
         private void moveDownButton_Click(object sender, EventArgs e)
         {
             var currentControl = _CurrentControl;
-            int index = smsResultListBox.SelectedIndex;
+            int index = currentControl.SmsParametersBindingSource.Position;
             if (currentControl.MoveParameterDown())
             {
                 currentControl.SmsParametersBindingSource.ResetBindings(true);
@@ -479,11 +483,12 @@ namespace GH1x00Configurator.Configuration
         /// <summary>
         /// Copies the edited format into the selected value at once. Both lists are then redrawn so
         /// every request that uses the value shows the new text. Nothing is written while the
-        /// current request has no values.
+        /// current request has no values, nor when the binding reloads the box (under Mono the
+        /// redraw would clear the value just chosen in the list).
         /// </summary>
         private void smsParameterTextBox_TextChanged(object sender, EventArgs e)
         {
-            if (smsResultListBox.Items.Count > 0)
+            if (smsResultListBox.Items.Count > 0 && smsParameterTextBox.Focused)
             {
                 smsParameterTextBox.DataBindings[0].WriteValue();
                 _smsParametersBindingSource.ResetBindings(false);

@@ -593,21 +593,6 @@ namespace GH1x00Configurator.Configuration
         }
         
         /// <summary>
-        /// Mono's up-down box leaves the first edit after a value set in code unparsed, so a single
-        /// typed digit never reached the box's value: the number shown in each box under the control
-        /// is taken.
-        /// </summary>
-        public static void TakeTypedNumbers(Control control)
-        {
-            NumericUpDown box = control as NumericUpDown;
-            decimal typed;
-            if (box != null && decimal.TryParse(box.Text, out typed) && typed >= box.Minimum && typed <= box.Maximum)
-                box.Value = typed;
-            foreach (Control child in control.Controls)
-                TakeTypedNumbers(child);
-        }
-
-        /// <summary>
         /// The private constructor prevents instances, since all members are static.
         /// </summary>
         private Util(){}

@@ -398,7 +398,7 @@ namespace GH1x00Configurator.Configuration.Panels
             foreach (KeyValuePair<string, Control> keyValuePair in SupportedControls)
             {
                 Control subjectControl = keyValuePair.Value;
-                Util.TakeTypedNumbers(subjectControl);
+                TypedNumbers.Take(subjectControl);
                 IConfigContainer configContainer = subjectControl as IConfigContainer;
                 if (configContainer != null)
                 {

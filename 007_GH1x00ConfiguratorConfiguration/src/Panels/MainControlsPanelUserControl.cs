@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using GH1x00Configurator.Common.GUI;
 using GH1x00Configurator.Common.Messages;
 
 namespace GH1x00Configurator.Configuration.Panels
@@ -164,7 +165,7 @@ namespace GH1x00Configurator.Configuration.Panels
             foreach (KeyValuePair<string, Control> supportedControl in SupportedControls)
             {
                 Control uc = supportedControl.Value;
-                Util.TakeTypedNumbers(uc);
+                TypedNumbers.Take(uc);
 
                 IConfigControl configControl = uc as IConfigControl;
                 if (configControl != null)
@@ -222,6 +223,9 @@ namespace GH1x00Configurator.Configuration.Panels
             // The copy-active and make-active links are hidden on this panel.
             copyActiveLinkLabel.Visible = false;
             makeActiveLinkLabel.Visible = false;
+            // The panel scrolls the pages whole (one scroll bar): its page area holds the largest
+            // main page, General (380 x 485), above the SMS box.
+            AutoScrollMinSize = new System.Drawing.Size(551, 631);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 
+using GH1x00Configurator.Common.GUI;
 using GH1x00Configurator.Common.GUI.Help;
 using GH1x00Configurator.Common.Messages;
 
@@ -67,7 +68,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         /// </summary>
         public virtual bool ValidatePage()
         {
-            Util.TakeTypedNumbers(this);
+            TypedNumbers.Take(this);
             return ValidateChildren();
         }
 

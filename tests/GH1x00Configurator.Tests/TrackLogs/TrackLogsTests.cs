@@ -372,7 +372,8 @@ namespace GH1x00Configurator.Tests.TrackLogs
                     Field<Jalterex.Windows.Forms.ToolStripDateTimePicker>(Ui.Logs, picker).Value = from;
                 foreach (string picker in new[] { "toDateToolStripPicker", "toTimeToolStripPicker" })
                     Field<Jalterex.Windows.Forms.ToolStripDateTimePicker>(Ui.Logs, picker).Value = to;
-                Field<Jalterex.Windows.Forms.ToolStripNumericUpDown>(Ui.Logs, "minDistNumericUpDown").Value = metres;
+                // The distance is typed into the box.
+                Field<Jalterex.Windows.Forms.ToolStripNumericUpDown>(Ui.Logs, "minDistNumericUpDown").NumericUpDownControl.Controls.OfType<TextBox>().Single().Text = metres.ToString();
                 Ui.Call(Ui.Logs, "ApplyFilterToolStripButton_Click");
                 return Ui.Grid.Rows.Count + " " + Field<ToolStripStatusLabel>(Ui.Logs, "infoStatusLabel").Text;
             });
