@@ -74,13 +74,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                 num5TextBox.DataBindings.Clear();
                 num5TextBox.DataBindings.Add("Text", configMessage.Parameters[10], "Value");
 
-                // Mono's binding sets Cancel from its own pull when a box validates, which undid the
-                // number check: the check is joined again, after the binding.
-                foreach (TextBox box in new[] { num1TextBox, num2TextBox, num3TextBox, num4TextBox, num5TextBox })
-                {
-                    box.Validating -= numTextBox_Validating;
-                    box.Validating += numTextBox_Validating;
-                }
+                CheckAfterBindings(numTextBox_Validating, num1TextBox, num2TextBox, num3TextBox, num4TextBox, num5TextBox);
 
                 // Setting Checked to the value it already has raises no CheckedChanged, so the
                 // read-only state is refreshed explicitly.

@@ -1073,13 +1073,7 @@ namespace GH1x00Configurator.Configuration.Wizard
       DataRowView r = (DataRowView)_alarmKeyFunctions.Current;
       alarmTextBox.Visible = (bool)r["NeedData"];
 
-      // Mono's binding sets Cancel from its own pull when a box validates, which undid the number
-      // check: the check is joined again, after the bindings.
-      foreach (TextBox box in new[] { alarmTextBox, func1TextBox, func2TextBox, func3TextBox, func4TextBox })
-      {
-        box.Validating -= funcTextBox_Validating;
-        box.Validating += funcTextBox_Validating;
-      }
+      CheckAfterBindings(funcTextBox_Validating, alarmTextBox, func1TextBox, func2TextBox, func3TextBox, func4TextBox);
     }
 
     #endregion

@@ -72,6 +72,19 @@ namespace GH1x00Configurator.Configuration.Wizard
             return ValidateChildren();
         }
 
+        /// <summary>
+        /// Mono's binding sets Cancel from its own pull when a bound box validates, which undoes a
+        /// check joined before the binding: the check is joined again, after the bindings.
+        /// </summary>
+        protected static void CheckAfterBindings(System.ComponentModel.CancelEventHandler check, params Control[] boxes)
+        {
+            foreach (Control box in boxes)
+            {
+                box.Validating -= check;
+                box.Validating += check;
+            }
+        }
+
         protected Panel basePanel;
         protected Label titleLabel;
         protected LocalizedHelpProvider localizedHelpProvider;
