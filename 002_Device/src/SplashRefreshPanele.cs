@@ -119,7 +119,9 @@ namespace Device
 
         private void Callback(IAsyncResult asyncResult)
         {
-            System.Windows.Forms.MethodInvoker closeInvoker = new System.Windows.Forms.MethodInvoker(Close);
+            // Mono ignores a Close while another modal form (the wizard, when its Welcome page connects) is still the
+            // active one, as it is when the panels are refreshed at once; a dialog result closes this one in any case.
+            System.Windows.Forms.MethodInvoker closeInvoker = () => DialogResult = System.Windows.Forms.DialogResult.OK;
             if (this.InvokeRequired)
             {
                 this.BeginInvoke(closeInvoker);

@@ -1438,6 +1438,23 @@ namespace GH1x00Configurator.Configuration.Wizard
       }
       else
       {
+        DropStaleKeyData();
+      }
+    }
+
+    /// <summary>
+    /// The wizard leaves the page on Next by taking it out of its panel, which raises no
+    /// VisibleChanged: the stale data is dropped here too, once the page is valid.
+    /// </summary>
+    public override bool ValidatePage()
+    {
+      if (!base.ValidatePage()) return false;
+      DropStaleKeyData();
+      return true;
+    }
+
+    private void DropStaleKeyData()
+    {
         // Leaving the page is where stale data is dropped; before SetConfigMessages has run there
         // is nothing to fix.
         if (_configMessages == null) return;
@@ -1448,7 +1465,6 @@ namespace GH1x00Configurator.Configuration.Wizard
         FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 2));
         FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 3));
         FixKeyMessageData(_configMessages.FindFirstByTypeAndNumber(ConfigMessageType.Keyboard, 4));
-      }
     }
 
     /// <summary>

@@ -652,6 +652,10 @@ namespace GH1x00Configurator.GUI
                     }
                 }
             }
+            // "Show this wizard when a device is connected": the wizard starts from what was just read. A connect
+            // from the wizard's own Welcome page clears the setting first.
+            if (CommonConfig.Instance.ShowWizardWhenDeviceConnected)
+                startWizardToolStripMenuItem_Click(this, EventArgs.Empty);
         }
 
         private void SetGpsConnectionStatus(string imei, Version version)

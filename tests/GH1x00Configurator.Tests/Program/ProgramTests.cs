@@ -11,6 +11,7 @@ using System.Xml;
 using GH1x00Configurator.Common;
 using GH1x00Configurator.Common.Config;
 using GH1x00Configurator.Common.Plugins;
+using GH1x00Configurator.Configuration.Wizard;
 using GH1x00Configurator.DataStorage;
 using GH1x00Configurator.Tests.Gps;
 using exe::GH1x00Configurator.GUI;
@@ -96,27 +97,41 @@ namespace GH1x00Configurator.Tests.ProgramStart
             Assert.Null(error);
             MainForm form = MainForm.Instance;
 
-            // Connect as the menu item does; the question to register the unknown IMEI is answered No. A wheel turn
-            // goes through the program's message filter; then Disconnect.
+            // Connect as the menu item does; the question to register the unknown IMEI is answered No. With "Show this
+            // wizard when a device is connected" ticked the wizard opens; it is closed. A wheel turn goes through the
+            // program's message filter; then Disconnect. Unticked, a second connect opens no wizard.
             ToolStripItem connect = Field<ToolStripItem>(form, "connectToolStripMenuItem"), status = Field<ToolStripItem>(form, "toolStripLabel2");
-            form.BeginInvoke(new MethodInvoker(() =>
+            CommonConfig.Instance.ShowWizardWhenDeviceConnected = true;
+            MethodInvoker connectOnTheProgramsThread = () =>
             {
                 // Mono sends every WindowsFormsSynchronizationContext post to the first thread that made a control
-                // (maybe another test's): the connection's completion must come back to the program's thread.
+                // (maybe another test's): the connection's completion must come back to the program's thread. It is
+                // set for each connect, as the program's thread may have taken another one in between.
                 WindowsFormsSynchronizationContext.AutoInstall = false;
                 SynchronizationContext.SetSynchronizationContext(new FormContext(form));
                 connect.PerformClick();
-            }));
+            };
+            form.BeginInvoke(connectOnTheProgramsThread);
             Func<Form> box = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+            Func<Form> wizard = () => Application.OpenForms.OfType<WizardForm>().FirstOrDefault();
             Assert.True(Wait(form, () => box() != null));
             string asked = (string)form.Invoke((Func<string>)(() => Field<string>(box(), "msgbox_text")));
             form.Invoke(new MethodInvoker(() => box().DialogResult = DialogResult.No));
+            Assert.True(Wait(form, () => wizard() != null));
+            form.Invoke(new MethodInvoker(() => wizard().Close()));
             Assert.True(Wait(form, () => status.Text.StartsWith("Device connected")));
             string[] connected = { status.Text, connect.Text };
             Message wheel = Message.Create(form.Handle, 0x020A, new IntPtr(-120 << 16), IntPtr.Zero);
             Assert.False((bool)form.Invoke((Func<bool>)(() => Application.FilterMessage(ref wheel))));
             form.Invoke(new MethodInvoker(connect.PerformClick));
             string[] disconnected = { status.Text, connect.Text };
+            CommonConfig.Instance.ShowWizardWhenDeviceConnected = false;
+            form.BeginInvoke(connectOnTheProgramsThread);
+            Assert.True(Wait(form, () => box() != null));
+            form.Invoke(new MethodInvoker(() => box().DialogResult = DialogResult.No));
+            Assert.True(Wait(form, () => box() == null && status.Text.StartsWith("Device connected")));
+            Assert.Null(form.Invoke(wizard));
+            form.Invoke(new MethodInvoker(connect.PerformClick));
             // Not connected, the device configuration screen takes the default profile.
             string profile = (string)form.Invoke((Func<string>)(() =>
             {

@@ -244,6 +244,12 @@ namespace GH1x00Configurator.Tests.Wizard
                 Field<ComboBox>(Current(wizard), "func1ComboBox").SelectedValue = (int)KeyFunction.ParkingOn;
                 Field<ComboBox>(Current(wizard), "func2ComboBox").SelectedValue = (int)KeyFunction.Assistance;
                 Field<TextBox>(Current(wizard), "func2TextBox").Text = "+37060000022";
+                Field<ComboBox>(Current(wizard), "func3ComboBox").SelectedValue = (int)KeyFunction.Assistance;
+                Field<TextBox>(Current(wizard), "func3TextBox").Text = "+37060000023";
+                Click(wizard, "nextButton_Click");
+                // Key 3 holds a number; switched to a function without one, Next drops the number.
+                Click(wizard, "backButton_Click");
+                Field<ComboBox>(Current(wizard), "func3ComboBox").SelectedValue = (int)KeyFunction.ParkingOn;
                 Click(wizard, "nextButton_Click");
                 Field<CheckBox>(Current(wizard), "vibrationCheckBox").Checked = true;
                 Field<CheckBox>(Current(wizard), "lowBattCheckBox").Checked = true;
@@ -294,7 +300,7 @@ namespace GH1x00Configurator.Tests.Wizard
             Assert.Contains("SND:2,7,5,3,0,1,", device);
             Assert.Contains("GPS:1,1,200,0,90,300,0", device);
             Assert.Contains("PARK:55", device);
-            foreach (string section in new[] { "GSM:1,1,0,0,30,1,+37060000011,+37060000012,", "KEY0:2,+37060000021", "KEY1:90,", "KEY2:2,+37060000022", "NTFY:65,0", "ALM:120,5,10,1", "PTS:1,30,100,0", "CALL0:100,+37060000002,", "ABAT:15,5" })
+            foreach (string section in new[] { "GSM:1,1,0,0,30,1,+37060000011,+37060000012,", "KEY0:2,+37060000021", "KEY1:90,", "KEY2:2,+37060000022", "KEY3:90,~", "NTFY:65,0", "ALM:120,5,10,1", "PTS:1,30,100,0", "CALL0:100,+37060000002,", "ABAT:15,5" })
                 Assert.Contains(section, device);
         }
 
