@@ -652,10 +652,11 @@ namespace GH1x00Configurator.GUI
                     }
                 }
             }
-            // "Show this wizard when a device is connected": the wizard starts from what was just read. A connect
+            // "Show this wizard when a device is connected": the wizard opens once every listener has taken the connect,
+            // on the configuration the program holds (the one read above when Device configuration is open). A connect
             // from the wizard's own Welcome page clears the setting first.
             if (CommonConfig.Instance.ShowWizardWhenDeviceConnected)
-                startWizardToolStripMenuItem_Click(this, EventArgs.Empty);
+                BeginInvoke(new EventHandler(startWizardToolStripMenuItem_Click), this, EventArgs.Empty);
         }
 
         private void SetGpsConnectionStatus(string imei, Version version)
