@@ -119,9 +119,7 @@ namespace Device
 
         private void Callback(IAsyncResult asyncResult)
         {
-            // Mono ignores a Close while another modal form (the wizard, when its Welcome page connects) is still the
-            // active one, as it is when the panels are refreshed at once; a dialog result closes this one in any case.
-            System.Windows.Forms.MethodInvoker closeInvoker = () => DialogResult = System.Windows.Forms.DialogResult.OK;
+            System.Windows.Forms.MethodInvoker closeInvoker = new System.Windows.Forms.MethodInvoker(Close);
             if (this.InvokeRequired)
             {
                 this.BeginInvoke(closeInvoker);

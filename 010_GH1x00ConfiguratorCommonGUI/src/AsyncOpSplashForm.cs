@@ -26,5 +26,18 @@ namespace GH1x00Configurator.Common.GUI
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
         }
+
+        /// <summary>
+        /// The splashes close themselves when their work ends. Mono ignores a Close while another modal
+        /// form is the active one, as the wizard still is when a read under it ends before the splash is
+        /// activated: a modal splash closes by its dialog result, Cancel as a Close gives it.
+        /// </summary>
+        public new void Close()
+        {
+            if (!Modal)
+                base.Close();
+            else if (DialogResult == DialogResult.None)
+                DialogResult = DialogResult.Cancel;
+        }
     }
 }
