@@ -80,6 +80,8 @@ namespace Device
                 _endTime = _standardTime.AddSeconds(Convert.ToDouble(internalMather.Groups["endTimeSec"].Value));
                 _firstPhone = internalMather.Groups["firstPhone"].Value;
                 _secondPhone = internalMather.Groups["secondPhone"].Value;
+                if (internalMather.Groups["fenceWidth"].Value != string.Empty)
+                    _fenceWidth = Convert.ToUInt16(internalMather.Groups["fenceWidth"].Value, CultureInfo.InvariantCulture);
 
                 for (int i = 0; i < 7; i++)
                 {
@@ -96,7 +98,7 @@ namespace Device
 
                 // Circle rows must carry x|y|radius with a decimal separator in x and y, while
                 // polygon rows are x|y pairs with an optional fraction. Either '.' or ',' is
-                // matched, yet the values are converted with the invariant culture below.
+                // matched; a ',' is turned into '.' before the invariant conversion below.
                 Regex points = _isCircle
                                    ? new Regex(@"(?<x>-*\d*(\.|,)\d*)\|(?<y>-*\d*(\.|,)\d*)\|(?<radius>\d*(\.|,)?\d*)",
                                                RegexOptions.CultureInvariant)
@@ -112,11 +114,11 @@ namespace Device
                     DataRow row = _zoneTable.NewRow();
                     // Num is the position of the point in the device order, counted from 0.
                     row["Num"] = count;
-                    row["X"] = Convert.ToDouble(tableMatch.Groups["x"].Value, CultureInfo.InvariantCulture);
-                    row["Y"] = Convert.ToDouble(tableMatch.Groups["y"].Value, CultureInfo.InvariantCulture);
+                    row["X"] = Convert.ToDouble(tableMatch.Groups["x"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
+                    row["Y"] = Convert.ToDouble(tableMatch.Groups["y"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                     // Polygon rows have no radius group, so Radius is left DBNull for them.
                     if (tableMatch.Groups["radius"].Value != string.Empty)
-                        row["Radius"] = Convert.ToDouble(tableMatch.Groups["radius"].Value, CultureInfo.InvariantCulture);
+                        row["Radius"] = Convert.ToDouble(tableMatch.Groups["radius"].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
 
                     count++;
                     _zoneTable.Rows.Add(row);

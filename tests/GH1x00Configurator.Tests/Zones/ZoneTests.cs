@@ -67,7 +67,7 @@ namespace GH1x00Configurator.Tests.Zones
         {
             return new GeoZone(name, true)
             {
-                ZoneTable = table, CrossIn = 3, CrossOut = 1, FirstPhone = "+37060000001", SecondPhone = "112",
+                ZoneTable = table, CrossIn = 3, CrossOut = 1, FirstPhone = "+37060000001", SecondPhone = "112", FenceWidth = 5,
                 StartTime = new DateTime(2009, 1, 1, 7, 30, 0), EndTime = new DateTime(2009, 1, 1, 18, 15, 0),
                 WeekDays = new[] { true, false, true, true, true, false, true }
             };
@@ -75,8 +75,8 @@ namespace GH1x00Configurator.Tests.Zones
 
         private static void AssertSameZone(GeoZone expected, GeoZone actual)
         {
-            Assert.Equal(new object[] { expected.ZoneName, expected.ZoneEnable, expected.IsCircle, expected.CrossIn, expected.CrossOut, expected.FirstPhone, expected.SecondPhone },
-                         new object[] { actual.ZoneName, actual.ZoneEnable, actual.IsCircle, actual.CrossIn, actual.CrossOut, actual.FirstPhone, actual.SecondPhone });
+            Assert.Equal(new object[] { expected.ZoneName, expected.ZoneEnable, expected.IsCircle, expected.CrossIn, expected.CrossOut, expected.FirstPhone, expected.SecondPhone, expected.FenceWidth },
+                         new object[] { actual.ZoneName, actual.ZoneEnable, actual.IsCircle, actual.CrossIn, actual.CrossOut, actual.FirstPhone, actual.SecondPhone, actual.FenceWidth });
             Assert.Equal(expected.WeekDays, actual.WeekDays);
             Assert.Equal(expected.StartTime.TimeOfDay, actual.StartTime.TimeOfDay);
             Assert.Equal(expected.EndTime.TimeOfDay, actual.EndTime.TimeOfDay);
@@ -98,6 +98,10 @@ namespace GH1x00Configurator.Tests.Zones
 
             AssertSameZone(circle, circleBack);
             Assert.Equal(150.5, (double)circleBack.ZoneTable.Rows[0]["Radius"], 6);
+            // A point list written with ',' as the decimal separator reads back the same.
+            GeoZone commaBack = new GeoZone(circle.ToString().Replace('.', ','));
+            AssertSameZone(circle, commaBack);
+            Assert.Equal(150.5, (double)commaBack.ZoneTable.Rows[0]["Radius"], 6);
             AssertSameZone(polygon, polygonBack);
             Assert.False(polygonBack.IsCircle);
             Assert.Null(new GeoZone("not a zone").ZoneTable);
