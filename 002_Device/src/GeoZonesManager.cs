@@ -174,8 +174,8 @@ namespace Device
             {
                 if (!string.IsNullOrEmpty(zoneString))
                 {
-                    zoneString.Replace("@",string.Empty);
-                    GeoZone geoZone = new GeoZone(zoneString);
+                    string strippedZone = zoneString.Replace("@",string.Empty);
+                    GeoZone geoZone = new GeoZone(strippedZone);
 
                     geoZones.Add(geoZone);
                 }
