@@ -62,8 +62,11 @@ namespace Device
 
             _map.KeyDownPressedEvent += map_KeyDownPressedEvent;
             // The capture-support handler is attached to the map whose ID is left in i.
-            Jalterex.Mapping.IInterMap m = MapsManager.Default.MapsGeoFence[i];
-            m.SupportsCaptureModeChanged += OnSupportsCaptureModeChanged;
+            if (i != null)
+            {
+                Jalterex.Mapping.IInterMap m = MapsManager.Default.MapsGeoFence[i];
+                m.SupportsCaptureModeChanged += OnSupportsCaptureModeChanged;
+            }
         }
 
         void map_KeyDownPressedEvent(object sender, KeyEventArgs e)
@@ -314,11 +317,11 @@ namespace Device
         {
             // On a timeout the map zooms out to latitudes 70 to -70 and longitudes -180 to 180
             // before capture starts.
-            if (timeout)
-                MapsManager.Default.ZoomTo(TypeMap.GeoFence,new GpsLocation(70, -180),new GpsLocation(-70,180));
             var geoFenceZoneType = (GeoFenceZoneType) state;
             var invoke = new MethodInvoker(delegate
                                                {
+                                                   if (timeout)
+                                                       MapsManager.Default.ZoomTo(TypeMap.GeoFence,new GpsLocation(70, -180),new GpsLocation(-70,180));
                                                    ExitCaptureMode();
                                                    EnterCaptureMode(geoFenceZoneType);
                                                    MapsManager.Default.KeyDownEvent += map_KeyDownPressedEvent;
@@ -380,6 +383,11 @@ namespace Device
 
         private void Draw(object state, bool timeout)
         {
+            if (InvokeRequired)
+            {
+                Invoke((MethodInvoker)delegate { Draw(state, timeout); });
+                return;
+            }
             var zones = (List<GeoZone>) state;
             foreach (var zone in zones)
             {
@@ -414,6 +422,8 @@ namespace Device
         {
             // Drawing existing zones uses the same deferral as capture mode when the map is not
             // yet enabled.
+            if (_map.ActiveMapId == null)
+                return;
             if (!MapsManager.Default.MapsGeoFence[_map.ActiveMapId].Enabled)
             {
                 ThreadPool.RegisterWaitForSingleObject(_ev, Draw, zones, 3000, true);
