@@ -260,6 +260,8 @@ namespace Device
             {
                 _logger.Debug("Failed...");
                 _logger.Debug(ex.Message);
+                _logger.Error("Unsuccessfully trying to save RF Zones", ex);
+                RtlAwareMessageBox.Show("Unsuccessfully trying to save RF Zones");
             }
         }
 
