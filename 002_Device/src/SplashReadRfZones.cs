@@ -69,6 +69,12 @@ namespace Device
                     FileReceiver receiver = new FileReceiver();
                     filename = receiver.RecieveFileInternal(filename);
 
+                    if (filename == null)
+                    {
+                        // Nothing was received, so the configuration is left untouched.
+                        return;
+                    }
+
                     if (filename != null)
                     {
                         rfZones = RfZoneManager.ReadFromFile(filename);
