@@ -74,8 +74,16 @@ namespace Device
                             _logger.DebugFormat("Initializing panel {0}", page.Value);
                             // CurrProfile must be set before InitializeParameters so that each
                             // panel loads the values for the current profile.
-                            page.Value.CurrProfile = DeviceMenu.Instance.CurrentConfigurationNum; // update CurrProfile value on panels !
-                            page.Value.InitializeParameters();
+                            try
+                            {
+                                page.Value.CurrProfile = DeviceMenu.Instance.CurrentConfigurationNum; // update CurrProfile value on panels !
+                                page.Value.InitializeParameters();
+                            }
+                            catch (Exception panelEx)
+                            {
+                                _logger.Error(string.Format("Initializing panel {0} failed", page.Value), panelEx);
+                                _error = panelEx;
+                            }
                         }
                     }
 
@@ -83,7 +91,7 @@ namespace Device
                 }
                 catch (Exception ex)
                 {
-                    _logger.Debug("", ex);
+                    _logger.Error("", ex);
                     _error = ex;
                 }
                 // This is logged even when initialisation threw.
