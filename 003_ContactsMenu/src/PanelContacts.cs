@@ -470,7 +470,14 @@ namespace ContactsMenu
                 sfd.ShowDialog(this);
                 if (sfd.FileName != "")
                 {
-                    exportContacts(sfd.OpenFile(), 0);
+                    try
+                    {
+                        exportContacts(sfd.OpenFile(), 0);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
             else
