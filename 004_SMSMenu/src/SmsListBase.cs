@@ -1005,7 +1005,7 @@ namespace SMSMenu
                 this.ShowCurrentMessageForm();
             }
             // Space only runs a command when the current cell is in the command column.
-            if (e.KeyCode == Keys.Space && dataGridView.CurrentCell.ColumnIndex == this.commandColumn.Index)
+            if (e.KeyCode == Keys.Space && dataGridView.CurrentCell != null && dataGridView.CurrentCell.ColumnIndex == this.commandColumn.Index)
             {
                 this.executeRowCommand(dataGridView.CurrentCell.RowIndex);
             }
