@@ -98,15 +98,19 @@ namespace SMSMenu
 		/// </summary>
 		public bool RemoveReceivedSmsMessages(List<SmsMessageRowData> smsMessageRowDataList)
 		{
+            bool changed = false;
             bool removed = true;
             foreach (SmsMessageRowData smsMessage in smsMessageRowDataList)
             {
-				if (removed &= ReceivedSmsMessages.Remove(smsMessage))
+				bool found = ReceivedSmsMessages.Remove(smsMessage);
+				removed &= found;
+				changed |= found;
+				if (found)
 				{
 					remove(smsMessage);
 				}
             }
-            if (removed)
+            if (removed || changed)
             {
 				OnReceivedSmsMessageListChanged();
             }
@@ -115,15 +119,19 @@ namespace SMSMenu
 		
 		public bool RemoveSentSmsMessages(List<SmsMessageRowData> smsMessageRowDataList)
 		{
+            bool changed = false;
             bool removed = true;            
             foreach (SmsMessageRowData smsMessage in smsMessageRowDataList)
             {
-				if (removed &= SentSmsMessages.Remove(smsMessage))
+				bool found = SentSmsMessages.Remove(smsMessage);
+				removed &= found;
+				changed |= found;
+				if (found)
 				{
 					remove(smsMessage);
 				}
             }
-            if (removed)
+            if (removed || changed)
             {
 				OnSentSmsMessageListChanged();
             }
