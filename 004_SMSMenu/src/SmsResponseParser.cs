@@ -33,7 +33,7 @@ namespace SMSMenu
         private static readonly System.Text.RegularExpressions.Regex timeRegex = new System.Text.RegularExpressions.Regex("Time\\:(?<datetime>(?<date>[^ ]*)\\ (?<time>[^ ]*))", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.CultureInvariant);
         /// <summary>
         /// Every part of each number is optional, so "Fix:, Sat:" still matches with empty groups,
-        /// and double.Parse then throws FormatException.
+        /// and such a reply is then not read as a location.
         /// </summary>
         private static readonly System.Text.RegularExpressions.Regex gpsDataRegex = new System.Text.RegularExpressions.Regex("Fix\\:(?<lat>[-+]?\\d*\\.?\\d*)\\,(?<lon>[-+]?\\d*\\.?\\d*)\\ Sat\\:(?<sat>\\d*)", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.CultureInvariant);
         private static readonly System.Text.RegularExpressions.Regex LatLonRegex = new System.Text.RegularExpressions.Regex("Lat(?<lat>[-+]?\\d*\\.?\\d*) Lon(?<lon>[-+]?\\d*\\.?\\d*)", System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.CultureInvariant);
@@ -399,11 +399,18 @@ namespace SMSMenu
             if (gpsDataRegex.IsMatch(input))
             {
                 System.Text.RegularExpressions.Match match = gpsDataRegex.Match(input);
+                double lat;
+                double lon;
 
                 // Invariant culture keeps '.' as the decimal separator whatever the machine's
                 // regional settings are.
-                smsResponse.Latitude = double.Parse(match.Groups["lat"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
-                smsResponse.Longitude = double.Parse(match.Groups["lon"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
+                if (!double.TryParse(match.Groups["lat"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lat)
+                    || !double.TryParse(match.Groups["lon"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lon))
+                {
+                    return false;
+                }
+                smsResponse.Latitude = lat;
+                smsResponse.Longitude = lon;
 
                 int.TryParse(match.Groups["sat"].Value, out temp);
                 smsResponse.Satellites = temp;
@@ -421,8 +428,15 @@ namespace SMSMenu
             if (LatLonRegex.IsMatch(input))
             {
                 System.Text.RegularExpressions.Match match = LatLonRegex.Match(input);
-                smsResponse.Latitude = double.Parse(match.Groups["lat"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
-                smsResponse.Longitude = double.Parse(match.Groups["lon"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
+                double lat;
+                double lon;
+                if (!double.TryParse(match.Groups["lat"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lat)
+                    || !double.TryParse(match.Groups["lon"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lon))
+                {
+                    return false;
+                }
+                smsResponse.Latitude = lat;
+                smsResponse.Longitude = lon;
                 smsResponse.SmsResponseDataType |= SmsResponseDataType.Location;
 
                 return true;

@@ -53,10 +53,12 @@ namespace GH1x00Configurator.Tests.Sms
         }
 
         [Fact]
-        public void UnknownTextGivesNoResponseAndAnEmptyFixThrows()
+        public void UnknownTextGivesNoResponseAndAnEmptyFixHasNoLocation()
         {
             Assert.Null(SmsResponseParser.ParseResponse(Deliver("Hello", DateTime.Now)));
-            Assert.Throws<FormatException>(() => SmsResponseParser.ParseResponse(Deliver("FIX! Fix:, Sat:3", DateTime.Now)));
+            ISmsResponse emptyFix = SmsResponseParser.ParseResponse(Deliver("FIX! Fix:, Sat:3", DateTime.Now));
+            Assert.Equal(SmsResponseType.Fixture, emptyFix.SmsResponseType);
+            Assert.Equal((SmsResponseDataType)0, emptyFix.SmsResponseDataType & SmsResponseDataType.Location);
         }
 
         [Fact]
