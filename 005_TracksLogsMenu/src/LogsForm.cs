@@ -1518,7 +1518,7 @@ namespace TracksLogsMenu
             {
                 e.CellStyle.SelectionBackColor = DISABLED_GRID_SELECTION_BGCOLOR;
             }
-            if (_colorizeTrackGrid)
+            if (_colorizeTrackGrid && !(((DataRowView)_listControler.ListBindingSource[e.RowIndex])["Speed"] is DBNull))
             {
                 // RowIndex is used as a binding-source position. This holds because the grid is
                 // bound directly to ListBindingSource.

@@ -253,6 +253,10 @@ namespace GH1x00Configurator.Tests.TrackLogs
             Color[] colours = Ui.Run(() =>
             {
                 Ui.Call(Ui.Logs, "colorizeToolStripMenuItem_Click");
+                // A point without a speed is left uncoloured.
+                DataRowView last = (DataRowView)((BindingSource)Ui.Grid.DataSource)[Points - 1];
+                last["Speed"] = DBNull.Value;
+                last.EndEdit();
                 return Enumerable.Range(0, Points).Select(row =>
                 {
                     var e = new DataGridViewCellFormattingEventArgs(0, row, DateTime.Now, typeof(string), new DataGridViewCellStyle());
@@ -261,7 +265,7 @@ namespace GH1x00Configurator.Tests.TrackLogs
                 }).ToArray();
             });
             // The stand-in walks at 3, 4, 5, 6, 7 km/h: up to 5 is the stopped (green) class.
-            Assert.Equal(new[] { Color.LightGreen, Color.LightGreen, Color.LightGreen, Color.LightYellow, Color.LightYellow }, colours);
+            Assert.Equal(new[] { Color.LightGreen, Color.LightGreen, Color.LightGreen, Color.LightYellow, Color.Empty }, colours);
             Ui.Run(() => Ui.Call(Ui.Logs, "colorizeToolStripMenuItem_Click"));
         }
 
