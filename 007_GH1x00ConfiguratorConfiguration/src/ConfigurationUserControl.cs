@@ -689,7 +689,7 @@ namespace GH1x00Configurator.Configuration
 					== DialogResult.No)
 				{
 					for (int i = 0; i < modifiedSMSProtocol.Count; i++)
-						forCheck[i].Changed = false;
+						modifiedSMSProtocol[i].Changed = false;
 				}
 			}
 
