@@ -145,7 +145,8 @@ namespace GH1x00Configurator.Configuration
                     this.timeDateTimePicker.Value =  time.AddHours(-newTime.Hour).AddMinutes(-time.Minute);
                 }
 
-                if (time.Minute > this.MaxMinute)
+                if (time.Hour == this.MaxHour &&
+                    time.Minute > this.MaxMinute)
                 {
                     DateTime newTime = time.AddMinutes(-this.MaxMinute);
                     this.timeDateTimePicker.Value =  time.AddMinutes(-newTime.Minute);
