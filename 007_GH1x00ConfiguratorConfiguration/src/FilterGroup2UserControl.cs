@@ -12,6 +12,8 @@ namespace GH1x00Configurator.Configuration
         /// </summary>
         private bool _changed;
 
+        private bool _readOnly;
+
         /// <summary>
         /// These fields hold device parameters that the panel does not show. Initialize stores them
         /// and GetMessage writes them back unchanged in their slots, so the write message keeps all
@@ -147,6 +149,7 @@ namespace GH1x00Configurator.Configuration
             }
             set
             {
+                this._readOnly = value;
                 this.enableCheckBox.Enabled = !value;
                 // The numeric inputs stay disabled while the filter is unchecked, even when the
                 // panel is not read-only.
@@ -177,7 +180,7 @@ namespace GH1x00Configurator.Configuration
         private void CheckFilterEnabled()
         {
             this.maxSpeedNumericUpDown.Enabled = this.maxAltitudeNumericUpDown.Enabled = this.minAltitudeNumericUpDown.Enabled = 
-                this.enableCheckBox.Checked;
+                !this._readOnly && this.enableCheckBox.Checked;
         }
 
         private void NumericUpDown_ValueChanged(object sender, EventArgs e)
