@@ -49,6 +49,7 @@ namespace GH1x00Configurator.Configuration
 
         private bool _geofencingEnabled;
         private int _coordinatesLifeTime;
+        private decimal _timeoutMinimum;
         #region Dispose
 
         protected override void Dispose(bool disposing)
@@ -355,6 +356,7 @@ namespace GH1x00Configurator.Configuration
         public GpsGroupUserControl()
         {
             InitializeComponent();
+            _timeoutMinimum = timeoutNumericUpDown.Minimum;
             // Makes the initial enabled state match the GPS check box before any message is
             // loaded.
             EnableControls(this.enableGPSCheckBox.Checked);
@@ -385,7 +387,7 @@ namespace GH1x00Configurator.Configuration
                 }
                 else
                 {
-                    timeoutNumericUpDown.Value = 0;
+                    timeoutNumericUpDown.Value = timeoutNumericUpDown.Minimum;
                 }
                 // The start value has no control on this page; it is kept so that GetMessage sends
                 // it back unchanged.
@@ -590,13 +592,14 @@ namespace GH1x00Configurator.Configuration
         }
 
         /// <summary>
-        /// Ticking the off box forces the timeout to 0 and locks the input. Unticking it only
-        /// unlocks the input and keeps the current value.
+        /// Ticking the off box forces the timeout to 0 and locks the input. Unticking it unlocks
+        /// the input and restores the normal minimum, raising a value of 0 to that minimum.
         /// </summary>
         private void CheckTimeoutIsOff()
         {
             if (timeoutOffCheckBox.Checked)
             {
+                timeoutNumericUpDown.Minimum = 0;
                 if (timeoutNumericUpDown.Value != 0)
                 {
                     timeoutNumericUpDown.Value = 0;
@@ -605,6 +608,7 @@ namespace GH1x00Configurator.Configuration
             }
             else
             {
+                timeoutNumericUpDown.Minimum = _timeoutMinimum;
                 timeoutNumericUpDown.Enabled = true;
             }
         }
