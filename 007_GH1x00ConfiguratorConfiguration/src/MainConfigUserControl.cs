@@ -259,13 +259,13 @@ namespace GH1x00Configurator.Configuration
                 sb.Append("/");
                 // The time text follows the picker's CustomFormat. The regex expects it to come
                 // out as digits, a colon, and digits.
-                sb.Append(startDSTimePicker.Value.ToString(startDSTimePicker.CustomFormat));
+                sb.Append(startDSTimePicker.Value.ToString(startDSTimePicker.CustomFormat, CultureInfo.InvariantCulture));
                 sb.Append(",");
                 sb.Append("M").Append(endDSMonthComboBox.SelectedValue);
                 sb.Append(".").Append(endDSWeekComboBox.SelectedValue);
                 sb.Append(".").Append(endDSDayComboBox.SelectedValue);
                 sb.Append("/");
-                sb.Append(endDSTimePicker.Value.ToString(endDSTimePicker.CustomFormat));
+                sb.Append(endDSTimePicker.Value.ToString(endDSTimePicker.CustomFormat, CultureInfo.InvariantCulture));
             }
             ConfigMessage message = ConfigMessageBuilder.Create(ConfigMessageType.Main, "MAIN",
                 (object)_activeFile,
