@@ -1216,9 +1216,14 @@ namespace GH1x00Configurator.Configuration
                     int length;
                     Converter.SeptetsFromString(smsInternalFormat, out length);
                     result += length;
-                    for (int i = 0; i < _params.Count; i++)
+                    var regex = new Regex(INTERNAL_MSG_PARAM_PATTERN, RegexOptions.CultureInvariant);
+                    foreach (Match match in regex.Matches(RawMessage))
                     {
-                        result += _params[i].ValueMaxLength;
+                        SmsParameter param = SmsParameters.Find(inputSmsParam => inputSmsParam.ValuePlaceholder == match.Value);
+                        if (param != null && param.IdCount > 0)
+                        {
+                            result += param.ValueMaxLength / param.IdCount;
+                        }
                     }
 
                     return result;
@@ -1424,10 +1429,10 @@ namespace GH1x00Configurator.Configuration
                 get { return _format; }
                 set
                 {
-                    // A format that differs only by '%' versus '_' counts as unchanged. When it
-                    // does change, it is also written into the shared settings for this id.
-                    string _format2 = value.Replace('%', '_');
-                    if (_format != _format2)
+                    // '%' would make a %s slot, so it is stored as '_'. A changed format is also
+                    // written into the shared settings for this id.
+                    value = value.Replace('%', '_');
+                    if (_format != value)
                     {
                         _format = value;
                         CommonConfig.Instance.SmsParameterSettings[_id].Format = value;
