@@ -219,9 +219,10 @@ namespace GH1x00Configurator.Configuration.Panels
                     if (configContainer != null)
                     {
                         configContainer.BuildControls();
-                        // The handler is added on every build, and nothing here removes it.
-                        // Repeated builds on the same shared container therefore add it again, and
-                        // each change will raise OnConfigControlChanged once per build.
+                        // The shared container keeps its handler list between builds, so the
+                        // handler from an earlier build is removed before subscribing again, and
+                        // each change raises OnConfigControlChanged once.
+                        configContainer.ConfigControlChanged -= configContainer_ConfigControlChanged;
                         configContainer.ConfigControlChanged += configContainer_ConfigControlChanged;
 
                         // A container adds its child editors, not itself, so changes are tracked

@@ -88,9 +88,10 @@ namespace GH1x00Configurator.Configuration.Panels
                 if (configContainer != null)
                 {
                     configContainer.BuildControls();
-                    // This subscribes on every build, and the shared container instance keeps its
-                    // handler list between builds. Calling BuildMenuAndControls n times attaches n
-                    // handlers, so one change is then reported n times.
+                    // The shared container instance keeps its handler list between builds, so the
+                    // handler from an earlier build is removed before subscribing again, and one
+                    // change is then reported once.
+                    configContainer.ConfigControlChanged -= configContainer_ConfigControlChanged;
                     configContainer.ConfigControlChanged += configContainer_ConfigControlChanged;
 
                     // The container's inner controls are listed one by one, so the panel sees each
@@ -201,6 +202,15 @@ namespace GH1x00Configurator.Configuration.Panels
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                foreach (KeyValuePair<string, Control> supportedControl in SupportedControls)
+                {
+                    IConfigContainer configContainer = supportedControl.Value as IConfigContainer;
+                    if (configContainer != null)
+                        configContainer.ConfigControlChanged -= configContainer_ConfigControlChanged;
+                }
             }
             base.Dispose(disposing);
         }
