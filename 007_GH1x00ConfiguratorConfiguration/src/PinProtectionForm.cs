@@ -113,14 +113,14 @@ namespace GH1x00Configurator.Configuration
             {
                 try
                 {
-                    // Only the last character is checked, because each keystroke re-runs this
-                    // check; Convert.ToInt16 throws for any non-digit, which lands in the catch. A
-                    // pasted block is checked by its last character alone.
-                    Convert.ToInt16(textBox.Text.Substring(lengthText - 1));
+                    // Every character is checked, so a pasted block with a non-digit anywhere
+                    // lands in the catch.
+                    if (!textBox.Text.All(c => c >= '0' && c <= '9'))
+                        throw new FormatException();
                 }
                 catch 
                 {
-                    string temp = textBox.Text.Substring(0, lengthText - 1);
+                    string temp = new string(textBox.Text.Where(c => c >= '0' && c <= '9').ToArray());
                     // Clearing first and then assigning the trimmed text raises TextChanged again,
                     // so this method re-checks the shortened text through the handler.
                     textBox.Text = string.Empty;
