@@ -46,6 +46,8 @@ namespace GH1x00Configurator.Configuration
            {
                try
                {
+                   if (!_readyToSend)
+                       return;
                    smsResponseEvent = new AutoResetEvent(false);
                    int[] refNumbers = ConfigurationUserControl.Default.SendConfigurationThroughSMS(_messages, phoneNumber, smsResponseEvent);
                    // A reference number of -1 marks a message that could not be sent; only those
@@ -119,8 +121,8 @@ namespace GH1x00Configurator.Configuration
         }
         protected override void OnShown(EventArgs e)
         {
-            // If the phone number dialog is cancelled, _readyToSend stays false, but the send
-            // thread still starts with an empty number.
+            // If the phone number dialog is cancelled, _readyToSend stays false and the send
+            // thread returns without sending, so the form closes.
             phoneNumber = string.Empty;
             using (PhoneNumberForm phoneNumberForm = new PhoneNumberForm())
             {
