@@ -394,7 +394,7 @@ namespace GH1x00Configurator.Configuration
                         DataRow row = _keyFunctions2Table.NewRow();
                         row["Id"] = id;
                         row["Name"] = GetKeyFunction2Name(id);
-                        row["NeedData"] = IsKeyFunction2Parameterless((KeyFunction2)id);
+                        row["NeedData"] = !IsKeyFunction2Parameterless((KeyFunction2)id);
                         _keyFunctions2Table.Rows.Add(row);
                     }
 
@@ -446,7 +446,7 @@ namespace GH1x00Configurator.Configuration
                         DataRow row = _keyFunctions2HookUpDownHandsFreeTable.NewRow();
                         row["Id"] = id;
                         row["Name"] = GetKeyFunction2Name(id);
-                        row["NeedData"] = IsKeyFunction2Parameterless((KeyFunction2)id);
+                        row["NeedData"] = !IsKeyFunction2Parameterless((KeyFunction2)id);
                         _keyFunctions2HookUpDownHandsFreeTable.Rows.Add(row);
                     }
 
