@@ -30,6 +30,7 @@ namespace GH1x00Configurator.Configuration.Wizard
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.SizeChanged += new EventHandler(this.VerticalLabel_SizeChanged);
         }
 
         /// <summary>
@@ -42,6 +43,9 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         private void GenerateTexture()
         {
+            if (this.Width <= 0 || this.Height <= 0)
+                return;
+
             //Sets the text alignment to the middle
             StringFormat fmt = new StringFormat();
             fmt.Alignment = StringAlignment.Center;
