@@ -133,10 +133,11 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         private void CheckOnOff()
         {
-            // Setting Value raises ValueChanged, which calls CheckOnOffValue. The loop stops
-            // because 60 and 0 already agree with the Checked state, so CheckedChanged does not
-            // fire again.
-            updateIntervalNumericUpDown.Value = onoffCheckBox.Checked ? 60 : 0;
+            // Value is set only when it disagrees with the Checked state. Setting it raises
+            // ValueChanged, which calls CheckOnOffValue. The loop stops because 60 and 0 already
+            // agree with the Checked state, so CheckedChanged does not fire again.
+            if (onoffCheckBox.Checked != (updateIntervalNumericUpDown.Value > 0))
+                updateIntervalNumericUpDown.Value = onoffCheckBox.Checked ? 60 : 0;
             updateIntervalNumericUpDown.Enabled = onoffCheckBox.Checked;
         }
 
@@ -148,9 +149,11 @@ namespace GH1x00Configurator.Configuration.Wizard
 
         private void UpdateTimeoutAlways()
         {
-            // Same pairing as CheckOnOff: 0 means "always", and unchecking sets 1. Each handler
-            // writes a value consistent with the other, so the events do not cycle.
-            timeoutNumericUpDown.Value = timeoutAlwaysCheckBox.Checked ? 0 : 1;
+            // Same pairing as CheckOnOff: 0 means "always", and unchecking sets 1, only when the
+            // value disagrees with the box. Each handler writes a value consistent with the other,
+            // so the events do not cycle.
+            if (timeoutAlwaysCheckBox.Checked != (timeoutNumericUpDown.Value == 0))
+                timeoutNumericUpDown.Value = timeoutAlwaysCheckBox.Checked ? 0 : 1;
             timeoutNumericUpDown.Enabled = !timeoutAlwaysCheckBox.Checked;
         }
 
