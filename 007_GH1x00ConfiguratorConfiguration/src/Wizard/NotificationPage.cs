@@ -199,7 +199,16 @@ namespace GH1x00Configurator.Configuration.Wizard
                 {
                     SetButtonPlay();
                 };
-                this.Invoke(_delegate);
+                try
+                {
+                    this.Invoke(_delegate);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+                catch (InvalidOperationException)
+                {
+                }
             }
         }
 
