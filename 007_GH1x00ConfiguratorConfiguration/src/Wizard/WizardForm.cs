@@ -408,7 +408,7 @@ namespace GH1x00Configurator.Configuration.Wizard
                     }
 				}
 
-                success = FinalizeWizard();
+                success = success && FinalizeWizard();
 
                 if (success)
                 {
