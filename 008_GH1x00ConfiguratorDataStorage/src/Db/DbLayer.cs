@@ -70,20 +70,24 @@ namespace GH1x00Configurator.DataStorage.Db
    // check if AGPS table exist
    // It has been added to the database later, therefore the old Db.sdf could be without that table.
    bool agpsExist = false;
-   // The probe query doubles as an existence test: any failure, including a missing file, a wrong
-   // password or a missing table, counts as "no AGPS table".
-   try
+   // Only a database that opens without the AGPS table counts as old. A file that cannot be
+   // opened (a missing file, a wrong password, a corrupt or locked file) is kept and checked below.
+   using (SqlCeConnection connection = new SqlCeConnection(DbLayer.CONN_STR))
    {
-    System.Data.DataTable dt = new System.Data.DataTable("AGPS");
-    using (System.Data.SqlServerCe.SqlCeDataAdapter adapter = new System.Data.SqlServerCe.SqlCeDataAdapter("SELECT * FROM AGPS", DbLayer.CONN_STR))
+    try
     {
-     adapter.Fill(dt);
+     connection.Open();
+     System.Data.DataTable dt = new System.Data.DataTable("AGPS");
+     using (System.Data.SqlServerCe.SqlCeDataAdapter adapter = new System.Data.SqlServerCe.SqlCeDataAdapter("SELECT * FROM AGPS", connection))
+     {
+      adapter.Fill(dt);
+     }
+     agpsExist = true;
     }
-    agpsExist = true;
-   }
-   catch
-   {
-    agpsExist = false;
+    catch
+    {
+     agpsExist = connection.State != System.Data.ConnectionState.Open;
+    }
    }
 
    // Check if DB file exist. If not create DB file and all tables.

@@ -38,6 +38,19 @@ namespace GH1x00Configurator.Tests.DataStorage
             Assert.Equal("StorageInitializeError", Start(documents, InitializeResult));
         }
 
+        [Fact]
+        public void StartKeepsADatabaseFileThatCannotBeOpened()
+        {
+            string documents = NewFolder();
+            string db = Path.Combine(documents, "Track Assistant 2.5", "Data", "Db.sdf");
+            Directory.CreateDirectory(Path.GetDirectoryName(db));
+            File.WriteAllText(db, "not a database");
+
+            Start(documents, InitializeResult);
+
+            Assert.Equal("not a database", File.ReadAllText(db));
+        }
+
         static void SaveContactAfterStart()
         {
             StorageAccess.Initialize();
