@@ -61,7 +61,7 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
                                 Value = !String.IsNullOrEmpty(imei) ? imei : (object)DBNull.Value;
                             // A 20-character phone stores characters 0 to 15 here and the
                             // remaining 4 in the clone record.
-                            if (phone.Length > 16)
+                            if (phone != null && phone.Length > 16)
                             {
                                 command.Parameters.Add("@Phone", SqlDbType.NVarChar,
                                                                                16, "Phone").
@@ -99,7 +99,7 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
                             // The clone copies DeviceName, Name and Imei from the main record.
                             // ReadList and Delete pair the two records by exactly these three
                             // fields.
-                            if (phone.Length > 16)
+                            if (phone != null && phone.Length > 16)
                             {
                                 using (SqlCeCommand command3 = ((SqlCeConnection)connectionProxy).CreateCommand())
                                 {
@@ -138,7 +138,7 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
                             }
                             // With a split phone both inserts must succeed to commit. Otherwise a
                             // single successful insert is enough.
-                            if (phone.Length > 16)
+                            if (phone != null && phone.Length > 16)
                             {
                                 if (transaction && transaction2 != false)
                                 {
