@@ -36,6 +36,18 @@ namespace GH1x00Configurator.Tests.DataStorage
         }
 
         [Fact]
+        public void ContactWithoutPhoneIsSavedAndItsNameAloneChanged()
+        {
+            IContactsStorage contacts = StorageAccess.GetContactsStorage();
+
+            int id = contacts.SaveContact("350000000000009", "GH1000", null, null, "Dee", "NoPhone");
+            Assert.Equal("", contacts.ReadContact(id).Rows[0]["Phone"].ToString());
+
+            Assert.True(contacts.ChangeContact(id, null, null, null, null, "Eve", null));
+            Assert.Equal("Eve", contacts.ReadContact(id).Rows[0]["Name"]);
+        }
+
+        [Fact]
         public void PhoneLongerThan16IsStoredAsASecondRecordReadBackWholeAndDeletedWithIt()
         {
             IContactsStorage contacts = StorageAccess.GetContactsStorage();

@@ -132,8 +132,8 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
         }
 
         /// <summary>
-        /// Returns false without touching the database when imei, deviceName, phone and
-        /// emergencyBriefs are all null. Name and lastName are not part of this check.
+        /// Returns false without touching the database when imei, deviceName, phone,
+        /// emergencyBriefs, name and lastName are all null.
         /// </summary>
         public bool ChangeContact(int ContactId, string imei, string deviceName, string phone, string emergencyBriefs, string name, string lastName)
         {
@@ -142,7 +142,8 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
                 DbLayer.Logger.DebugFormat("DboContactsStorage.ChangeContact(). Parameters: ContactId={0}, imei={1}, deviceName={2}, phone={3}, emergencyBriefs={4}, name={5}, lastName={6}",
                                             ContactId, imei, deviceName, phone, emergencyBriefs, name, lastName);
             }
-            if ((imei == null) && (deviceName == null) && (phone == null) && (emergencyBriefs == null))
+            if ((imei == null) && (deviceName == null) && (phone == null) && (emergencyBriefs == null) &&
+                (name == null) && (lastName == null))
             {
                 return false;
             }

@@ -135,9 +135,9 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
             }
 
             // Returns false without touching the database only when imei, version, deviceName,
-            // phone and emergencyBriefs are all null; name and lastName are not checked, so a call
-            // that changes only those fields is skipped.
-            if (imei == null && version == null && deviceName == null && phone == null && emergencyBriefs == null)
+            // phone, emergencyBriefs, name and lastName are all null.
+            if (imei == null && version == null && deviceName == null && phone == null && emergencyBriefs == null &&
+                name == null && lastName == null)
             {
                 return false;
             }
