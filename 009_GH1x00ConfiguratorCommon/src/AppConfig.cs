@@ -479,7 +479,7 @@ namespace GH1x00Configurator.Common {
 	[ResourceDisplayName("AppConfigSymbolTypeInGraphicDisplayName", typeof(AppConfig))]
 	[DefaultValue(5.0f)]
 		[global::System.Configuration.UserScopedSettingAttribute()]
-		[global::System.Configuration.DefaultSettingValueAttribute("None")]
+		[global::System.Configuration.DefaultSettingValueAttribute("5")]
 		public float SymbolSizeInGraphic {
             get {
                 return ((float)(this["SymbolSizeInGraphic"]));
@@ -843,6 +843,8 @@ namespace GH1x00Configurator.Common {
 	[ResourceDescription("AppConfigTraceEventsDescription", typeof(AppConfig))]
 	[ResourceDisplayName("AppConfigTraceEventsDisplayName", typeof(AppConfig))]
 	[DefaultValue(false)]
+		[global::System.Configuration.UserScopedSettingAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("False")]
 		public bool TraceEvents {
             get {
                 return ((bool)(this["TraceEvents"]));
