@@ -93,6 +93,7 @@ namespace GH1x00Configurator.Common.DeviceUtils
                             if (HandleBroadcastStruct(m, out deviceType, out device))
                             {
                                 OnDeviceArrived(deviceType, device);
+                                OnDeviceListChanged();
                             }
                             break;
 
@@ -102,6 +103,7 @@ namespace GH1x00Configurator.Common.DeviceUtils
                             if (HandleBroadcastStruct(m, out deviceType, out device))
                             {
                                 OnDeviceRemoved(deviceType, device);
+                                OnDeviceListChanged();
                             }
                             break;
                     }
