@@ -159,9 +159,9 @@ namespace GH1x00Configurator.Common
                     key.Close();
 
                     Registry.ClassesRoot.DeleteSubKey("." + extension, false);
-                    // DeleteSubKey fails on a key that still has subkeys, and the ProgID written
-                    // above has DefaultIcon and shell below it.
-                    Registry.ClassesRoot.DeleteSubKey(applicationDescription, false);
+                    // The ProgID written above has DefaultIcon and shell below it, so the whole
+                    // tree is deleted.
+                    Registry.ClassesRoot.DeleteSubKeyTree(applicationDescription);
                 }
 
                 SHChangeNotify(ShellChangeNotifyEvent.ASSOCCHANGED,
@@ -186,8 +186,8 @@ namespace GH1x00Configurator.Common
             RegistryKey key = Registry.ClassesRoot.OpenSubKey("." + extension, false);
             if (key != null)
             {
-                 // A missing default value makes GetValue return null, and ToString then throws.
-                 string applicationDescription = key.GetValue(string.Empty).ToString();
+                 // A missing default value makes GetValue return null, which reads as an empty name.
+                 string applicationDescription = Convert.ToString(key.GetValue(string.Empty));
                  key.Close();
 
                  return Array.Exists<string>(Registry.ClassesRoot.GetSubKeyNames(),
