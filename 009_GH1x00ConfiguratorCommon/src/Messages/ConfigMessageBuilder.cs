@@ -74,7 +74,7 @@ namespace GH1x00Configurator.Common.Messages
             }
             else
             {
-                configMessage.Parameters = null;
+                firstParam.Value = string.Empty;
             }
 
             // Commas in the date text are turned into dots, so "1,2,24" is sent as "1.2.24".
