@@ -93,7 +93,7 @@ namespace GH1x00Configurator.Common.Messages
             get
             {
                 decimal value = 0;
-                decimal.TryParse(_value, NumberStyles.Integer, CultureInfo.InvariantCulture, out value);
+                decimal.TryParse(_value, NumberStyles.Integer | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out value);
                 return value;
             }
         }
