@@ -79,7 +79,7 @@ namespace GH1x00Configurator.Common.Messages
 
         public decimal ToDecimal
         {
-            get { decimal result = 0; Decimal.TryParse(_value, NumberStyles.Integer, CultureInfo.InvariantCulture, out result); return result; }
+            get { decimal result = 0; Decimal.TryParse(_value, NumberStyles.Integer | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out result); return result; }
         }
 
 
