@@ -94,9 +94,17 @@ namespace GH1x00Configurator.Common
             uint[] processIds = new uint[ArraySize];
             uint cbNeeded;
 
-            // When cbNeeded fills the whole buffer, the list may have been cut off, so the method
-            // gives up and returns false.
-            if (EnumProcesses(processIds, dwCb, out cbNeeded) && (cbNeeded < dwCb))
+            // When cbNeeded fills the whole buffer, the list may have been cut off, so the buffer
+            // is doubled and the enumeration repeated.
+            bool enumerated;
+            while ((enumerated = EnumProcesses(processIds, dwCb, out cbNeeded)) && (cbNeeded >= dwCb))
+            {
+                ArraySize *= 2;
+                dwCb = ArraySize * sizeof(uint);
+                processIds = new uint[ArraySize];
+            }
+
+            if (enumerated)
             {
                 // Calculate how many process identifiers were returned.                    
                 uint cProcesses = (uint)(cbNeeded / sizeof(uint));
@@ -118,7 +126,7 @@ namespace GH1x00Configurator.Common
 
                         // The first module listed is the process executable, so only hModule[0] is
                         // read.
-                        if (EnumProcessModules(hProcess, hModule, moduleArraySize, out modulecbNeeded))
+                        if (EnumProcessModules(hProcess, hModule, moduleArraySize * sizeof(uint), out modulecbNeeded))
                         {
                             uint size = MAX_PATH;
 
