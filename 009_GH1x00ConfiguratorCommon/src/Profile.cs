@@ -12,10 +12,10 @@ namespace GH1x00Configurator.Common
     public class Profile : ICloneable
     {
         /// <summary>
-        /// This field is static, so all Profile instances share one configuration. Constructing or
-        /// cloning any profile resets it to the default for every instance.
+        /// Each Profile instance holds its own configuration. Constructing or cloning a profile
+        /// sets the new instance's configuration to the default.
         /// </summary>
-        private static ConfigMessages _configMessages;
+        private ConfigMessages _configMessages;
         private string _internalName = string.Empty;
         private int _profileNumber = 1;
         private DataTable _requests = new DataTable();
