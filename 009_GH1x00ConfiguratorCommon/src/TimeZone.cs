@@ -97,7 +97,7 @@ namespace GH1x00Configurator.Common
         /// Sign and timespan are both optional, so the bare "(GMT)" form still matches and gets
         /// offset 0. The trailing " w*" matches literal 'w' characters, not word characters.
         /// </summary>
-        private static Regex timeZoneRegex = new Regex(@"\(GMT(?<sign>[+-])?(?<timespan>\d{2}:\d{2})?\) w*",
+        private static Regex timeZoneRegex = new Regex(@"\((?:GMT|UTC)(?<sign>[+-])?(?<timespan>\d{2}:\d{2})?\) w*",
                                                        RegexOptions.Compiled | RegexOptions.CultureInvariant);
 
         private static DataTable uniqueTimeZonesDataTable = null;
