@@ -631,9 +631,9 @@ namespace GH1x00Configurator.Common.TrackLog.Data
                 {
                     if (childLogEntry != null)
                     {
-                        // Each pair adds the earlier-listed entry's date minus the later one. An
+                        // Each pair adds the later-listed entry's date minus the earlier one. An
                         // empty or single-entry log gives zero.
-                        TimeSpan timeSpan = childLogEntry.Date.Subtract(entry.Date);
+                        TimeSpan timeSpan = entry.Date.Subtract(childLogEntry.Date);
                         totalSeconds += timeSpan.TotalSeconds;
                     }
 
@@ -774,7 +774,7 @@ namespace GH1x00Configurator.Common.TrackLog.Data
 
             lock (userStateToLifetime.SyncRoot)
             {
-                cancel = (userStateToLifetime[asyncOp.UserSuppliedState] == null);
+                cancel = !object.ReferenceEquals(userStateToLifetime[asyncOp.UserSuppliedState], asyncOp);
             }
 
             return cancel;
@@ -840,6 +840,10 @@ namespace GH1x00Configurator.Common.TrackLog.Data
 
             lock (userStateToLifetime.SyncRoot)
             {
+                if (userStateToLifetime[state_.AsyncOp.UserSuppliedState] != state_.AsyncOp)
+                {
+                    return;
+                }
                 userStateToLifetime.Remove(state_.AsyncOp.UserSuppliedState);
             }
 
@@ -992,6 +996,10 @@ namespace GH1x00Configurator.Common.TrackLog.Data
 
             lock (userStateToLifetime.SyncRoot)
             {
+                if (userStateToLifetime[state_.AsyncOp.UserSuppliedState] != state_.AsyncOp)
+                {
+                    return;
+                }
                 userStateToLifetime.Remove(state_.AsyncOp.UserSuppliedState);
             }
 
@@ -1146,6 +1154,10 @@ namespace GH1x00Configurator.Common.TrackLog.Data
 
             lock (userStateToLifetime.SyncRoot)
             {
+                if (userStateToLifetime[state_.AsyncOp.UserSuppliedState] != state_.AsyncOp)
+                {
+                    return;
+                }
                 userStateToLifetime.Remove(state_.AsyncOp.UserSuppliedState);
             }
 
@@ -1341,9 +1353,9 @@ namespace GH1x00Configurator.Common.TrackLog.Data
 
                     LogEntry previous = this[index - 1];
 
-                    // The interval is taken as the previous entry's date minus this entry's date.
+                    // The interval is taken as this entry's date minus the previous entry's date.
                     // This matches how TrackingDuration sums each consecutive pair.
-                    TimeSpan timeSpan = previous.Date.Subtract(logEntry.Date);
+                    TimeSpan timeSpan = logEntry.Date.Subtract(previous.Date);
                     valid = (from <= timeSpan.TotalSeconds &&
                       timeSpan.TotalSeconds <= to);
                 }
