@@ -283,9 +283,9 @@ namespace TracksLogsMenu
                     foreach (DataRowView view in _listBindingSource)
                     {
                         Pushpin pushpin = TrackLogConverter.DataRowToPushpin(view.Row, localDate ? LOCALDATE_PROPERTY : DATE_PROPERTY);
-                        if (pushpin != null && pushpin.Location.Long.ToString() != "NaN")
+                        if (pushpin != null && !double.IsNaN(pushpin.Location.Long))
                         {
-                            if (pushpin.Location.Lat.ToString() != "NaN")
+                            if (!double.IsNaN(pushpin.Location.Lat))
                             {
                                 points.Add(new GpsLocation(pushpin.Location.Lat, pushpin.Location.Long));
                             }
@@ -359,9 +359,9 @@ namespace TracksLogsMenu
                                 pushpin.BalloonState = BalloonState.Name;
                             }
 
-                        if (pushpin != null && pushpin.Location.Long.ToString() != "NaN")
+                        if (pushpin != null && !double.IsNaN(pushpin.Location.Long))
                         {
-                            if (pushpin.Location.Long.ToString() != "NaN")
+                            if (!double.IsNaN(pushpin.Location.Lat))
                             {
                                 pushpinList.Add(pushpin);
                             }
@@ -1423,10 +1423,9 @@ namespace TracksLogsMenu
                     if (_listControler.DataTable.Rows[rl]["Angle"] != DBNull.Value) Angle = Angle + Convert.ToInt32(_listControler.DataTable.Rows[rl]["Angle"]);
                     if (_listControler.DataTable.Rows[rl]["HDOP"] != DBNull.Value) HDOP = HDOP + Convert.ToDouble(_listControler.DataTable.Rows[rl]["HDOP"]);
                     if (_listControler.DataTable.Rows[rl]["VDOP"] != DBNull.Value) VDOP = VDOP + Convert.ToDouble(_listControler.DataTable.Rows[rl]["VDOP"]);
-                    var Pd = _listControler.DataTable.Rows[rl]["PDOP"].ToString();
-                    // PDOP values that print as "NaN" are skipped. One NaN would make the sum NaN,
-                    // "NaN > 0" is false, and the column would be hidden.
-                    if (_listControler.DataTable.Rows[rl]["PDOP"] != DBNull.Value && Pd!= "NaN") PDOP = PDOP + Convert.ToDouble(_listControler.DataTable.Rows[rl]["PDOP"]);
+                    // NaN PDOP values are skipped. One NaN would make the sum NaN, "NaN > 0" is
+                    // false, and the column would be hidden.
+                    if (_listControler.DataTable.Rows[rl]["PDOP"] != DBNull.Value && !double.IsNaN(Convert.ToDouble(_listControler.DataTable.Rows[rl]["PDOP"]))) PDOP = PDOP + Convert.ToDouble(_listControler.DataTable.Rows[rl]["PDOP"]);
                     if (_listControler.DataTable.Rows[rl]["Battery"] != DBNull.Value) Battery = Battery + Convert.ToInt32(_listControler.DataTable.Rows[rl]["Battery"]);
                     if (_listControler.DataTable.Rows[rl]["Live"] != DBNull.Value) Live = Live + Convert.ToInt32(_listControler.DataTable.Rows[rl]["Live"]);
                     if (_listControler.DataTable.Rows[rl]["TimetoFix"] != DBNull.Value) TimetoFix = TimetoFix + Convert.ToInt32(_listControler.DataTable.Rows[rl]["TimetoFix"]);

@@ -226,10 +226,9 @@ namespace GH1x00Configurator.Common.TrackLog
 
             dataRow["Type"] = (byte)logEntry.EntryType;
             dataRow["Date"] = logEntry.Date;
-            // Compares the text form against "NaN", so it depends on the current culture printing
-            // NaN that way.
-            dataRow["Lat"] = logEntry.Latitude.ToString() == "NaN" ? DBNull.Value : (object)logEntry.Latitude;
-            dataRow["Long"] = logEntry.Longitude.ToString() == "NaN" ? (DBNull.Value) : (object)logEntry.Longitude;
+            // A NaN coordinate is stored as missing, whatever the current culture.
+            dataRow["Lat"] = double.IsNaN(logEntry.Latitude) ? DBNull.Value : (object)logEntry.Latitude;
+            dataRow["Long"] = double.IsNaN(logEntry.Longitude) ? (DBNull.Value) : (object)logEntry.Longitude;
             dataRow["Alt"] = logEntry.Height == -9999 ? DBNull.Value : (object)logEntry.Height;
             dataRow["Speed"] = logEntry.Speed == -9999 ? DBNull.Value : (object)logEntry.Speed;
             dataRow["Satellites"] = logEntry.Satellites == -9999 ? DBNull.Value : (object)logEntry.Satellites;
