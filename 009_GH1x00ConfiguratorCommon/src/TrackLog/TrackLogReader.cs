@@ -34,10 +34,25 @@ namespace GH1x00Configurator.Common.TrackLog
             // raised until CancelAsync is called.
             if (fileName != string.Empty)
             {
+                FileStream fileStream;
+                try
+                {
+                    fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                }
+                catch
+                {
+                    lock (_userStateToLifetime.SyncRoot)
+                    {
+                        _userStateToLifetime.Remove(taskId);
+                    }
+                    asyncOp.OperationCompleted();
+                    throw;
+                }
+
                 this._worker = new WorkerEventHandler(this.AsyncWorker);
-                // The worker's reader is created with default settings, so it closes this stream
-                // when it finishes.
-                this._worker.BeginInvoke(new FileStream(fileName, FileMode.Open, FileAccess.Read), asyncOp, this._progressReportDelegate, this._completionMethodDelegate, null, null);
+                // The worker's reader leaves this stream open, so it is closed once the worker
+                // finishes.
+                this._worker.BeginInvoke(fileStream, asyncOp, this._progressReportDelegate, this._completionMethodDelegate, delegate(IAsyncResult ar) { fileStream.Dispose(); }, null);
             }
         }
 
@@ -393,9 +408,9 @@ namespace GH1x00Configurator.Common.TrackLog
             Boolean ret;
             lock (_userStateToLifetime.SyncRoot)
             {
-                // If taskId is not in the collection, operation is cancelled.
+                // If taskId is not in the collection, or belongs to a newer read, operation is cancelled.
                 Object obj = _userStateToLifetime[asyncOp.UserSuppliedState];
-                ret = (obj == null);
+                ret = !object.ReferenceEquals(obj, asyncOp);
             }
 
             return ret;
