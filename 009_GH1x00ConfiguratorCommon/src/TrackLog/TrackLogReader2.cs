@@ -667,8 +667,8 @@ namespace GH1x00Configurator.Common.TrackLog
 
 		/// <summary>
 		/// A task counts as cancelled once its ID is gone from the lifetime table, either because a
-		/// Cancel method ran or because completion already removed it. Workers poll this instead of
-		/// using a separate flag.
+		/// Cancel method ran or because completion already removed it, or once the ID belongs to a
+		/// newer read. Workers poll this instead of using a separate flag.
 		/// </summary>
 		private bool IsAsyncOperationCancelled(AsyncOperation asyncOp)
 		{
@@ -677,7 +677,7 @@ namespace GH1x00Configurator.Common.TrackLog
 			{
 				// Find out if the operation has been canceled.
 				object oj = userStateToLifetime[asyncOp.UserSuppliedState];
-				retVal = (oj == null);
+				retVal = !object.ReferenceEquals(oj, asyncOp);
 			}
 			return retVal;
 		}
