@@ -104,7 +104,7 @@ namespace GH1x00Configurator.Common.TrackLog
 
                                 // Skips forward to the logs element to read its count; version 1
                                 // files never set a count, so it stays 0.
-                                while (reader.Name != "logs")
+                                while (reader.Name != "logs" && !reader.EOF)
                                 {
                                     reader.Read();
                                 }

@@ -76,6 +76,21 @@ namespace GH1x00Configurator.Tests.Common
         }
 
         [Fact]
+        public void Header_OfALogWithoutItsLogsElement_IsReadWithoutHanging()
+        {
+            string text = File.ReadAllText(Write(new TrackLogWriter(), null));
+            string headerOnly = text.Substring(0, text.IndexOf("<logs")) + "</trackLog>";
+            TrackLogHeader header = null;
+            var read = new Thread(() => header = TrackLogResolver.GetHeader(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(headerOnly)), DateTimeKind.Utc)) { IsBackground = true };
+
+            read.Start();
+
+            Assert.True(read.Join(5000));
+            Assert.Equal("GH1x00", header.DeviceId);
+            Assert.Equal(0, header.Locations);
+        }
+
+        [Fact]
         public void Kml_HasTheTrackLineAndOnePlacemarkPerPointWithAFix()
         {
             var kml = new XmlDocument();
