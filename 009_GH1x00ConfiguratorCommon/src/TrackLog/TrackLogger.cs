@@ -71,9 +71,15 @@ namespace GH1x00Configurator.Common.TrackLog
             {
                 foreach (FileInfo file in trackLogsDir.GetFiles("*.xml"))
                 {
-                    // The names are taken from every XML file in the directory, without reading
-                    // any header.
-                    tlList.Add(Path.GetFileNameWithoutExtension(file.Name));
+                    // The names are taken from the XML files whose header matches the device.
+                    using (Stream fs = new FileStream(file.FullName, FileMode.Open, FileAccess.Read))
+                    {
+                        TrackLogHeader header = TrackLogResolver.GetHeader(fs, DateTimeKind.Local);
+                        if ((header != null) && header.DeviceId.Equals(deviceId, StringComparison.InvariantCultureIgnoreCase))
+                        {
+                            tlList.Add(Path.GetFileNameWithoutExtension(file.Name));
+                        }
+                    }
                 }
             }
 
