@@ -96,9 +96,8 @@ namespace GH1x00Configurator.Common.GUI.Conn
 			BackgroundWorker worker = sender as BackgroundWorker;
 			try
 			{
-				// An open port is closed before probing only while the remembered port is still
-				// listed.
-				if (this._comport.IsOpen && PortUtils.EnumerateCOMPortNames().Contains(this._portName))
+				// An open port is closed before probing.
+				if (this._comport.IsOpen)
 				{
 					this._comport.Close();
 				}
@@ -133,7 +132,7 @@ namespace GH1x00Configurator.Common.GUI.Conn
 				{
 					
 					// Check windows version
-					if(Environment.OSVersion.Version.ToString().Substring(0,1)=="5")
+					if(index != -1 && Environment.OSVersion.Version.ToString().Substring(0,1)=="5")
 					{				
 						var portProb = PortUtils.GetDriverProperties(this.PortName);
 						// Probe First Port
