@@ -115,8 +115,8 @@ namespace GH1x00Configurator.Common.GUI
             get { return _format; }
             set
             {
-                string temp = value.Replace('%', '_');
-                if (_format != temp)
+                value = value.Replace('%', '_');
+                if (_format != value)
                 {
                     _format = value;       
                     CommonConfig.Instance.SmsParameterSettings[_id].Format = value;
