@@ -33,7 +33,9 @@ namespace GH1x00Configurator.GPS.Protocol.Messages {
         }
 
         public void CopyTo(IConfigResponseMessage[] array, int arrayIndex) {
-            _configuration.CopyTo(array, arrayIndex);
+            foreach(ConfigMessage configuration in _configuration) {
+                array[arrayIndex++] = new DefaultConfigResponseMessage(configuration);
+            }
         }
 
         public int Count {
