@@ -27,9 +27,8 @@ namespace GH1x00Configurator.GPS.Protocol.TrackLog
             // The first 21 characters hold the header; splitting on commas gives the timestamp
             // first and the mask second.
             string[] headerData = input.Substring(0, 21).Split(',');
-            // The timestamp is parsed with the current culture, while the mask below uses the
-            // invariant culture.
-            _timeStamp = DateTime.Parse(headerData[0]);
+            // The timestamp and the mask below are both parsed with the invariant culture.
+            _timeStamp = DateTime.Parse(headerData[0], CultureInfo.InvariantCulture);
 
             // Set the global mask
             byte gm = byte.Parse(headerData[1], CultureInfo.InvariantCulture);
