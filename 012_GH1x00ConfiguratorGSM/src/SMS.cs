@@ -945,7 +945,8 @@ namespace GH1x00Configurator.GSM
                         // Unsolicited codes received during the send are still in the buffer,
                         // because background parsing was off. They are handled here.
                         if (receivedData.Length > 0)
-                            parse();// there may be unsolicited results
+                            lock (receiveCharEvent)
+                                parse();// there may be unsolicited results
                     }
                     finally
                     {
@@ -973,11 +974,18 @@ namespace GH1x00Configurator.GSM
                 object[] data1 = (object[])state;
                 Thread.CurrentThread.CurrentUICulture = (CultureInfo)data1[0];
                 // Up to SMS_SEND_RETRY_COUNT (5) attempts while no reference number comes back.
-                // Exceptions from SendSMS are not caught here, so they end the work item.
+                // An exception from SendSMS is logged and counts as a failed attempt.
                 int tryNo = SMS_SEND_RETRY_COUNT;
                 do
                 {
-                    smsReference = SendSMS((string)data1[1], (string)data1[2]);
+                    try
+                    {
+                        smsReference = SendSMS((string)data1[1], (string)data1[2]);
+                    }
+                    catch (Exception ex)
+                    {
+                        log.Error("Error while sending SMS.", ex);
+                    }
                     tryNo--;
                 }
                 while (smsReference == SMS_INVALID_REFERENCE_NUMBER && tryNo > 0);
@@ -1012,7 +1020,14 @@ namespace GH1x00Configurator.GSM
                         {
                             Thread.Sleep(2000);
                         }
-                        smsReference = SendSMS((string)data1[1], sms);
+                        try
+                        {
+                            smsReference = SendSMS((string)data1[1], sms);
+                        }
+                        catch (Exception ex)
+                        {
+                            log.Error("Error while sending SMS.", ex);
+                        }
                         tryNo--;
                     }
                     while (smsReference == SMS_INVALID_REFERENCE_NUMBER && tryNo > 0);
@@ -1080,7 +1095,8 @@ namespace GH1x00Configurator.GSM
                     }
 
                     if (receivedData.Length > 0)
-                        parse();// there may be unsolicited results
+                        lock (receiveCharEvent)
+                            parse();// there may be unsolicited results
                 }
                 finally
                 {
@@ -2328,9 +2344,10 @@ namespace GH1x00Configurator.GSM
                     parseNetworkRegistrationStatus(commandResponse);
 
                     // Wait while modem searches for network
-                    while (networkRegistrationStatus == NetworkRegistrationStatus.Not_Registered_Searching)
+                    int searchTries = SMS_SEND_RETRY_COUNT;
+                    while (networkRegistrationStatus == NetworkRegistrationStatus.Not_Registered_Searching && searchTries-- > 0)
                     {
-                        Thread.Sleep(ReadTimeout);
+                        Thread.Sleep(ReadTimeout > 0 ? ReadTimeout : SMS_SEND_PAUSE);
                         CommandResponse response = SendCommand("+CREG?");
                         parseNetworkRegistrationStatus(response);
                     }
@@ -2972,7 +2989,13 @@ namespace GH1x00Configurator.GSM
 							    Thread.CurrentThread.CurrentUICulture = (CultureInfo)state;
 							    try
 							    {
-								    parse();
+								    lock (this)
+								    {
+									    lock (receiveCharEvent)
+									    {
+										    parse();
+									    }
+								    }
 							    }
 							    catch (Exception ex)
 							    {
