@@ -145,6 +145,7 @@ namespace GH1x00Configurator.Mapping.GUI
 		{
 			if( disposing )
 			{
+				MapConfig.Default.PropertyChanged	-= new PropertyChangedEventHandler(MapConfig_PropertyChanged);
 				if(components != null)
 				{
 					components.Dispose();
