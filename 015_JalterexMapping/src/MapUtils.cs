@@ -191,7 +191,7 @@ namespace Jalterex.Mapping
                 }
                 catch (Exception ex)
                 {
-                    if (assemblyName != null && assemblyName.Contains("Jalterex.Mapping")) 
+                    if (mapInfo[0] != null && Path.GetFileName(mapInfo[0]).Contains("Jalterex.Mapping")) 
                         Log.Error("While trying to load map: " + assemblyName, ex);
                 }
             }
