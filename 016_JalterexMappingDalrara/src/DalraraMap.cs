@@ -124,6 +124,7 @@ namespace Jalterex.Mapping.Dalrara
                 catch (Exception e)
                 {
                     log.Error("While loading Dalrara map: " + mapName, e);
+                    return;
                 }
                 axDalrara.Map.Copyright = "DalraraAx (C) Komtera, TAVL.NET (C) Jalterex UAB 2005";
                 // Stays subscribed for the lifetime of the control, so clicks are reported through
@@ -833,7 +834,7 @@ namespace Jalterex.Mapping.Dalrara
             else if (selectingZoneType == GeoFenceZoneType.Circle)
             {
                 Double radius = dalraraMap.Distance(selectingPoint1, selectingPoint2);
-                selectingZoneId = DrawCircle(selectingPoint1.x, selectingPoint1.y, radius, false, geofencingLineColor, geofenceLineWidth);
+                selectingZoneId = DrawCircle(selectingPoint1.x, selectingPoint1.y, radius, false, geofenceLineColor, geofenceLineWidth);
                 OnGeoFencingZoneEvent(new GeoFenceZoneSelectedEventArgs(new GpsLocation(selectingPoint1.y, selectingPoint1.x), radius));
             }
             else if (selectingZoneType == GeoFenceZoneType.Polygon)
