@@ -170,8 +170,8 @@ namespace Jalterex.Mapping.Dalrara
         /// </summary>
         private MouseEventArgs createMouseEventArgs(Message m)
         {
-            int delta = (int)(m.WParam) >> 16;
-            int downKeys = (int)m.WParam;
+            int delta = unchecked((int)(long)m.WParam) >> 16;
+            int downKeys = unchecked((int)(long)m.WParam);
             MouseButtons lMouseButtons = MouseButtons.None;
             if ((downKeys & MK_LBUTTON) == MK_LBUTTON)
             {
@@ -200,7 +200,7 @@ namespace Jalterex.Mapping.Dalrara
             // LParam packs the client coordinates as two signed 16-bit values. The shifts
             // sign-extend each one, so x = -5 reads as -5 rather than 65531, as happens on
             // multiple monitors.
-            int pos = (int)m.LParam;
+            int pos = unchecked((int)(long)m.LParam);
             int x = (pos << 16) >> 16;
             int y = pos >> 16;
 
