@@ -247,9 +247,9 @@ namespace Jalterex.Mapping.MapX
             }
             else if (this.GeofenceRegionType == MapFeatureType.Polyline)
             {
-                // A polyline also needs more than two points, so a two-point line is rejected and
+                // A polyline needs at least two points, so a single point is rejected and
                 // returns null.
-                if (this.points.Count > 2)
+                if (this.points.Count > 1)
                 {
                     this.sourceFeature = this.createPolylineSourceFeature(map);
                 }

@@ -531,7 +531,7 @@ namespace Jalterex.Mapping.MapX
 
         /// <summary>
         /// Draws a road zone as its centre line on the geofence layer; the corridor width is not
-        /// drawn. Returns -1 when the line was not added (it needs more than two points).
+        /// drawn. Returns -1 when the line was not added (it needs at least two points).
         /// </summary>
         public override int DrawRoadPolygon(ICollection<IGpsLocation> roadCoords, bool zoom, Color borderLineColor, Color fillColor, int borderLineWidth, float diameter, string zoneName)
         {
