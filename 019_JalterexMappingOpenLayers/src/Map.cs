@@ -17,7 +17,7 @@ namespace Jalterex.Mapping.OpenLayers
         /// Visible checks it for null.
         /// </summary>
         private MapControl _mapControl;
-        private bool _enabled;
+        private bool _enabled = true;
         /// <summary>
         /// Cached typed view of the same control, filled on first use of InternalMapControl.
         /// </summary>
@@ -82,9 +82,8 @@ namespace Jalterex.Mapping.OpenLayers
                     // RevGeoOutsideStopsOnMap setter can only reach a control that exists.
                     _mapControl.ShowAddressOnMap = RevGeoOutsideStopsOnMap;
 
-                    // Enabled defaults to true on creation, overwriting any value set before the
-                    // control existed.
-                    _enabled = true;
+                    // Enabled defaults to true through its field initialiser, so any value set
+                    // before the control existed is kept.
                 }
                 return _mapControl;
             }
