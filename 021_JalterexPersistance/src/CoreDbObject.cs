@@ -19,12 +19,13 @@ namespace Jalterex.Persistance
         {
             if (outerTransaction == null)
                 throw new ArgumentNullException("outerTransaction", "CoreDbObject.AcceptOuterTransaction()");
-            // Re-accepting the same transaction is allowed, but it subscribes the Disposing
-            // handler again, so the handler then runs once per accept.
+            // Re-accepting the same transaction is allowed; the Disposing handler stays
+            // subscribed only once.
             if (_outerTransaction != null && !object.ReferenceEquals(_outerTransaction, outerTransaction))
                 throw new DbaLayerException("Data object is alredy in other transaction scope");
 
             _outerTransaction = outerTransaction;
+            _outerTransaction.Disposing -= DisposingTransactionHandler;
             _outerTransaction.Disposing += DisposingTransactionHandler;
         }
 
