@@ -640,6 +640,7 @@ namespace GH1x00Configurator.GUI
                         ContactsEdit contDialog = new ContactsEdit("", imei, "", "", "", "", "");
                         contDialog.ShowDialog(this);
                     }
+                }
                     if (AppConfig.Default.AutoUpdateAGPS)
                     {
                         AGPSItem item = AGPS.Instance.FindByImei(imei);
@@ -660,7 +661,6 @@ namespace GH1x00Configurator.GUI
                         }
                     }
 
-                }
             }
 
 
