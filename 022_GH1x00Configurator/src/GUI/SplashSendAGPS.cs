@@ -144,17 +144,17 @@ namespace GH1x00Configurator.GUI
                                       first_ack_response = (_buffer.ToString().Contains(ACK_C));
                                       timeout = DateTime.Now.Subtract(started);
                                     } while ((!first_ack_response) && (timeout.TotalMilliseconds < ConfigConstants.WaitYModemPacketTimeout));
-                                    // A timeout only clears WaitingForData; the transfer still
-                                    // goes on with the next packet.
+                                    // A timeout clears WaitingForData and ends the transfer.
                                     if (!first_ack_response)
                                     {
                                       FillBuffer();
                                       GpsSerialPort.Instance.WaitingForData = false;
+                                      throw new TimeoutException();
                                     }
                                     // Index 0 was the header packet and the last packet goes after
                                     // EOT, so this loop sends only the packets between them.
                                     // Progress uses Count - 2 as its base: with 12 packets, i =
-                                    // 1..9 gives 8, 16, ..., 75.
+                                    // 1..9 gives 10, 20, ..., 90.
                                     for (int i = 1; i < packets.Count - 2; i++)
                                     {
                                       SetProgress((int)(i * 100d / (packets.Count - 2)));
@@ -172,6 +172,7 @@ namespace GH1x00Configurator.GUI
                                       if (!ack_response)
                                       {
                                         GpsSerialPort.Instance.WaitingForData = false;
+                                        throw new TimeoutException();
                                       }
 
                                     }
@@ -193,6 +194,7 @@ namespace GH1x00Configurator.GUI
                                     if (!c_ack_response)
                                     {
                                       GpsSerialPort.Instance.WaitingForData = false;
+                                      throw new TimeoutException();
                                     }
                                     
                                     
@@ -210,16 +212,16 @@ namespace GH1x00Configurator.GUI
                                     if (!last_ack_response)
                                     {
                                       GpsSerialPort.Instance.WaitingForData = false;
+                                      throw new TimeoutException();
                                     }
 
-                                    // Cleared on every path that reaches this line, whether or not
-                                    // the device acknowledged the packets.
+                                    // Cleared once the device has acknowledged every packet.
                                     GpsSerialPort.Instance.WaitingForData = false;
                                   }
                                   catch (Exception ex)
                                   {
-                                    // Kept for the caller to inspect; Callback still closes the
-                                    // form, so a failure does not leave the window open.
+                                    // Shown when Callback closes the form, so a failure does not
+                                    // leave the window open.
                                     _error = ex;
                                   }
                                   
@@ -267,7 +269,7 @@ namespace GH1x00Configurator.GUI
 
     private void Callback(IAsyncResult asyncResult)
     {
-      MethodInvoker methodInvoker = new MethodInvoker(this.Close);
+      MethodInvoker methodInvoker = new MethodInvoker(this.CloseAndReport);
 
       // Close must run on the UI thread, and Callback arrives on the worker thread.
       if (InvokeRequired)
@@ -278,6 +280,15 @@ namespace GH1x00Configurator.GUI
       }
 
       methodInvoker();
+    }
+
+    private void CloseAndReport()
+    {
+      if (_error != null)
+      {
+        MessageBox.Show(this, _error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      }
+      Close();
     }
     #endregion
 
