@@ -71,7 +71,8 @@ namespace GH1x00Configurator.GUI
             {
                 if (_instance == null)
                 {
-                    return new PanelLogInfo();
+                    _instance = new PanelLogInfo();
+                    return _instance;
                 }
                 else
                     return _instance;

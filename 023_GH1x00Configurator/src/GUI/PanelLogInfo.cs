@@ -72,7 +72,8 @@ namespace GH1x00Configurator.GUI
                 // Building a new panel runs the constructor, which reads the log folder.
                 if (_instance == null)
                 {
-                    return new PanelLogInfo();
+                    _instance = new PanelLogInfo();
+                    return _instance;
                 }
                 else
                 {
