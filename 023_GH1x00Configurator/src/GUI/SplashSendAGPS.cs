@@ -121,6 +121,7 @@ namespace GH1x00Configurator.GUI
                     {
                         FillBuffer();
                         GpsSerialPort.Instance.WaitingForData = false;
+                        throw new TimeoutException("The device did not respond.");
                     }
                     int i;
 
@@ -145,6 +146,7 @@ namespace GH1x00Configurator.GUI
 		                if (!hasACK)
                         {
                             GpsSerialPort.Instance.WaitingForData = false;
+                            throw new TimeoutException("The device did not respond.");
                         }
 		            }
 		            _buffer.Remove(0, _buffer.Length);
@@ -164,6 +166,7 @@ namespace GH1x00Configurator.GUI
 		            if (!hasACK)
                     {
                         GpsSerialPort.Instance.WaitingForData = false;
+                        throw new TimeoutException("The device did not respond.");
                     }
 		            _buffer.Remove(0, _buffer.Length);
                     comport.Write(packetsAskForStart[packetsCount - 1].Buffer, 0, packetsAskForStart[packetsCount - 1].Buffer.Length);
@@ -182,13 +185,14 @@ namespace GH1x00Configurator.GUI
 		            if (!hasACK)
                     {
                         GpsSerialPort.Instance.WaitingForData = false;
+                        throw new TimeoutException("The device did not respond.");
                     }
 
                     GpsSerialPort.Instance.WaitingForData = false;
                 }
                 catch (Exception exception)
                 {
-                    // Stored in _error; the form still closes through Callback.
+                    // Stored in _error; Callback shows it and closes the form.
                     _error = exception;
                 }
             };
@@ -236,17 +240,26 @@ namespace GH1x00Configurator.GUI
         }
 
         /// <summary>
-        /// Runs on the pool thread, so Close is marshalled to the UI thread.
+        /// Runs on the pool thread, so the report and Close are marshalled to the UI thread.
         /// </summary>
         private void Callback(IAsyncResult asyncResult)
         {
-            var method = new MethodInvoker(Close);
+            var method = new MethodInvoker(CloseAndReport);
             if (InvokeRequired)
             {
                 this.BeginInvoke(method);
                 return;
             }
             method();
+        }
+
+        private void CloseAndReport()
+        {
+            if (_error != null)
+            {
+                MessageBox.Show(this, _error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            Close();
         }
 
         protected override void Dispose(bool disposing)
