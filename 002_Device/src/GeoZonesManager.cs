@@ -174,8 +174,7 @@ namespace Device
             {
                 if (!string.IsNullOrEmpty(zoneString))
                 {
-                    string strippedZone = zoneString.Replace("@",string.Empty);
-                    GeoZone geoZone = new GeoZone(strippedZone);
+                    GeoZone geoZone = new GeoZone(zoneString.Replace("@",string.Empty));
 
                     geoZones.Add(geoZone);
                 }
