@@ -21,4 +21,4 @@ foreach (var z in System.TimeZoneInfo.GetSystemTimeZones())
     }
 '
 export MONO_IOMAP=all
-exec mono 023_GH1x00Configurator/bin/Debug/net48/GH1x00Configurator.exe "$@"
+exec mono GH1x00Configurator/bin/Debug/net48/GH1x00Configurator.exe "$@"
