@@ -399,18 +399,11 @@ namespace SMSMenu
             if (gpsDataRegex.IsMatch(input))
             {
                 System.Text.RegularExpressions.Match match = gpsDataRegex.Match(input);
-                double lat;
-                double lon;
 
-                // Invariant culture keeps '.' as the decimal separator whatever the machine's
-                // regional settings are.
-                if (!double.TryParse(match.Groups["lat"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lat)
-                    || !double.TryParse(match.Groups["lon"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lon))
+                if (!readLocation(match, smsResponse))
                 {
                     return false;
                 }
-                smsResponse.Latitude = lat;
-                smsResponse.Longitude = lon;
 
                 int.TryParse(match.Groups["sat"].Value, out temp);
                 smsResponse.Satellites = temp;
@@ -423,20 +416,34 @@ namespace SMSMenu
             return false;
         }
 
+        /// <summary>
+        /// Sets the latitude and longitude from the match's lat and lon groups. Invariant culture
+        /// keeps '.' as the decimal separator whatever the machine's regional settings are. An
+        /// empty or unreadable group sets nothing and gives false.
+        /// </summary>
+        private static bool readLocation(System.Text.RegularExpressions.Match match, ISmsResponse smsResponse)
+        {
+            double lat;
+            double lon;
+            if (!double.TryParse(match.Groups["lat"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lat)
+                || !double.TryParse(match.Groups["lon"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lon))
+            {
+                return false;
+            }
+            smsResponse.Latitude = lat;
+            smsResponse.Longitude = lon;
+            return true;
+        }
+
         private static bool getMatchingLatLon(string input, ref ISmsResponse smsResponse)
         {
             if (LatLonRegex.IsMatch(input))
             {
                 System.Text.RegularExpressions.Match match = LatLonRegex.Match(input);
-                double lat;
-                double lon;
-                if (!double.TryParse(match.Groups["lat"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lat)
-                    || !double.TryParse(match.Groups["lon"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out lon))
+                if (!readLocation(match, smsResponse))
                 {
                     return false;
                 }
-                smsResponse.Latitude = lat;
-                smsResponse.Longitude = lon;
                 smsResponse.SmsResponseDataType |= SmsResponseDataType.Location;
 
                 return true;
