@@ -253,11 +253,9 @@ namespace Device
         {
             get { return _zoneTable; }
             set { _zoneTable = value;
-                // Setting a table that has any positive radius turns the zone into a circle. A
-                // table without one leaves _isCircle unchanged, so it never switches back to a
-                // polygon here. The table must have a Radius column.
-                if (_zoneTable.Select("Radius>0.0").Length > 0)
-                    _isCircle = true;
+                // A table that has any positive radius makes the zone a circle, and one without
+                // makes it a polygon. The table must have a Radius column.
+                _isCircle = _zoneTable.Select("Radius>0.0").Length > 0;
             }
         }
 

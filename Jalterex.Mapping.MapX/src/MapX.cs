@@ -636,7 +636,7 @@ namespace Jalterex.Mapping.MapX
             }
             if (zoom)
             {
-                Zoom(pushpinsLayerName);
+                this.zoom(pushpinsLayer);
             }
             OnOperationProgressEvent(0);
             return ans;
@@ -899,7 +899,7 @@ namespace Jalterex.Mapping.MapX
         {
             // The symbol name dictionaries are filled by loadCustomSymbols only when the MapX
             // directory is found, so this must run after it. If they were never filled,
-            // createCustomSymbols is handed null.
+            // createCustomSymbols is handed null and gives the base style alone.
             defaultSymbols = createCustomSymbols(defaultSymbolNames);
             activeSymbols = createCustomSymbols(activeSymbolNames);
             pasiveSymbols = createCustomSymbols(pasiveSymbolNames);
@@ -918,6 +918,7 @@ namespace Jalterex.Mapping.MapX
             style.SymbolBitmapTransparent = true;
             style.SymbolBitmapSize = 12;
             symbols[Symbol.None] = style;
+            if (symbolNames == null) return symbols;
 
             foreach (Symbol s in symbolNames.Keys)
             {
@@ -1152,6 +1153,10 @@ namespace Jalterex.Mapping.MapX
                     if (ex.ErrorCode == 1011)
                     {
                         logger.Error("While setting selected geoset.", ex);
+                    }
+                    else
+                    {
+                        throw new ApplicationException(Properties.Resources.LoadingMapFailedExceptionMessage, ex);
                     }
                 }
                 catch (Exception ex)

@@ -158,7 +158,7 @@ namespace SMSMenu
         
         public static List<SmsMessageRowData> RowDataFromSmsMessageList(List<SmsMessage> smsMessageList)
         {
-            // The rows carry no Id; only read() fills the Id from storage.
+            // The rows carry no Id; read() and write() fill it from storage.
             List<SmsMessageRowData> smsMessageRowDataList = new List<SmsMessageRowData>(smsMessageList.Count);
             SmsMessageRowData smsMessageRowData;
             foreach (SmsMessage smsMessage in smsMessageList)
@@ -205,19 +205,12 @@ namespace SMSMenu
 
         private static void write(SmsMessageType smsMessageType, IEnumerable<SmsMessageRowData> smsMessageList)
         {
-            // All rows go into one table and one SaveSms call. An empty input still saves an empty
-            // table.
-            DataTable dataTable = smsStorage.NewDataTable;
-            DataRow row;
+            // Each row is saved on its own and takes the Id storage gives it, so a row added in
+            // this session can be removed again.
             foreach (SmsMessageRowData smsMessage in smsMessageList)
             {
-                row = dataTable.NewRow();
-                row["MessageType"] = (byte)smsMessageType;
-                row["TimeStamp"] = smsMessage.TimeStamp;
-                row["PDU"] = smsMessage.PDU;
-                dataTable.Rows.Add(row);
+                smsMessage.Id = smsStorage.SaveSms((byte)smsMessageType, smsMessage.TimeStamp, smsMessage.PDU);
             }
-            smsStorage.SaveSms(dataTable);
         }
 
         private static void remove(SmsMessageRowData smsMessage)

@@ -307,12 +307,12 @@ namespace GH1x00Configurator.Common.DB
                         {
                             throw new Exception("Wrong profile number!");
                         }
-                        Instance.RemoveConfiguration();
                         foreach (var configKey in configCollection.Keys)
                         {
                             if (Configuration.ConfigMessages == null) continue;
                             configCollection[configKey].MarkChanged(Configuration.ConfigMessages);
                         }
+                        Instance.RemoveConfiguration();
                         if (geozones != null)
                         {
                             var geozonesInfoText = string.Empty;
@@ -444,8 +444,7 @@ namespace GH1x00Configurator.Common.DB
         }
 
         /// <summary>
-        /// Saves configuration num alone (.tfg). A copy is written, as writing encrypts the
-        /// passwords in the messages it writes.
+        /// Saves configuration num alone (.tfg).
         /// </summary>
         public void SaveConfigurationToFile(int num, string fileName)
         {
@@ -510,12 +509,12 @@ namespace GH1x00Configurator.Common.DB
             {
                 // Slot 0 is the Id, slot 1 the Text, and slots 2 to 12 hold up to 11
                 // comma-separated values. For example, "5,1,0" fills slots 2, 3 and 4.
-                var parameters = new Object[13];
                 for (int i = 0; i < SmsTemplates.Rows.Count; i++)
                 {
+                    var values = SmsTemplates.Rows[i]["Parameters"].ToString().Split(',');
+                    var parameters = new Object[Math.Max(13, values.Length + 2)];
                     parameters[0] = SmsTemplates.Rows[i]["Id"];
                     parameters[1] = SmsTemplates.Rows[i]["Text"];
-                    var values = SmsTemplates.Rows[i]["Parameters"].ToString().Split(',');
                     int k = 0;
                     for (; k < values.Length; k++)
                     {

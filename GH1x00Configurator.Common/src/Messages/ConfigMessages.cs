@@ -99,11 +99,11 @@ namespace GH1x00Configurator.Common.Messages
                 // If INumberConfigMessage
                 for (var i = 0; i < tmpList.Count; i++)
                 {
-                    tmpList = FindByTypeAndNumber(type, i);
+                    ConfigMessages numberList = FindByTypeAndNumber(type, i);
 
-                    if (tmpList.Count > 1)
+                    if (numberList.Count > 1)
                     {
-                        CreateMessage(type, tmpList);
+                        CreateMessage(type, numberList);
                     }
                 }
             }
@@ -117,7 +117,7 @@ namespace GH1x00Configurator.Common.Messages
         private void CreateMessage(ConfigMessageType type, ConfigMessages configMessages)
         {
             bool changed = false;
-            var parameters = new object[configMessages[0].Parameters.Count];
+            var parameters = new object[configMessages.Cast<ConfigMessage>().Max(message => message.Parameters.Count)];
             string code = configMessages[0].MessageCode;
 
             foreach (ConfigMessage oldMessage in configMessages)
@@ -190,10 +190,6 @@ namespace GH1x00Configurator.Common.Messages
         {
             get
             {
-                foreach (ConfigMessage message in _list)
-                {
-                    if (message.Parameters[0].ToInt32 == index) return message;
-                }
                 return (ConfigMessage)_list[index];
             }
         }
@@ -453,7 +449,8 @@ namespace GH1x00Configurator.Common.Messages
                 tempBuilder.Append(GetPrefix()); // CFG001;
 
                 string formatedMessage = GetFormattedConfigMessage(configMessage.FormatedCode, resultBuilder.ToString());
-                if (formatedMessage.Length + tempBuilder.ToString().Length > maxPackageLength)
+                // A parameter too long for a message of its own is not split again: it goes whole.
+                if (formatedMessage.Length + tempBuilder.ToString().Length > maxPackageLength && temp1.Length > 0)
                 {
                     // Store the parameters collected so far as a separate message.
                     resultMessages.Add(GetFormattedConfigMessage(configMessage.FormatedCode, temp1));
@@ -538,8 +535,7 @@ namespace GH1x00Configurator.Common.Messages
             Converter.SeptetsFromString(result[result.Count - 1] + resetMessage, out length);
             if (length > maxMessageLength)
             {
-                result.Add(prefix.ToString());
-                result.Add(resetMessage);
+                result.Add(String.Format(CultureInfo.InvariantCulture, "N{0:D2};", messageId) + GetPrefix() + resetMessage);
             }
             else
             {
@@ -770,9 +766,11 @@ namespace GH1x00Configurator.Common.Messages
         internal void WriteContent(XmlWriter writer)
         {
             IFormatProvider format = CultureInfo.InvariantCulture;
+            // A copy is encrypted and written, so these messages keep their plain values.
+            var messages = (ConfigMessages)Clone();
 
             // Encrypt encrypted data
-            ConfigMessage mainMessage = FindFirstByType(ConfigMessageType.Main);
+            ConfigMessage mainMessage = messages.FindFirstByType(ConfigMessageType.Main);
             if (mainMessage != null)
             {
                 int count = mainMessage.Parameters.Count;
@@ -788,7 +786,7 @@ namespace GH1x00Configurator.Common.Messages
 
             for (int i = 0; i < APN_COUNT; i++)
             {
-                ConfigMessage apn = FindFirstByTypeAndNumber(ConfigMessageType.APN, i);
+                ConfigMessage apn = messages.FindFirstByTypeAndNumber(ConfigMessageType.APN, i);
                 if (apn != null)
                 {
                     for (int j = apn.Parameters.Count; j <= 3; j++)
@@ -802,7 +800,7 @@ namespace GH1x00Configurator.Common.Messages
             }
 
             // Storing config messages.
-            foreach (ConfigMessage message in this)
+            foreach (ConfigMessage message in messages)
             {
                 writer.WriteStartElement("ConfigMessage");
                 writer.WriteAttributeString("code", message.MessageCode);

@@ -150,7 +150,8 @@ namespace GH1x00Configurator.GUI
             // node and XDoc from _wrdoc.
             if (!GetPluginSettigsFile())
             {
-                Application.Exit();
+                // Before the message loop runs, Application.Exit would not end the program.
+                Environment.Exit(1);
             }
 
             StorageAccess.Initialize();

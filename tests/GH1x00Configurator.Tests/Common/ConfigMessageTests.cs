@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using GH1x00Configurator.Common;
 using GH1x00Configurator.Common.Messages;
 using Xunit;
 
@@ -45,6 +47,55 @@ namespace GH1x00Configurator.Tests.Common
                 joined.AddRange(parts.Skip(joined.Count));
             }
             Assert.Equal(values, joined);
+        }
+
+        [Fact]
+        public void ToSmsList_SendsAParameterLongerThanAnSmsWholeAndTheResetInAnSmsOfItsOwn()
+        {
+            string tooLong = new string('B', 200), full = new string('G', 144);
+            var messages = new ConfigMessages();
+            messages.Add(ConfigMessageBuilder.Create(1, ConfigMessageType.CT, "CT", "A", tooLong, "C"));
+            messages.Add(ConfigMessageBuilder.Create(ConfigMessageType.GPS, "GPS", full));
+
+            Assert.Equal(new[] { "N00;CFG1;CT1:A;", "N01;CFG1;CT1:," + tooLong + ";", "N02;CFG1;CT1:,,C;", "N03;CFG1;GPS:" + full + ";", "N04;CFG1;RST;" },
+                         messages.ToSmsList());
+        }
+
+        [Fact]
+        public void Index_IsThePosition_AndMergeJoinsTheDuplicatesOfEveryNumber()
+        {
+            var messages = new ConfigMessages();
+            messages.Add(ConfigMessageBuilder.Create(0, ConfigMessageType.CT, "CT", "1"));
+            messages.Add(ConfigMessageBuilder.Create(1, ConfigMessageType.CT, "CT", "b"));
+            messages.Add(ConfigMessageBuilder.Create(1, ConfigMessageType.CT, "CT", "c", "d"));
+            messages.Add(new ConfigMessage());
+            Assert.Equal("b", messages[1].Parameters[0].Value);
+            Assert.Empty(messages[3].Parameters);
+
+            messages.Merge(Enum.GetValues(typeof(ConfigMessageType)).Cast<ConfigMessageType>().Where(type => type != ConfigMessageType.CT).ToList());
+
+            Assert.Equal(3, messages.Count);
+            Assert.Equal(new[] { "b", "d" }, messages[2].Parameters.Select(p => p.Value));
+        }
+
+        [Fact]
+        public void Xml_WritesThePasswordsEncryptedAndLeavesThemReadable()
+        {
+            ConfigMessages messages = DefaultConfiguration.DefaultMainConfigurationLocal;
+            messages.FindFirstByType(ConfigMessageType.Main).Parameters[3].Value = "secret";
+
+            string first = Write(messages), second = Write(messages);
+
+            Assert.Equal(first, second);
+            Assert.DoesNotContain("secret", first);
+            Assert.Equal("secret", messages.FindFirstByType(ConfigMessageType.Main).Parameters[3].Value);
+        }
+
+        private static string Write(ConfigMessages messages)
+        {
+            var text = new System.IO.StringWriter();
+            new System.Xml.Serialization.XmlSerializer(typeof(ConfigMessages)).Serialize(text, messages);
+            return text.ToString();
         }
     }
 }

@@ -54,7 +54,12 @@ namespace GH1x00Configurator.Tests.DataStorage
             const string imei = "350000000000002";
 
             int id = contacts.SaveContact(imei, "GH1000", "+12345678901234567890", null, "Cy", "Long");
-            Assert.Equal("+12345678901234567890", Assert.Single(contacts.ReadContactList().Select("Imei = '" + imei + "'"))["Phone"]);
+            int other = contacts.SaveContact(imei, "GH1000", "+2", null, "Cy", "Other");
+            Assert.Equal("+12345678901234567890", contacts.ReadContact(id).Rows[0]["Phone"]);
+            // Another contact of the same device and name keeps its own phone, and deleting it leaves the second record.
+            Assert.Equal("+2", contacts.ReadContact(other).Rows[0]["Phone"]);
+            Assert.True(contacts.DeleteContact(other));
+            Assert.Equal("+12345678901234567890", contacts.ReadContact(id).Rows[0]["Phone"]);
 
             Assert.True(contacts.DeleteContact(id));
             // A clone record left behind would be joined onto the next contact of the same device and name.

@@ -77,6 +77,7 @@ namespace GH1x00Configurator.Tests.Sms
         public void ReceivedMessageIsStoredListedInTheInboxAndDeleted()
         {
             SmsMessage message = Deliver("Inbox test " + Guid.NewGuid().ToString("N").Substring(0, 8), DateTime.Now.AddHours(-1));
+            int before = SmsMessageStorage.Default.ReceivedSmsMessages.Count;
             SmsMessageStorage.Default.AddReceivedSmsMessages(new List<SmsMessage> { message });
             Assert.Contains(StorageAccess.GetSmsStorage().ReadSms((byte)SmsMessageType.Received).Rows.Cast<System.Data.DataRow>(), r => (string)r["PDU"] == message.PduString);
 
@@ -86,9 +87,11 @@ namespace GH1x00Configurator.Tests.Sms
                 Assert.Contains(inbox.GetMessages(DateTime.MinValue, DateTime.MaxValue), m => m.MessageText == message.MessageText);
             }
 
-            // The rows read back from the database carry their ids, so they are deleted there as well.
+            // The row added in this session carries the id the database gave it, so it is deleted there as well.
             var stored = SmsMessageStorage.Default.ReceivedSmsMessages.Where(r => r.PDU == message.PduString).ToList();
             Assert.True(SmsMessageStorage.Default.RemoveReceivedSmsMessages(stored));
+            Assert.Equal(before, SmsMessageStorage.Default.ReceivedSmsMessages.Count);
+            Assert.DoesNotContain(StorageAccess.GetSmsStorage().ReadSms((byte)SmsMessageType.Received).Rows.Cast<System.Data.DataRow>(), r => (string)r["PDU"] == message.PduString);
         }
 
         [Fact]

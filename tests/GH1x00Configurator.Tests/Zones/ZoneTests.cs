@@ -105,6 +105,9 @@ namespace GH1x00Configurator.Tests.Zones
             AssertSameZone(polygon, polygonBack);
             Assert.False(polygonBack.IsCircle);
             Assert.Null(new GeoZone("not a zone").ZoneTable);
+            // A circle given a polygon's points is a polygon.
+            circle.ZoneTable = polygon.ZoneTable;
+            Assert.False(new GeoZone(circle.ToString()).IsCircle);
         }
 
         [Fact]

@@ -96,9 +96,10 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
                                     transaction = true;
                                 }
                             }
-                            // The clone copies DeviceName, Name and Imei from the main record.
-                            // ReadList and Delete pair the two records by exactly these three
-                            // fields.
+                            // The clone copies DeviceName, Name and Imei from the main record and
+                            // is inserted right after it, so it takes the next ContactId.
+                            // ReadList and Delete pair the two records by these three fields and
+                            // that id.
                             if (phone != null && phone.Length > 16)
                             {
                                 using (SqlCeCommand command3 = ((SqlCeConnection)connectionProxy).CreateCommand())
@@ -202,11 +203,11 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
                     {
                         string phoneClone = "";
                         // A clone matches when Imei, DeviceName and Name are equal as strings, so
-                        // DBNull and empty compare equal. If several clones match, the last one in
-                        // the table wins. Every row is scanned for every contact.
+                        // DBNull and empty compare equal, and its ContactId follows the contact's.
+                        // Every row is scanned for every contact.
                         foreach (DataRow row_ in contactsTable.Rows)
                         {
-                            if (row_["LastName"].ToString() == _CLONE_TOKEN && row["Imei"].ToString() == row_["Imei"].ToString() && row["DeviceName"].ToString() == row_["DeviceName"].ToString() && row["Name"].ToString() == row_["Name"].ToString())
+                            if (row_["LastName"].ToString() == _CLONE_TOKEN && row["Imei"].ToString() == row_["Imei"].ToString() && row["DeviceName"].ToString() == row_["DeviceName"].ToString() && row["Name"].ToString() == row_["Name"].ToString() && Convert.ToInt64(row_["ContactId"]) == Convert.ToInt64(row["ContactId"]) + 1)
                             {
                                 phoneClone = row_["Phone"].ToString();
                             }
@@ -249,7 +250,7 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
 
         /// <summary>
         /// Deletes a contact together with its clone record, if one exists. The clone is found by
-        /// the same Imei, DeviceName and Name match that ReadList uses.
+        /// the same Imei, DeviceName, Name and ContactId match that ReadList uses.
         /// </summary>
         public bool Delete(int ContactId)
         {
@@ -273,7 +274,7 @@ namespace GH1x00Configurator.DataStorage.Db.Dbo
                     {
                         foreach (DataRow row_ in contactsTable.Rows)
                         {
-                            if (row_["LastName"].ToString() == _CLONE_TOKEN && row["Imei"].ToString() == row_["Imei"].ToString() && row["DeviceName"].ToString() == row_["DeviceName"].ToString() && row["Name"].ToString() == row_["Name"].ToString())
+                            if (row_["LastName"].ToString() == _CLONE_TOKEN && row["Imei"].ToString() == row_["Imei"].ToString() && row["DeviceName"].ToString() == row_["DeviceName"].ToString() && row["Name"].ToString() == row_["Name"].ToString() && Convert.ToInt64(row_["ContactId"]) == Convert.ToInt64(row["ContactId"]) + 1)
                             {
                                 // The cast requires ContactId to come back from the adapter as a
                                 // boxed int.
