@@ -451,7 +451,7 @@ namespace GH1x00Configurator.Common.DB
             using (Stream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
             {
                 var xs = new System.Xml.Serialization.XmlSerializer(typeof(ConfigMessages));
-                xs.Serialize(fs, GetConfiguration(num).Clone());
+                xs.Serialize(fs, GetConfiguration(num));
             }
         }
 
